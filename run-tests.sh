@@ -1,0 +1,23 @@
+#!/bin/bash
+# Builds the whole solution and runs every test project under Mono (Xvfb gives the forms a display).
+set -eu
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build PeldaRia.slnx -v q -nologo
+X=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+mkdir -p test-results
+rc=0
+for t in tests/*/; do
+  n=$(basename "$t")
+  [ -f "$t/bin/Debug/net48/$n.dll" ] || continue
+  (cd "$t/bin/Debug/net48" && xvfb-run -a mono "$X" "$n.dll" -noappdomain -xml "$OLDPWD/test-results/$n.xml") || rc=1
+done
+python3 - <<'PY'
+import glob, xml.etree.ElementTree as E
+p = f = s = 0
+for x in glob.glob('test-results/*.xml'):
+    for a in E.parse(x).getroot().iter('assembly'):
+        p += int(a.get('passed', 0)); f += int(a.get('failed', 0)) + int(a.get('errors', 0)); s += int(a.get('skipped', 0))
+print(f'{p} passed, {f} failed, {s} skipped')
+PY
+exit $rc
