@@ -18,6 +18,35 @@ namespace DraneVio {
 		protected float antiBlur;					// バーコードのにじみ防止
 		protected float moduleWidthF;
 		protected string errorMessage;				// エラーメッセージ
+
+		protected Barcode() {
+			solidBrush = new SolidBrush(Color.Black);
+		}
+		protected Barcode(Graphics g) : this() {
+			graphics = g;
+		}
+
+		/// <summary>
+		///	方向に合わせて回転して描画する
+		/// </summary>
+		protected void Draw() {
+			if (!IsValidCode()) {
+				DrawErrorMessage();
+				return;
+			}
+			System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
+			float angle = 0;
+			switch (direction) {
+				case BarcodeDirection.VerticalUp: angle = 270; break;
+				case BarcodeDirection.VerticalDown: angle = 90; break;
+				case BarcodeDirection.HorizontalReverse: angle = 180; break;
+			}
+			graphics.TranslateTransform(rectangleDraw.X, rectangleDraw.Y);
+			graphics.RotateTransform(angle);
+			graphics.TranslateTransform(-rectangleDraw.X, -rectangleDraw.Y);
+			DrawExec();
+			graphics.Restore(state);
+		}
 		
         /// <summary>
         ///	バーコードを描画するメソッドをオーバーライドしてください
@@ -42,8 +71,6 @@ namespace DraneVio {
 		///	バーコードの色を設定
 		/// </summary>
         public Color Color {
-			// solidBrush is not created in these classes; it must be assigned before Color, fills
-			// or text are used.
 			get{ return solidBrush.Color; }
 			set{ solidBrush.Color = value; }
 		}

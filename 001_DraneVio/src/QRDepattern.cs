@@ -222,12 +222,12 @@ namespace DraneVio
 			{
 				if(dot[(versionX1[i]+sidelength)%sidelength,
 					(versionY1[i]+sidelength)%sidelength].IsBlack)
-					tempvalue1 |= (1 << 15);
+					tempvalue1 |= (1 << 18);
 				tempvalue1 >>= 1;
 
 				if(dot[(versionY1[i]+sidelength)%sidelength,
 					(versionX1[i]+sidelength)%sidelength].IsBlack)
-					tempvalue2 |= (1 << 15);
+					tempvalue2 |= (1 << 18);
 				tempvalue2 >>= 1;
 			}
 
@@ -243,9 +243,9 @@ namespace DraneVio
 
 			if(versionmask != -1)
 			{
-				// Index bits above bit 12 are taken as the version; the result must agree with the
+				// The version is the top 6 bits of the matched code; the result must agree with the
 				// side length or the grid is rejected.
-				int ver = (versionmask >> 12) & 0x3f;
+				int ver = (versionBch[versionmask] >> 12) & 0x3f;
 				if(ver == tempver)
 				{
 					version = ver;

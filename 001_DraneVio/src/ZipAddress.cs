@@ -70,22 +70,22 @@ namespace DraneVio{
 			for(int i=0;i<sCode.Length;i++)
 			{
 				cn = ToCBChar(sCode[i]);
-				if(CustomBarcodeChar.A1 <= cn && cn <= CustomBarcodeChar.Z3)
+				if(CustomBarcodeChar.CharA <= cn && cn <= CustomBarcodeChar.CharZ)
 				{
-					if(cn <= CustomBarcodeChar.A1 + 9)
+					if(cn <= CustomBarcodeChar.CharA + 9)
 					{
 						c[cnt] = CustomBarcodeChar.CC1;
-						cn = (CustomBarcodeChar) (cn - CustomBarcodeChar.A1);
+						cn = (CustomBarcodeChar) (cn - CustomBarcodeChar.CharA);
 					}
-					else if(cn <= CustomBarcodeChar.A1 + 19)
+					else if(cn <= CustomBarcodeChar.CharA + 19)
 					{
 						c[cnt] = CustomBarcodeChar.CC2;
-						cn = (CustomBarcodeChar) (cn - CustomBarcodeChar.A1 - 10);
+						cn = (CustomBarcodeChar) (cn - CustomBarcodeChar.CharA - 10);
 					}
 					else
 					{
 						c[cnt] = CustomBarcodeChar.CC3;
-						cn = (CustomBarcodeChar) (cn - CustomBarcodeChar.A1 - 20);
+						cn = (CustomBarcodeChar) (cn - CustomBarcodeChar.CharA - 20);
 					}
 					csum  += (int) (c[cnt]);
 					cnt++;
@@ -135,7 +135,7 @@ namespace DraneVio{
 			if ( '0' <= c && c <= '9')
 				ret =(CustomBarcodeChar) (c - '0');
 			else if('A' <= c && c <= 'Z')
-				ret =(CustomBarcodeChar) ((int) CustomBarcodeChar.A1 + (c - 'A'));
+				ret =(CustomBarcodeChar) ((int) CustomBarcodeChar.CharA + (c - 'A'));
 			else if(c == '-')
 				ret = CustomBarcodeChar.Haifun;
 			else
@@ -147,7 +147,7 @@ namespace DraneVio{
 			char ret = ' ';
 			if (CustomBarcodeChar.Num0 <= c && c <= CustomBarcodeChar.Num9)
 				ret = (char)((int)'0' + (int) c - (int) CustomBarcodeChar.Num0);
-			else if(CustomBarcodeChar.A1 <= c && c <= CustomBarcodeChar.Z3)
+			else if(CustomBarcodeChar.CharA <= c && c <= CustomBarcodeChar.CharZ)
 				ret = (char)((int)'A' + ((int) c - 9 - 12 ));
 			else if(c == CustomBarcodeChar.Haifun)
 				ret = '-';
@@ -159,8 +159,8 @@ namespace DraneVio{
 			string ret;
 			if (0 <= c && c <= CustomBarcodeChar.Num9)
 				ret = ((char)((int)'0' + (int) c - (int) CustomBarcodeChar.Num0)).ToString();
-			else if(CustomBarcodeChar.A1 <= c && c <= CustomBarcodeChar.Z3)
-				ret =((char)((int)'A' +  ((int) c - (int) CustomBarcodeChar.A1) )).ToString();
+			else if(CustomBarcodeChar.CharA <= c && c <= CustomBarcodeChar.CharZ)
+				ret =((char)((int)'A' +  ((int) c - (int) CustomBarcodeChar.CharA) )).ToString();
 			else if(c == CustomBarcodeChar.Haifun)
 				ret ="-".ToString();
 			else if((int)CustomBarcodeChar.CC1 <= (int) c && (int) c <= 18) //CC1-CC8
