@@ -96,14 +96,14 @@ namespace My
                 // セルの解放
                 if (pri_iFlag >= 5)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pub_oRng);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(pub_oRng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pub_oRng);
                     pri_iFlag = 4;
                 }
 
                 // シートの解放
                 if (pri_iFlag >= 4)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pub_oSheet);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(pub_oSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pub_oSheet);
                     pri_iFlag = 3;
                 }
 
@@ -114,7 +114,7 @@ namespace My
                     pri_oXl.Visible = pri_bVisible;
                     // Passing false closes without saving changes.
                     pri_oWb.Close(false, misValue, misValue);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oWb);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(pri_oWb)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oWb);
                     pri_iFlag = 2;
                 }
 
@@ -122,7 +122,7 @@ namespace My
                 if (pri_iFlag >= 2)
                 {
                     pri_oWbs.Close();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oWbs);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(pri_oWbs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oWbs);
                     pri_iFlag = 1;
                 }
 
@@ -130,7 +130,7 @@ namespace My
                 {
                     // Excel オブジェクト解放
                     pri_oXl.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oXl);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(pri_oXl)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oXl);
                 }
 
                 // Reset so a second call does nothing; if a step throws, the flag keeps the last
@@ -155,7 +155,7 @@ namespace My
             _sVal = ((object)pri_oRng.Text).ToString();
             // Each cell Range is released at once so repeated reads leave no COM references
             // behind.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oRng);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(pri_oRng)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pri_oRng);
 
             return _sVal;
         }        

@@ -1727,9 +1727,9 @@ namespace My {
             // Landscape values map to directions: 0 horizontal, 1 rotated 180, 2 vertical, 3
             // rotated 90.
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
-            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.Rotate180;
-            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.Vertical;
-            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.Rotate90;
+            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
+            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
+            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             in_cb.Color = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);
             MyClass.GetZipAdr(in_SetBarcode, out string localZip, out string localAdr, MyClass.dbNum);
             in_cb.DrawBarcode(localZip, localAdr);
@@ -1749,9 +1749,9 @@ namespace My {
             in_cb.BarHeight = (float)this.MmToDotY(in_SetBarcode.barHeight);
             in_cb.ModuleWidth = (float)this.MmToDotY(in_SetBarcode.ModuleWidth);
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
-            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.Rotate180;
-            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.Vertical;
-            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.Rotate90;
+            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
+            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
+            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
             in_cb.Color = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);
@@ -1779,9 +1779,9 @@ namespace My {
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
-            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.Rotate180;
-            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.Vertical;
-            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.Rotate90;
+            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
+            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
+            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
             in_cb.Color = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);
@@ -1807,9 +1807,9 @@ namespace My {
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
-            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.Rotate180;
-            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.Vertical;
-            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.Rotate90;
+            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
+            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
+            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
             in_cb.Color = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);
@@ -1835,9 +1835,9 @@ namespace My {
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
-            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.Rotate180;
-            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.Vertical;
-            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.Rotate90;
+            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
+            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
+            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
             in_cb.Color = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);
@@ -1863,9 +1863,9 @@ namespace My {
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
-            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.Rotate180;
-            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.Vertical;
-            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.Rotate90;
+            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
+            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
+            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
             in_cb.Color = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);
@@ -1897,9 +1897,9 @@ namespace My {
             in_cb.ModuleWidth = (float)this.MmToDotY(in_SetBarcode.ModuleWidth);
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
-            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.Rotate180;
-            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.Vertical;
-            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.Rotate90;
+            else if (in_SetBarcode.Landscape == 1) in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
+            else if (in_SetBarcode.Landscape == 2) in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
+            else if (in_SetBarcode.Landscape == 3) in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             in_cb.Color = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);
             in_cb.AntiBlur = (float)in_SetBarcode.AntiBlur;
             in_cb.Level = in_SetBarcode.Level;

@@ -3181,19 +3181,19 @@ namespace My
             in_cb.ModuleWidth = (float)in_SetBarcode.ModuleWidth;
             if (in_SetBarcode.Landscape == 0)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.LeftToRight;
+                in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
             }
             else if (in_SetBarcode.Landscape == 1)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.TopToBottom;
+                in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
             }
             else if (in_SetBarcode.Landscape == 2)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.RightToLeft;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
             }
             else if (in_SetBarcode.Landscape == 3)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.BottomToTop;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             }
             String stZip;
             String stAdr;
@@ -3215,19 +3215,19 @@ namespace My
             in_cb.ModuleWidth = (float)in_SetBarcode.ModuleWidth;
             if (in_SetBarcode.Landscape == 0)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.LeftToRight;
+                in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
             }
             else if (in_SetBarcode.Landscape == 1)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.TopToBottom;
+                in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
             }
             else if (in_SetBarcode.Landscape == 2)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.RightToLeft;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
             }
             else if (in_SetBarcode.Landscape == 3)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.BottomToTop;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             }
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
@@ -3255,19 +3255,19 @@ namespace My
 
             if (in_SetBarcode.Landscape == 0)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.LeftToRight;
+                in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
             }
             else if (in_SetBarcode.Landscape == 1)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.TopToBottom;
+                in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
             }
             else if (in_SetBarcode.Landscape == 2)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.RightToLeft;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
             }
             else if (in_SetBarcode.Landscape == 3)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.BottomToTop;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             }
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
@@ -3292,19 +3292,19 @@ namespace My
             in_cb.QuietZone = (float)(int)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.LeftToRight;
+                in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
             }
             else if (in_SetBarcode.Landscape == 1)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.TopToBottom;
+                in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
             }
             else if (in_SetBarcode.Landscape == 2)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.RightToLeft;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
             }
             else if (in_SetBarcode.Landscape == 3)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.BottomToTop;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             }
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
@@ -3329,19 +3329,19 @@ namespace My
             in_cb.QuietZone = (float)(int)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.LeftToRight;
+                in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
             }
             else if (in_SetBarcode.Landscape == 1)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.TopToBottom;
+                in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
             }
             else if (in_SetBarcode.Landscape == 2)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.RightToLeft;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
             }
             else if (in_SetBarcode.Landscape == 3)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.BottomToTop;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             }
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
@@ -3366,19 +3366,19 @@ namespace My
             in_cb.QuietZone = (float)(int)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.LeftToRight;
+                in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
             }
             else if (in_SetBarcode.Landscape == 1)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.TopToBottom;
+                in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
             }
             else if (in_SetBarcode.Landscape == 2)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.RightToLeft;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
             }
             else if (in_SetBarcode.Landscape == 3)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.BottomToTop;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             }
             in_cb.TextFlg = in_SetBarcode.DspOcr;
             in_cb.Length = in_SetBarcode.BarText.Length;
@@ -3397,19 +3397,19 @@ namespace My
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.LeftToRight;
+                in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
             }
             else if (in_SetBarcode.Landscape == 1)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.TopToBottom;
+                in_cb.Direction = DraneVio.BarcodeDirection.HorizontalReverse;
             }
             else if (in_SetBarcode.Landscape == 2)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.RightToLeft;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalUp;
             }
             else if (in_SetBarcode.Landscape == 3)
             {
-                in_cb.Direction = DraneVio.BarcodeDirection.BottomToTop;
+                in_cb.Direction = DraneVio.BarcodeDirection.VerticalDown;
             }
             in_cb.Color = (Color)
                           TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetBarcode.color);

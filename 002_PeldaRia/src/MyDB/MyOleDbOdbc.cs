@@ -181,6 +181,29 @@ namespace MyDB
         }
 
         /*--------------------------------------------------------
+        // Fanction Summary : パラメータ（?）付きSQLで順方向のみのレコードを返す場合
+        // Argument : in_sSql ( I ) ：SQLステートメント  in_Param ( I ) ：パラメータ値
+        // Return : int  0：成功、-1：失敗
+        //--------------------------------------------------------
+        */
+        public int DataReadSet(string in_sSql, object[] in_Param)
+        {
+            int iRc = -1;
+
+            if (pri_OdbcDrv != null)
+            {
+                iRc = pri_OdbcDrv.DataReadSet(in_sSql, in_Param);
+                pub_sErrMsg = pri_OdbcDrv.pub_sOdbcErrMsg;
+            }
+            else if (in_Param.Length == 0)
+            {
+                iRc = DataReadSet(in_sSql);
+            }
+
+            return iRc;
+        }
+
+        /*--------------------------------------------------------
         // Fanction Summary : 指定されたスキーマが持つテーブル名群を返します。
         // Argument : in_sSchema( I ) ：スキーマ名
         // in_byKind( I ) ：取得種別(Bitでくみあわせ)   1:テーブル名 2:ビュー名

@@ -496,6 +496,10 @@ namespace PeldaRia
 		/// Only the interactive page loop reads this flag, and it resets the flag to 0.
 		/// </summary>
 		public static int pub_iStop = 0;
+		// cmbPdfPaper の並び順の用紙（縦の幅×高さ mm）と PageSize 名。ﾊｶﾞｷ～4面ﾊｶﾞｷは PageSize に無いのでﾕｰｻﾞ定義(Undefined)の寸法にする
+		private static readonly double[,] pri_PdfPaperMM = { { 841, 1189 }, { 594, 841 }, { 420, 594 }, { 297, 420 }, { 210, 297 }, { 148, 210 }, { 1030, 1456 }, { 728, 1030 }, { 515, 728 }, { 364, 515 }, { 257, 364 }, { 182, 257 },
+			{ 100, 148 }, { 105, 235 }, { 114, 162 }, { 120, 176 }, { 120, 235 }, { 90, 205 }, { 98, 148 }, { 200, 148 }, { 200, 296 } };
+		private static readonly string[] pri_PdfPaperName = { "A0", "A1", "A2", "A3", "A4", "A5", "B0", "B1", "B2", "B3", "B4", "B5", "Undefined", "Undefined", "Undefined", "Undefined", "Undefined", "Undefined", "Undefined", "Undefined", "Undefined", "Undefined" };
 		#endregion
 
 		#region  機能毎の実行ロジック実装部 
@@ -538,7 +542,7 @@ namespace PeldaRia
 						My.MyClass.MyProject.SavePrintImageToFile.Max = (int)(Math.Floor((double)((My.MyClass.AllRecCount - 1) / My.MyClass.MyProject.PageRecordCnt)) + 1);
 					}
 				}
-				else if (radioPrintRange2.Checked == true)
+				else
 				{
 					My.MyClass.MyProject.SavePrintImageToFile.Min = My.MyClass.spParameter.PrintMinPage;
 					My.MyClass.MyProject.SavePrintImageToFile.Max = My.MyClass.spParameter.PrintMaxPage;
@@ -771,14 +775,14 @@ namespace PeldaRia
 			}
 
 			cmbPdfPaper1.Items.Clear();
-			foreach (string item in Enum.GetNames(typeof(PageSize)))
+			foreach (string item in pri_PdfPaperName)
 			{
 				cmbPdfPaper1.Items.Add(item);
 			}
 			{
 				var withBlock = cmbPdfPaper1;
 				int i = 0;
-				for (i = 0; i <= (withBlock.Items.Count - 1); i++)
+				for (i = withBlock.Items.Count - 1; i >= 0; i--)
 				{
 					if (withBlock.Items[i].ToString() == My.MyClass.MyProject.SavePrintImageToFile.PdfPaperSize.ToString())
 					{
@@ -877,6 +881,12 @@ namespace PeldaRia
 
 			cmbPdfPaper1.SelectedIndex = cmbPdfPaper.SelectedIndex;
 			My.MyClass.MyProject.SavePrintImageToFile.PdfPaperSize = (PageSize)(Enum.Parse(typeof(PageSize), cmbPdfPaper1.Text));
+			if (cmbPdfPaper.SelectedIndex >= 12 && cmbPdfPaper.SelectedIndex < 21)
+			{
+				int iTate = radioPdfHeight.Checked ? 0 : 1;
+				txtWidth.Text = pri_PdfPaperMM[cmbPdfPaper.SelectedIndex, iTate].ToString();
+				txtHeight.Text = pri_PdfPaperMM[cmbPdfPaper.SelectedIndex, 1 - iTate].ToString();
+			}
 			if (txtWidth.Text.Trim() != "")
 			{
 				// Text that does not convert leaves the stored width unchanged.
@@ -1154,8 +1164,7 @@ namespace PeldaRia
 						pri_PdfDoc = PdfSharp.Pdf.IO.PdfReader.Open(wPdfPath);
 						PdfSharp.Pdf.Security.PdfSecuritySettings securitySetting = pri_PdfDoc.SecuritySettings;
 						securitySetting.UserPassword = txtPassword1.Text;
-						securitySetting.DocumentSecurityLevel = PdfSharp.Pdf.Security.PdfDocumentSecurityLevel.Encrypted128Bit;
-						securitySetting.PermitAccessibilityExtractContent = true;
+						pri_PdfDoc.SecurityHandler.SetEncryption(PdfSharp.Pdf.Security.PdfDefaultEncryption.V2With128Bits);
 						securitySetting.PermitAnnotations = true;
 						securitySetting.PermitAssembleDocument = true;
 						securitySetting.PermitExtractContent = true;
@@ -1202,6 +1211,17 @@ namespace PeldaRia
 			}
 		}
 		/// <summary>
+		/// A0～B5 の寸法を設定する。それ以外(Undefined)は false（ﾕｰｻﾞ定義の寸法を使う）
+		/// </summary>
+		private static bool SetPdfPageSize(PdfSharp.Pdf.PdfPage wPage, string in_Name)
+		{
+			int i = Array.LastIndexOf(pri_PdfPaperName, in_Name);
+			if (i < 0 || i >= 12) return false;
+			wPage.Width = XUnit.FromMillimeter(pri_PdfPaperMM[i, 0]);
+			wPage.Height = XUnit.FromMillimeter(pri_PdfPaperMM[i, 1]);
+			return true;
+		}
+		/// <summary>
 		/// Adds one PDF page showing the given JPEG. Returns an empty string on success, otherwise
 		/// the exception message.
 		/// </summary>
@@ -1215,7 +1235,7 @@ namespace PeldaRia
 				// interactive runs read them from the controls.
 				if (My.MyClass.spParameter.AutoMode == 1 || My.MyClass.spParameter.AutoMode == 2)
 				{
-					wPage.Size = My.MyClass.MyProject.SavePrintImageToFile.PdfPaperSize;
+					bool bFixed = SetPdfPageSize(wPage, My.MyClass.MyProject.SavePrintImageToFile.PdfPaperSize.ToString());
 					if (My.MyClass.MyProject.SavePrintImageToFile.PdfTateYoko == true)
 					{
 						wPage.Orientation = PdfSharp.PageOrientation.Portrait;
@@ -1224,7 +1244,7 @@ namespace PeldaRia
 					{
 						wPage.Orientation = PdfSharp.PageOrientation.Landscape;
 					}
-					if (wPage.Size == PdfSharp.PageSize.Undefined)
+					if (!bFixed)
 					{
 						// In the auto modes a custom size is scaled so that 210 mm maps to 595
 						// points. For example, 100 mm gives 100 / 210 * 595 = 283.3 points. The
@@ -1235,7 +1255,7 @@ namespace PeldaRia
 				}
 				else
 				{
-					wPage.Size = (PageSize)(Enum.Parse(typeof(PageSize), cmbPdfPaper1.Text));
+					bool bFixed = SetPdfPageSize(wPage, cmbPdfPaper1.Text);
 					if (radioPdfHeight.Checked == true)
 					{
 						wPage.Orientation = PdfSharp.PageOrientation.Portrait;
@@ -1244,7 +1264,7 @@ namespace PeldaRia
 					{
 						wPage.Orientation = PdfSharp.PageOrientation.Landscape;
 					}
-					if (wPage.Size == PdfSharp.PageSize.Undefined)
+					if (!bFixed)
 					{
 						var wTextWidth = txtWidth.Text.Trim();
 						var wTextHeight = txtHeight.Text.Trim();

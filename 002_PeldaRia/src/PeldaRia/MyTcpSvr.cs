@@ -85,7 +85,7 @@ namespace PeldaRia
 
 			try
 			{
-				this.pri_TcpListener = new TcpListener(IPAddress.Any, this.pub_Port);
+				this.pri_TcpListener = new TcpListener(IPAddress.Parse(My.MyClass.ReadSettingFile("TcpIpAddress", "127.0.0.1")), this.pub_Port);
 				this.pri_TcpListener.Start();
 				this.pri_ThreadListener = new Thread(new ThreadStart(ThreadListener));
 				this.pri_ThreadListener.Start();

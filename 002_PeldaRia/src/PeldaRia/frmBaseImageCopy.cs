@@ -134,8 +134,8 @@ namespace PeldaRia
 
 		private void frmBaseImageCopy_Load(object sender, System.EventArgs e)
 		{
-			PeldaRia.My.MyClass.FrmCenterSet(this);
-			PeldaRia.My.MyClass.FrmObj.makeWindowMenu(this);
+			My.MyClass.FrmCenterSet(this);
+			My.MyClass.FrmObj.makeWindowMenu(this);
 		}
 
 		private void frmBaseImageCopy_Activated(object sender, System.EventArgs e)

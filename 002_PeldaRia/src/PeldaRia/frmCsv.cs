@@ -519,6 +519,9 @@ namespace PeldaRia
 			// without rebuilding them.
 			if (My.MyClass.spParameter.AutoMode == 1 || My.MyClass.spParameter.AutoMode == 2)
 			{
+				// LoadData(0) makes pri_dataSet, which Activated would do only later.
+				this.pri_OneDsp = true;
+				this.LoadData(0);
 				this.btnMove_Click();
 				this.btnEnd_Click();
 				return;
@@ -527,6 +530,8 @@ namespace PeldaRia
 			// and filled, and the form closes without user input.
 			if (this.pub_iPat == 0 && (My.MyClass.AutoManualOpen || My.MyClass.MyProject.ExcelFile == "NOT"))
 			{
+				this.pri_OneDsp = true;
+				this.LoadData(0);
 				this.btnGet_Click();
 				this.btnMove_Click();
 				base.Close();
@@ -930,7 +935,6 @@ namespace PeldaRia
 			string text3 = "";
 			int num3 = 0;
 			long num4 = 0L;
-			My.MyString myString = new My.MyString();
 			try
 			{
 				try

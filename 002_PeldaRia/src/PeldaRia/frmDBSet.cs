@@ -531,15 +531,15 @@ namespace PeldaRia
             // 0.
             if (this.chkGetTable.Checked)
             {
-                My.MyClass.MyProject.DbGetKind = My.MyClass.MyProject.DbGetKind | (int)myDBGetKind.Table;
+                My.MyClass.MyProject.DbGetKind = (byte)(My.MyClass.MyProject.DbGetKind | (int)myDBGetKind.Table);
             }
             if (this.chkGetView.Checked)
             {
-                My.MyClass.MyProject.DbGetKind = My.MyClass.MyProject.DbGetKind | (int)myDBGetKind.View;
+                My.MyClass.MyProject.DbGetKind = (byte)(My.MyClass.MyProject.DbGetKind | (int)myDBGetKind.View);
             }
             if (this.chkGetSynonym.Checked)
             {
-                My.MyClass.MyProject.DbGetKind = My.MyClass.MyProject.DbGetKind | (int)myDBGetKind.Synonym;
+                My.MyClass.MyProject.DbGetKind = (byte)(My.MyClass.MyProject.DbGetKind | (int)myDBGetKind.Synonym);
             }
 
             // データベース接続出来たので、ツールバーの外部ﾃﾞｰﾀﾍﾞｰｽ連携のボタン有効に

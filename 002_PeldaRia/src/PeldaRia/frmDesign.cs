@@ -253,10 +253,10 @@ namespace PeldaRia
         {
             try
             {
-                // Centred on My.MyClass.frmObj; a 1024-wide parent and a 488-wide form give Left
+                // Centred on My.MyClass.FrmObj; a 1024-wide parent and a 488-wide form give Left
                 // 268.
-                this.Left = (My.MyClass.frmObj.Width - this.Width) / 2;
-                this.Top = (My.MyClass.frmObj.Height - this.Height) / 2;
+                this.Left = (My.MyClass.FrmObj.Width - this.Width) / 2;
+                this.Top = (My.MyClass.FrmObj.Height - this.Height) / 2;
 
                 pri_objInfo = null;
                 pic.SizeMode = PictureBoxSizeMode.Normal;

@@ -53,7 +53,7 @@ namespace PeldaRia
 
             // Places the form relative to frmObj. The shared position helper decides where it
             // appears.
-            My.MyClass.GetBasePosition(My.MyClass.frmObj, this.Height, this.Width, out iTop, out iLeft);
+            My.MyClass.GetBasePosition(My.MyClass.FrmObj, this.Height, this.Width, out iTop, out iLeft);
 			this.Top = iTop;
 			this.Left = iLeft;
 

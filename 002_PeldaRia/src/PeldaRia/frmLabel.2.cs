@@ -478,7 +478,7 @@ namespace PeldaRia
 			My.MyClass.FrmObj.tslPage1.Text = "";
 			My.MyClass.FrmObj.delWindowMenu(this.Text);
 			My.MyClass.FrmLabelObj.pub_myGraph.AdjustDot(My.MyClass.FrmDesignObj.pub_BaseSize); //実ﾄﾞｯﾄ数に修正
-			My.MyClass.frmDesignObj.Close();
+			My.MyClass.FrmDesignObj.Close();
 			if (My.MyClass.McCheck != null)
 			{
 				My.MyClass.McCheck.DeleteCheckBox();

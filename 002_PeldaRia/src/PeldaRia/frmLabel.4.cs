@@ -6,7 +6,7 @@ using System.Drawing.Printing;
 using System.Data.OleDb;
 using System.Drawing.Drawing2D;
 using PeldaRia;
-using PeldaRia.My;
+using My;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

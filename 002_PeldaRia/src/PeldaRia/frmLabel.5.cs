@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using JapaneseTextAlignment;
-using LabelEditor;
 using Microsoft.VisualBasic;
-using PeldaRia.My;
+using My;
 namespace PeldaRia
 {
     public partial class frmLabel : System.Windows.Forms.Form
@@ -937,7 +935,7 @@ namespace PeldaRia
 		public void DrawBitmapImage()
 		{
 			// Setting the timing to 1 requests a redraw. DataSearch treats -1 as "do nothing".
-			MyClass.frmDesignObj.Focus ();
+			MyClass.FrmDesignObj.Focus ();
 
 			//描画要求
 			MyClass.LabelDrawTiming = 1;

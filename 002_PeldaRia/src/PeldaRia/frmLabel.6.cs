@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Data.OleDb;
 using System.Data.Odbc;

@@ -4,7 +4,6 @@ using System.Drawing;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using My;
-using Microsoft.Office.Interop.Access.Dao;
 
 namespace PeldaRia
 {

@@ -325,6 +325,36 @@ namespace MyDB.OdbcDrv
         }
 
         /*--------------------------------------------------------
+        // Fanction Summary : パラメータ（?）付きSQLで順方向のみのレコードを返す場合
+        // Argument : in_sSql ( I ) ：SQLステートメント  in_Param ( I ) ：パラメータ値
+        // Return : int  0：成功、-1：失敗
+        //--------------------------------------------------------
+        */
+        public int DataReadSet(string in_sSql, object[] in_Param)
+        {
+            int iRc = DataCmdSet(in_sSql);
+
+            try
+            {
+                if (iRc == 0)
+                {
+                    foreach (object p in in_Param)
+                    {
+                        pri_OdbcCmd.Parameters.Add(new OdbcParameter("", p));
+                    }
+                    pri_OdbcRead = pri_OdbcCmd.ExecuteReader(System.Data.CommandBehavior.SequentialAccess);
+                    pub_sOdbcErrMsg = "";
+                }
+            }
+            catch (System.Exception ex)
+            {
+                pub_sOdbcErrMsg = ex.Message;
+                iRc = -1;
+            }
+            return iRc;
+        }
+
+        /*--------------------------------------------------------
         // Fanction Summary : SELECT文以外にUPDATE、INSERT、DELETEなどのコマンドを実行します
         // Argument : in_sSql ( I ) ：SQLステートメント 
         // Return : int  正常に実行・・・影響を受けた行数、異常終了・・・-1
@@ -1016,7 +1046,7 @@ namespace MyDB.OdbcDrv
                 if ((in_byKind & 0x01) == 0x01)
                 {
                     //'ODBCのスキーマに存在しているテーブル名を取得する
-                    dtbl = pri_OdbcConn.GetSchema("Tables");
+                    dtbl = GetSchemaTable("Tables", null);
                     // This running total is never used; the array size comes from the filtered
                     // count below.
                     iCnt = iCnt + dtbl.Rows.Count;
@@ -1024,7 +1054,7 @@ namespace MyDB.OdbcDrv
                 if ((in_byKind & 0x02) == 0x02)
                 {
                     //'ODBCのスキーマに存在しているビュー名を取得する
-                    view = pri_OdbcConn.GetSchema("Views");
+                    view = GetSchemaTable("Views", null);
                     iCnt = iCnt + view.Rows.Count;
 
                 }
@@ -1111,7 +1141,7 @@ namespace MyDB.OdbcDrv
             try
             {
                 //'ODBCのスキーマに存在しているカラム名を取得する
-                dtbl = pri_OdbcConn.GetSchema("Columns", new string[] { null, null, in_sTable, null });
+                dtbl = GetSchemaTable("Columns", in_sTable);
 
                 // The restriction array filters only by table name, so tables with the same name
                 // in other catalogs or schemas are all included.
@@ -1129,6 +1159,53 @@ namespace MyDB.OdbcDrv
             }
 
             return Rc;
+        }
+
+        /*--------------------------------------------------------
+        // Fanction Summary : GetSchema の結果を返します。Mono では GetSchema が使えないため、
+        //                    SQL で同じ並び（2:名前 3:種類 / 3:カラム名）の表を作ります
+        //--------------------------------------------------------
+        */
+        private DataTable GetSchemaTable(string in_sKind, string in_sTable)
+        {
+            try
+            {
+                return in_sTable == null ? pri_OdbcConn.GetSchema(in_sKind) : pri_OdbcConn.GetSchema(in_sKind, new string[] { null, null, in_sTable, null });
+            }
+            catch (System.Exception)
+            {
+            }
+            DataTable dtbl = new DataTable();
+            for (int i = 0; i < 4; i++) dtbl.Columns.Add();
+            string[] sqls = in_sTable != null
+                ? new string[] { "SELECT * FROM \"" + in_sTable + "\" WHERE 1=0", "SELECT * FROM " + in_sTable + " WHERE 1=0" }
+                : new string[] { "SELECT name, type FROM sqlite_master WHERE name NOT LIKE 'sqlite_%'",
+                    "SELECT table_name, table_type FROM information_schema.tables WHERE table_schema = current_schema()",
+                    "SELECT table_name, table_type FROM information_schema.tables WHERE table_schema = DATABASE()" };
+            foreach (string sql in sqls)
+            {
+                try
+                {
+                    using (OdbcCommand cmd = new OdbcCommand(sql, pri_OdbcConn))
+                    using (OdbcDataReader rd = cmd.ExecuteReader())
+                    {
+                        for (int i = 0; in_sTable != null && i < rd.FieldCount; i++)
+                        {
+                            dtbl.Rows.Add(null, null, in_sTable, rd.GetName(i).TrimEnd(' ', '\0'));
+                        }
+                        while (in_sTable == null && rd.Read())
+                        {
+                            string type = System.Convert.ToString(rd.GetValue(1)).ToUpper();
+                            dtbl.Rows.Add(null, null, System.Convert.ToString(rd.GetValue(0)), type == "BASE TABLE" ? "TABLE" : type);
+                        }
+                    }
+                    break;
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+            return dtbl;
         }
 
         /*--------------------------------------------------------
