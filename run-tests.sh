@@ -3,6 +3,7 @@
 set -eu
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+export MONO_REGISTRY_PATH=${MONO_REGISTRY_PATH:-$(mktemp -d)}
 dotnet build PeldaRia.slnx -v q -nologo
 X=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 mkdir -p test-results
@@ -10,7 +11,7 @@ rc=0
 for t in tests/*/; do
   n=$(basename "$t")
   [ -f "$t/bin/Debug/net48/$n.dll" ] || continue
-  (cd "$t/bin/Debug/net48" && xvfb-run -a mono "$X" "$n.dll" -noappdomain -xml "$OLDPWD/test-results/$n.xml") || rc=1
+  (cd "$t/bin/Debug/net48" && timeout 1800 xvfb-run -a mono "$X" "$n.dll" -noappdomain -parallel none -xml "$OLDPWD/test-results/$n.xml") || rc=1
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as E

@@ -137,6 +137,7 @@ namespace PeldaRia.Tests
         public void ExternalDatabaseThroughOdbc(string conn)
         {
             MyClass.MyProject = new myProject { ExcelFile = "@", DbConnKind = (int)ADOProvider.ODBC };
+            MyClass.spParameter.AutoMode = 2;   // a failure goes to err.txt, not to a message box
             Assert.Equal(0, AppDB.OleDbProOpen(conn));
             MyDB.MyOleDbOdbc db = MyClass.pub_Db;
             db.DataExecNonQuery("DROP VIEW IF EXISTS tokyo");

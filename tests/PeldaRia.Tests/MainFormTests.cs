@@ -36,6 +36,12 @@ namespace PeldaRia.Tests
             Assert.Same(frm.pub_frmDesign, MyClass.FrmDesignObj);
             Assert.True(frm.pub_menuItem[5, 0].MenuItems.Count >= 2);
             Assert.True(frm.pub_menuItem[2, 2].Enabled);
+            MyEventProcess.pub_TextBoxEvent.SetCopyMenuEnabled(MyClass.objSetDataKotei[0], "Label");
+            MethodInfo click = typeof(frmMain).GetMethod("menuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (int i in new[] { 4, 5, 5 }) click.Invoke(frm, new object[] { frm.pub_menuItem[1, i], EventArgs.Empty });  // Copy, Paste, Paste
+            Assert.Equal(new[] { "a", "lbl1", "lbl2" }, MyClass.objSetDataKotei.Select(d => d.str));
+            Assert.Equal(10, MyClass.objSetDataKotei[2].pointX);
+            click.Invoke(frm, new object[] { frm.pub_menuItem[0, 4], EventArgs.Empty });  // Save, so Close does not ask
             typeof(frmMain).GetMethod("CloseProject", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null);
             Assert.Equal("", MyClass.projectFile);
             Assert.Empty(frm.MdiChildren);

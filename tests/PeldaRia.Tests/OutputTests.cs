@@ -56,6 +56,7 @@ namespace PeldaRia.Tests
             Main();
             MyClass.spParameter = new PeldaRiaParameter { Project = project, AutoMode = 2, MoveMode = mode };
             frm.RunAutoJob();
+            MyClass.spParameter = new PeldaRiaParameter();
         }
 
         // A column or pie of two points: red = fixed label a, blue = fixed label b.

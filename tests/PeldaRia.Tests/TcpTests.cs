@@ -63,6 +63,7 @@ namespace PeldaRia.Tests
             Stopwatch sw = Stopwatch.StartNew();
             while (!t.IsCompleted && sw.ElapsedMilliseconds < 90000) { Application.DoEvents(); Thread.Sleep(10); }
             svr.Dispose(1);
+            MyClass.spParameter = new PeldaRiaParameter();
             return t.Result;
         }
 

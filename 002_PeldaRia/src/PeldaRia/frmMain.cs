@@ -41,6 +41,7 @@ namespace PeldaRia
 		public frmMain()
 		{
 			MyClass.FrmObj = this;
+			InitState();
 			Text = "PeldaRia";
 			IsMdiContainer = true;
 			Size = new System.Drawing.Size(1024, 768);
@@ -115,7 +116,6 @@ namespace PeldaRia
 				Directory.CreateDirectory(s);
 			}
 			Serialize.MySettingFileDeSerialize();
-			InitState();
 			frmMain frm = new frmMain();
 
 			MyClass.Lineup = UserKey.CheckPeldaRiaIDKeycode();
@@ -145,7 +145,7 @@ namespace PeldaRia
 		}
 
 		/// <summary>
-		/// 全体変数の初期化（設定ﾌｧｲﾙ読込後）
+		/// 全体変数と静的ｸﾗｽの初期化（設定ﾌｧｲﾙ読込後）
 		/// </summary>
 		private static void InitState()
 		{
@@ -853,7 +853,7 @@ namespace PeldaRia
 			si.pointWidth = si.AppConfig.PaperSizeX;
 			si.pointHeight = si.AppConfig.PaperSizeY;
 			bmp.Dispose();
-			Append(ref MyClass.objSetImage, si);
+			SetNewPrintNum(Add(ref MyClass.objSetImage, si));
 			ColorChange.SetBmpArray(1, MyClass.dbNum);
 			new labelDelete(MyClass.FrmLabelObj.chkListImage).imageListKosin();
 			MyClass.updateFlag = true;
@@ -863,14 +863,21 @@ namespace PeldaRia
 
 		#region "貼り付け"
 		/// <summary>
-		/// 配列の末尾に追加し印刷番号を振る
+		/// 配列の末尾に追加する（複写先は追加後に複写する）
 		/// </summary>
-		private static void Append<T>(ref T[] a, T o)
+		private static T Add<T>(ref T[] a, T o)
 		{
 			Array.Resize(ref a, a.Length + 1);
-			a[a.Length - 1] = o;
+			return a[a.Length - 1] = o;
+		}
+
+		/// <summary>
+		/// 追加した項目に印刷番号を振り、履歴を取る
+		/// </summary>
+		private static void SetNewPrintNum(object o)
+		{
 			SetPrintNumber.SetPrintNumPlus();
-			typeof(T).GetField("PrintNum").SetValue(o, 0);
+			o.GetType().GetField("PrintNum").SetValue(o, 0);
 			SetPrintNumber.SetPrintNumData();
 			HistoryManagement.MakeObjHistory();
 		}
@@ -882,45 +889,45 @@ namespace PeldaRia
 
 		public void LabelPaste()
 		{
-			setData o = new setData();
+			setData o = Add(ref MyClass.objSetDataKotei, new setData());
 			CopyObject.CopyLabelObj((setData)CopySrc(), o, 1);
-			Append(ref MyClass.objSetDataKotei, o);
+			SetNewPrintNum(o);
 		}
 
 		public void ImagePaste()
 		{
-			setImage o = new setImage();
+			setImage o = Add(ref MyClass.objSetImage, new setImage());
 			CopyObject.CopyImageObj((setImage)CopySrc(), o, 1);
-			Append(ref MyClass.objSetImage, o);
+			SetNewPrintNum(o);
 			ColorChange.SetBmpArray(1, MyClass.dbNum);
 		}
 
 		public void LinePaste()
 		{
-			setLine o = new setLine();
+			setLine o = Add(ref MyClass.objSetLine, new setLine());
 			CopyObject.CopyLineObj((setLine)CopySrc(), o, 0);
-			Append(ref MyClass.objSetLine, o);
+			SetNewPrintNum(o);
 		}
 
 		public void GridPaste()
 		{
-			setGrid o = new setGrid();
+			setGrid o = Add(ref MyClass.objSetGrid, new setGrid());
 			CopyObject.CopyGridObj((setGrid)CopySrc(), o, 0);
-			Append(ref MyClass.objSetGrid, o);
+			SetNewPrintNum(o);
 		}
 
 		public void ChartPaste()
 		{
-			setChart o = new setChart();
+			setChart o = Add(ref MyClass.objSetChart, new setChart());
 			CopyObject.CopyChartObj((setChart)CopySrc(), o, 0);
-			Append(ref MyClass.objSetChart, o);
+			SetNewPrintNum(o);
 		}
 
 		public void BarcodePaste()
 		{
-			setBarcode o = new setBarcode();
+			setBarcode o = Add(ref MyClass.objSetBarcode, new setBarcode());
 			CopyObject.CopyBarcodeObj((setBarcode)CopySrc(), o, 1);
-			Append(ref MyClass.objSetBarcode, o);
+			SetNewPrintNum(o);
 		}
 		#endregion
 
