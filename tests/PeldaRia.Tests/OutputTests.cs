@@ -116,6 +116,23 @@ namespace PeldaRia.Tests
             Assert.InRange(Job.BlueToRed(prj), 3.0, 5.0);  // 40 : 10
         }
 
+        // Mono ends each printed page on ev.Graphics after the handler; a disposed one crashes it.
+        [Fact]
+        public void PrintedPageKeepsItsGraphicsForThePrinter()
+        {
+            Job.Main();
+            MyClass.spParameter = new PeldaRiaParameter { AutoMode = 2 };
+            MyClass.bTaiken = true;  // no Image\Taiken.gif: the page ends before drawing
+            using (Bitmap b = new Bitmap(8, 8))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                MyPrinterSub.pd_PrintPage(null, new System.Drawing.Printing.PrintPageEventArgs(g, Rectangle.Empty, Rectangle.Empty, null));
+                MyClass.bTaiken = false;
+                MyClass.spParameter = new PeldaRiaParameter();
+                g.Clear(Color.White);
+            }
+        }
+
         // 均等割付 (6) and 均等割付(余白有) (7): screen and paper draw alike, edge to edge or with end margins.
         [Fact]
         public void JustifiedTextSpansItsRectangleOnScreenAndPaper()
@@ -130,6 +147,24 @@ namespace PeldaRia.Tests
                 Assert.Equal(screen, paper);
                 if (align == 6) { Assert.InRange(screen[0], 10, 14); Assert.InRange(screen[1], 385, 390); }
                 else { Assert.InRange(screen[0], 30, 80); Assert.InRange(screen[1], 320, 370); }
+            }
+        }
+
+        // libgdiplus has no SaveAdd: the pages after the first are chained on by hand.
+        [Fact]
+        public void MultiPageTiffHoldsEveryPage()
+        {
+            Directory.CreateDirectory(Job.Dir);
+            MakeMultiTiff t = new MakeMultiTiff(new Bitmap(30, 20), 0, Job.Dir, "m.tif");
+            Assert.Equal(0, t.Save());
+            using (Bitmap b = new Bitmap(40, 10)) Assert.Equal(0, t.SaveAdd(b));
+            Assert.Equal(0, t.MakeFile());
+            t.Dispose();
+            using (Bitmap r = new Bitmap(Job.Dir + "m.tif"))
+            {
+                Assert.Equal(2, r.GetFrameCount(FrameDimension.Page));
+                r.SelectActiveFrame(FrameDimension.Page, 1);
+                Assert.Equal(40, r.Width);
             }
         }
 

@@ -3919,12 +3919,7 @@ namespace My
                 ev.HasMorePages = false;
                 SendPrintEvent(SubProcessEndEvents.PeldaRiaGetPrintEnd, SubProcessEndEvents1.PeldaRiaGetPrintEnd1);
             }
-            finally
-            {
-                // This handler disposes the page's Graphics itself in every path, including
-                // errors.
-                ev.Graphics.Dispose();
-            }
+            // ev.Graphics is the print controller's: Mono ends the page on it after this handler.
         }
 
         /// <summary>

@@ -706,7 +706,7 @@ namespace PeldaRia
 			{
 				sText = dlg.FileName;
                 My.MyClass.GetBeforeMarkString(sText, @"\", out sParent);
-                sParent = sParent + @"\";
+                sParent = sParent + System.IO.Path.DirectorySeparatorChar;  // GDI+ saves natively, past MONO_IOMAP
                 My.MyClass.GetAfterMarkString(sText, @"\", out sFile);
 				dlg.Dispose();
 
@@ -837,7 +837,7 @@ namespace PeldaRia
 
 		/// <summary>
 		/// Copies the dialog state into the stored settings that MakeImageFile reads. in_FullPath
-		/// must end with a backslash, because page file names are appended to it directly.
+		/// must end with a path separator, because page file names are appended to it directly.
 		/// </summary>
 		private void SetUpdateParameter(string in_FullPath, string in_File)
 		{

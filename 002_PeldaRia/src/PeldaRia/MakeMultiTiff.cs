@@ -95,7 +95,14 @@ namespace PeldaRia
                  pri_tiffEncoderParameters.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression,(long)EncoderValue.CompressionNone);
  
   
-                    if (pri_iPat == 0)
+                    if (pri_iPat == 0 && Type.GetType("Mono.Runtime") != null)
+                    {
+                       // libgdiplus has no SaveAdd: the page is saved alone and its IFDs are chained on
+                       MemoryStream ms = new MemoryStream();
+                       in_bmp.Save(ms, ImageFormat.Tiff);
+                       AppendTiff(ms.ToArray());
+                    }
+                    else if (pri_iPat == 0)
                     {
                        pri_Bitmap.SaveAdd(in_bmp, pri_tiffEncoderParameters);
                     }
@@ -115,6 +122,36 @@ namespace PeldaRia
                  pub_ErrMsg = ex.Message;
              }    	
              return iRet;
+         }
+
+         // Appends a little-endian TIFF: its offsets are moved by where it lands, the last IFD so far points at its first.
+         private void AppendTiff(byte[] in_b)
+         {
+             byte[] a = pri_tiffStream.ToArray();
+             int bas = (a.Length + 1) & ~1, pos = 4, ifd;
+             int[] size = { 0, 1, 1, 2, 4, 8, 1, 1, 2, 4, 8, 4, 8 };
+             byte[] c = new byte[bas + in_b.Length];
+             Array.Copy(a, c, a.Length);
+             Array.Copy(in_b, 0, c, bas, in_b.Length);
+             while ((ifd = BitConverter.ToInt32(c, pos)) != 0) pos = ifd + 2 + 12 * BitConverter.ToUInt16(c, ifd);
+             for (ifd = BitConverter.ToInt32(in_b, 4); ifd != 0; ifd = BitConverter.ToInt32(in_b, ifd + 2 + 12 * BitConverter.ToUInt16(in_b, ifd)))
+             {
+                 Put(c, pos, bas + ifd);
+                 int n = BitConverter.ToUInt16(in_b, ifd);
+                 for (int j = 0; j < n; j++)
+                 {
+                     int e = bas + ifd + 2 + 12 * j, tag = BitConverter.ToUInt16(c, e), type = BitConverter.ToUInt16(c, e + 2), cnt = BitConverter.ToInt32(c, e + 4), v = e + 8;
+                     if (type < size.Length && size[type] * cnt > 4) Put(c, e + 8, v = bas + BitConverter.ToInt32(c, e + 8));
+                     if ((tag == 273 || tag == 324) && type == 4) for (int k = 0; k < cnt; k++) Put(c, v + 4 * k, bas + BitConverter.ToInt32(c, v + 4 * k));
+                 }
+                 pos = bas + ifd + 2 + 12 * n;
+             }
+             pri_tiffStream = new MemoryStream(c);
+         }
+
+         private static void Put(byte[] in_b, int in_pos, int in_v)
+         {
+             Array.Copy(BitConverter.GetBytes(in_v), 0, in_b, in_pos, 4);
          }
 
          public int MakeFile()

@@ -110,7 +110,7 @@ namespace PeldaRia
 			MyClass.InstallFolder = sExe;
 			MyClass.PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "\\PeldaRia\\";
 			MyClass.AppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\PeldaRia\\";
-			MyClass.TempFolder = Path.GetTempPath().TrimEnd('/', '\\') + "\\PeldaRia\\";
+			MyClass.TempFolder = Path.Combine(Path.GetTempPath(), "PeldaRia") + Path.DirectorySeparatorChar;  // GDI+ saves/loads its work images natively, past MONO_IOMAP
 			foreach (string s in new string[] { MyClass.InstallFolder, MyClass.TempFolder, MyClass.AppDataFolder + ClassConst.FILEFOLDER,
 				MyClass.PersonalFolder + ClassConst.PDATAFOLDER, MyClass.PersonalFolder + ClassConst.IMAGEFILEFOLDER, MyClass.PersonalFolder + ClassConst.DATAFILEFOLDER }) {
 				Directory.CreateDirectory(s);
