@@ -92,8 +92,8 @@ namespace My
 				Bitmap bitmap = new Bitmap(in_objSetImage.ImageFile);
 				in_objSetImage.AppConfig.RealPaperSizeX = bitmap.Width;
 				in_objSetImage.AppConfig.RealPaperSizeY = bitmap.Height;
-				in_objSetImage.AppConfig.ResoX = bitmap.HorizontalResolution;
-				in_objSetImage.AppConfig.ResoY = bitmap.VerticalResolution;
+				in_objSetImage.AppConfig.ResoX = bitmap.HorizontalResolution == 0 ? 96 : bitmap.HorizontalResolution;  // Mono reads a BMP's resolution as 0
+				in_objSetImage.AppConfig.ResoY = bitmap.VerticalResolution == 0 ? 96 : bitmap.VerticalResolution;
 				in_objSetImage.AppConfig.PaperSizeX = in_objSetImage.AppConfig.RealPaperSizeX / in_objSetImage.AppConfig.ResoX * 2.54 * 10.0;
 				in_objSetImage.AppConfig.PaperSizeY = in_objSetImage.AppConfig.RealPaperSizeY / in_objSetImage.AppConfig.ResoY * 2.54 * 10.0;
 				in_objSetImage.AppConfig.RealPaperSizeX *= nowRatioX;

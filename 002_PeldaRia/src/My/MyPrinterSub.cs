@@ -1176,11 +1176,11 @@ namespace My
             try
             {
                 ColorMatrix matrix = new ColorMatrix();
-                // Negating the colour rows inverts each channel; Matrix44 is left at its default
-                // of 1.
+                // Negating the colour rows and adding 1 in the translation row inverts each channel.
                 matrix.Matrix00 = -1.0F;
                 matrix.Matrix11 = -1.0F;
                 matrix.Matrix22 = -1.0F;
+                matrix.Matrix40 = matrix.Matrix41 = matrix.Matrix42 = 1.0F;
                 matrix.Matrix33 = ((100.0F - (float)in_SetImage.ARGB.A) / 100.0F);
                 iErr = AttributeImageDsp(in_SetImage, in_graph, in_image, in_rec, matrix);
             }

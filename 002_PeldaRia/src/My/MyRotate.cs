@@ -235,16 +235,14 @@ namespace My
                 double dblX = 0;
                 double dblY = 0;
 
-                // Scales the offset by the image's width-to-position ratio. With in_X 200, width
-                // 100 and pointX_dot 400, this gives 50. A zero pointX_dot or pointY_dot makes
-                // this an infinite or undefined value.
-                dblX = in_X*(pri_SetImage.pointWidth/pri_SetImage.pointX_dot);
-                dblY = in_Y*(pri_SetImage.pointHeight/pri_SetImage.pointY_dot);
+                // The image box on the page, in the page's units (as the caller draws it).
+                dblX = pri_SetImage.AppConfig.PaperSizeX;
+                dblY = pri_SetImage.AppConfig.PaperSizeY;
 
 
                 reF = new RectangleF((float) in_X, (float) in_Y,
-                                     (float) (in_X*(pri_SetImage.pointWidth/pri_SetImage.pointX_dot)),
-                                     (float) (in_Y*(pri_SetImage.pointHeight/pri_SetImage.pointY_dot)));
+                                     (float) dblX,
+                                     (float) dblY);
 
                 pF = new[]
                          {

@@ -108,7 +108,7 @@ namespace PeldaRia
 			Application.EnableVisualStyles();
 			string sExe = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "\\";
 			MyClass.InstallFolder = sExe;
-			MyClass.PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "\\PeldaRia\\";
+			MyClass.PersonalFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "PeldaRia") + Path.DirectorySeparatorChar;  // its Image folder's files go to GDI+
 			MyClass.AppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\PeldaRia\\";
 			MyClass.TempFolder = Path.Combine(Path.GetTempPath(), "PeldaRia") + Path.DirectorySeparatorChar;  // GDI+ saves/loads its work images natively, past MONO_IOMAP
 			foreach (string s in new string[] { MyClass.InstallFolder, MyClass.TempFolder, MyClass.AppDataFolder + ClassConst.FILEFOLDER,
@@ -397,7 +397,7 @@ namespace PeldaRia
 			case MenuDesign.Image:
 				OpenFileDialog ofd = new OpenFileDialog();
 				ofd.Filter = "Image Files(*.BMP;*.JPG;*.GIF;*.PNG;*.TIF)|*.BMP;*.JPG;*.GIF;*.PNG;*.TIF|All files (*.*)|*.*";
-				ofd.InitialDirectory = MyClass.PersonalFolder + ClassConst.IMAGEFILEFOLDER;
+				ofd.InitialDirectory = MyClass.PersonalFolder + ClassConst.IMAGEFILEFOLDER.TrimEnd('\\');
 				if (ofd.ShowDialog(this) == DialogResult.OK && addImage(ofd.FileName) == 0) {
 					MyClass.FrmLabelObj.DrawBitmapImage();
 				}
