@@ -1,0 +1,50 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using My;
+using PdfSharp;
+using Xunit;
+
+namespace PeldaRia.Tests
+{
+    /// <summary>
+    /// A red 96 x 48 px image placed at (20, 20) mm, seen on the page an unattended job saves.
+    /// </summary>
+    [Collection("MyClass")]
+    public class ImageTests
+    {
+        // The bounds of the page's pixels that pass "ink".
+        private static Rectangle Page(string name, ImageFormat fmt, int effect, Func<Color, bool> ink)
+        {
+            Job.Main();
+            string f = Job.Dir + name + "." + fmt;
+            using (Bitmap b = new Bitmap(96, 48)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red); b.Save(f, fmt); }
+            string prj = Job.Project(name, FileKind.Png, PageSize.A4, new setImage { str = "img1", ImageFile = f, pointX = 20, pointY = 20, Effect = effect });
+            Job.Run(prj, MoveModes.AutoMakeImageFile);
+            int l = int.MaxValue, t = int.MaxValue, r = -1, btm = -1;
+            using (Bitmap p = new Bitmap(System.IO.Path.GetDirectoryName(prj) + "/1_out.png"))
+                for (int x = 0; x < p.Width; x++)
+                    for (int y = 0; y < p.Height; y++)
+                        if (ink(p.GetPixel(x, y))) { l = Math.Min(l, x); t = Math.Min(t, y); r = x; btm = Math.Max(btm, y); }
+            return Rectangle.FromLTRB(l, t, r + 1, btm + 1);
+        }
+
+        // Mono reads a BMP's resolution as 0: the image is taken at 96 dpi, 25.4 x 12.7 mm.
+        [Fact]
+        public void BmpIsPlacedAtItsRealSize()
+        {
+            Rectangle r = Page("bmp", ImageFormat.Bmp, 0, c => c.R > 200 && c.G < 60);
+            Rectangle mm = Page("png", ImageFormat.Png, 0, c => c.R > 200 && c.G < 60);  // PNG at 96 dpi
+            Assert.Equal(mm, r);
+            Assert.InRange(r.Width / (double)r.Height, 1.9, 2.1);
+        }
+
+        // 反転: red becomes cyan, not black.
+        [Fact]
+        public void InvertedImageShowsInverseColours()
+        {
+            Rectangle r = Page("rev", ImageFormat.Png, 1, c => c.R < 60 && c.G > 200 && c.B > 200);
+            Assert.InRange(r.Width, 10, 1000);
+        }
+    }
+}
