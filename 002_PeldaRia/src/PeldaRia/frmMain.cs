@@ -396,7 +396,7 @@ namespace PeldaRia
 				break;
 			case MenuDesign.Image:
 				OpenFileDialog ofd = new OpenFileDialog();
-				ofd.Filter = "Image Files(*.BMP;*.JPG;*.GIF;*.PNG;*.TIF)|*.BMP;*.JPG;*.GIF;*.PNG;*.TIF|All files (*.*)|*.*";
+				ofd.Filter = "Image Files(*.BMP;*.JPG;*.GIF;*.PNG;*.TIF)|*.BMP;*.JPG;*.GIF;*.PNG;*.TIF;*.bmp;*.jpg;*.gif;*.png;*.tif|All files (*.*)|*.*";  // Mono's dialog matches case
 				ofd.InitialDirectory = MyClass.PersonalFolder + ClassConst.IMAGEFILEFOLDER.TrimEnd('\\');
 				if (ofd.ShowDialog(this) == DialogResult.OK && addImage(ofd.FileName) == 0) {
 					MyClass.FrmLabelObj.DrawBitmapImage();
