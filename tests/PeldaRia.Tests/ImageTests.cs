@@ -8,18 +8,20 @@ using Xunit;
 namespace PeldaRia.Tests
 {
     /// <summary>
-    /// A red 96 x 48 px image placed at (20, 20) mm, seen on the page an unattended job saves.
+    /// A red 96 x 48 px image placed on a label, seen on the page an unattended job saves.
     /// </summary>
     [Collection("MyClass")]
     public class ImageTests
     {
         // The bounds of the page's pixels that pass "ink".
-        private static Rectangle Page(string name, ImageFormat fmt, int effect, Func<Color, bool> ink)
+        private static Rectangle Page(string name, ImageFormat fmt, setImage si, Func<Color, bool> ink)
         {
             Job.Main();
             string f = Job.Dir + name + "." + fmt;
             using (Bitmap b = new Bitmap(96, 48)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red); b.Save(f, fmt); }
-            string prj = Job.Project(name, FileKind.Png, PageSize.A4, new setImage { str = "img1", ImageFile = f, pointX = 20, pointY = 20, Effect = effect });
+            si.str = "img1";
+            si.ImageFile = f;
+            string prj = Job.Project(name, FileKind.Png, PageSize.A4, si);
             Job.Run(prj, MoveModes.AutoMakeImageFile);
             int l = int.MaxValue, t = int.MaxValue, r = -1, btm = -1;
             using (Bitmap p = new Bitmap(System.IO.Path.GetDirectoryName(prj) + "/1_out.png"))
@@ -33,8 +35,8 @@ namespace PeldaRia.Tests
         [Fact]
         public void BmpIsPlacedAtItsRealSize()
         {
-            Rectangle r = Page("bmp", ImageFormat.Bmp, 0, c => c.R > 200 && c.G < 60);
-            Rectangle mm = Page("png", ImageFormat.Png, 0, c => c.R > 200 && c.G < 60);  // PNG at 96 dpi
+            Rectangle r = Page("bmp", ImageFormat.Bmp, new setImage { pointX = 20, pointY = 20 }, Red);
+            Rectangle mm = Page("png", ImageFormat.Png, new setImage { pointX = 20, pointY = 20 }, Red);  // PNG at 96 dpi
             Assert.Equal(mm, r);
             Assert.InRange(r.Width / (double)r.Height, 1.9, 2.1);
         }
@@ -43,8 +45,17 @@ namespace PeldaRia.Tests
         [Fact]
         public void InvertedImageShowsInverseColours()
         {
-            Rectangle r = Page("rev", ImageFormat.Png, 1, c => c.R < 60 && c.G > 200 && c.B > 200);
+            Rectangle r = Page("rev", ImageFormat.Png, new setImage { pointX = 20, pointY = 20, Effect = 1 }, c => c.R < 60 && c.G > 200 && c.B > 200);
             Assert.InRange(r.Width, 10, 1000);
         }
+
+        // A turned image at the page's corner is drawn, not stopped by its zero position.
+        [Fact]
+        public void TurnedImageAtThePageCornerIsSaved()
+        {
+            Assert.InRange(Page("rot", ImageFormat.Png, new setImage { Angle = 30 }, Red).Width, 30, 60);
+        }
+
+        private static bool Red(Color c) => c.R > 200 && c.G < 60;
     }
 }
