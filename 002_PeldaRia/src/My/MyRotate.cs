@@ -154,12 +154,12 @@ namespace My
                     StringFormat sf = new StringFormat();
                     sf.FormatFlags = StringFormatFlags.DirectionVertical;
 
-                    sizeF = pri_graph.MeasureString(in_sStr, pri_fontObj, 1280, sf);
+                    sizeF = MyGraphics.MeasureText(pri_graph, in_sStr, pri_fontObj, sf);
 
                     sf.Dispose();
                 }
                 else
-                    sizeF = pri_graph.MeasureString(in_sStr, pri_fontObj);
+                    sizeF = MyGraphics.MeasureText(pri_graph, in_sStr, pri_fontObj, null);
 
                 RectangleF reF = new RectangleF((float) in_X, (float) in_Y, sizeF.Width, sizeF.Height);
 
@@ -661,11 +661,11 @@ namespace My
 
                 RectangleF rect = new RectangleF((float) in_X, (float) in_Y, (float) in_X1, (float) in_Y1);
                 if ((pri_SetData.ManualChg) && (pri_SetData.LabelSizeChange))
-                    pri_graph.DrawString(in_sStr, pri_fontObj, pri_drawBrush, rect, format);
+                    MyGraphics.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, format);
                 else if ((pri_SetData.TextAlign == 6) || (pri_SetData.TextAlign == 7))
                     MyGraphics.DrawJapaneseString(pri_SetData, pri_graph, in_sStr, pri_fontObj, pri_drawBrush.Color);
                 else
-                    pri_graph.DrawString(in_sStr, pri_fontObj, pri_drawBrush, rect, format);
+                    MyGraphics.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, format);
             }
             catch (Exception e)
             {
