@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using My;
+using Xunit;
+
+namespace PeldaRia.Tests
+{
+    [Collection("MyClass")]
+    public class PageDrawingTests
+    {
+        // A page saved as an image (50 dpi) puts text, a vertical label, a sepia image and a gradient
+        // fill at their millimetres, not at device pixels.
+        [Fact]
+        public void PageItemsStandAtTheirMillimetres()
+        {
+            string png = Job.Dir + "sepia.png";
+            Directory.CreateDirectory(Job.Dir);
+            using (Bitmap b = new Bitmap(96, 48)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red); b.SetResolution(96, 96); b.Save(png, ImageFormat.Png); }
+            string prj = Job.Project("page", FileKind.Png, PdfSharp.PageSize.A4,
+                new setData { str = "a", sData = "ABC", pointX = 70, pointY = 62, fontName = "IPAGothic", fontSize = 20 },
+                new setData { str = "b", sData = "縦書", pointX = 150, pointY = 30, fontName = "IPAGothic", fontSize = 20, TateYoko = true },
+                new setImage { str = "i", ImageFile = png, pointX = 20, pointY = 160, Effect = 2 });
+            Serialize.MySerialize(new[] { new setLine { pointX = 100, pointY = 160, pointX_ = 180, pointY_ = 190, Kind = 1, Fill = true, Gradiention = 1, ARGBFill = "Red", ARGBFill1 = "Blue" } },
+                Path.GetDirectoryName(prj) + "/" + ClassConst.LINEKOTEI);
+            Job.Run(prj, MoveModes.AutoMakeImageFile);
+            using (Bitmap b = new Bitmap(Path.GetDirectoryName(prj) + "/1_out.png"))
+            {
+                Func<Color, bool> ink = c => c.R + c.G + c.B < 600;
+                AssertBox(b, 60, 50, ink, 70, 63, 80.3, 68.2);  // 20 pt capitals, 1 mm below the top of the line
+                AssertBox(b, 140, 20, ink, 150, 31, 157.3, 44.7);  // two characters down
+                AssertBox(b, 10, 150, ink, 20, 160, 45.4, 172.7);  // 96 x 48 px at 96 dpi
+                int[] red = Array.ConvertAll(new[] { 105, 125, 155, 175 }, x => (int)b.GetPixel(Px(x), Px(175)).R);
+                Assert.True(red[0] > red[1] && red[1] > red[2] && red[2] > red[3], string.Join(",", red));  // one blend
+            }
+        }
+
+        private static int Px(double mm) { return (int)(mm * 50 / 25.4); }
+
+        // The ink that in_ink picks right and below (in_x, in_y) starts at (x0, y0) and ends at
+        // (x1, y1) mm, within a millimetre.
+        private static void AssertBox(Bitmap b, double in_x, double in_y, Func<Color, bool> in_ink, double x0, double y0, double x1, double y1)
+        {
+            int l = int.MaxValue, t = int.MaxValue, r = -1, d = -1;
+            for (int x = Px(in_x); x < Px(in_x + 40); x++)
+                for (int y = Px(in_y); y < Px(in_y + 30); y++)
+                    if (in_ink(b.GetPixel(x, y))) { l = Math.Min(l, x); t = Math.Min(t, y); r = Math.Max(r, x); d = Math.Max(d, y); }
+            double[] got = { l * 25.4 / 50, t * 25.4 / 50, (r + 1) * 25.4 / 50, (d + 1) * 25.4 / 50 };
+            double[] want = { x0, y0, x1, y1 };
+            for (int i = 0; i < 4; i++) Assert.True(Math.Abs(got[i] - want[i]) <= 1.0, string.Join(", ", got));
+        }
+    }
+}
