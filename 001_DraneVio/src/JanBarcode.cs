@@ -181,7 +181,7 @@ namespace DraneVio
 				//make printer's virtual rectangle( for print document )
 				RectangleF virtualRect = ConvRectangle(realRect);
 				Font f = new Font(ocrFontName, moduleWidthF*7, graphics.PageUnit);
-				PageText.DrawText(graphics, text, f, solidBrush, new RectangleF(virtualRect.Location, SizeF.Empty), null);
+				PageUnits.DrawText(graphics, text, f, solidBrush, new RectangleF(virtualRect.Location, SizeF.Empty), null);
 			}
 		}
 

@@ -131,7 +131,7 @@ namespace DraneVio {
 				RectangleF r1 = ConvRectangle(r);
 				// The font size is ten module widths in the surface's page unit.
 				Font font = new Font(ocrFontName, moduleWidthF *10, graphics.PageUnit);
-				SizeF ss = PageText.DeviceText(graphics, font, r, (f, rr) => graphics.MeasureString(s, f, rr.Size));
+				SizeF ss = PageUnits.DeviceText(graphics, font, r, (f, rr) => graphics.MeasureString(s, f, rr.Size));
 				float diff = r1.Width - ss.Width;
 				if (s.Length > 1) {
 					// Spreads the characters so the first starts at the left edge and the last
@@ -141,7 +141,7 @@ namespace DraneVio {
 					float oneWidth = ss.Width / s.Length;
 					float x = r1.X;
 					for (int i=0; i < s.Length; i++) {
-						PageText.DrawText(graphics, strs.Substring(i, 1), font, solidBrush, new RectangleF(x, r1.Y, 0, 0), null);
+						PageUnits.DrawText(graphics, strs.Substring(i, 1), font, solidBrush, new RectangleF(x, r1.Y, 0, 0), null);
 						x += oneWidth;
 						x += chGap;
 					}
@@ -150,7 +150,7 @@ namespace DraneVio {
 					// A single character, or an empty string, is centred in the box.
 					float offset = diff / 2;
 					float x = r1.X +offset;
-					PageText.DrawText(graphics, strs, font, solidBrush, new RectangleF(x, r1.Y, 0, 0), null);
+					PageUnits.DrawText(graphics, strs, font, solidBrush, new RectangleF(x, r1.Y, 0, 0), null);
 				}
 			}
 		}

@@ -167,7 +167,7 @@ namespace DraneVio
 				//make printer's virtual rectangle( for print document )
 				RectangleF virtRect = ConvRectangle(realRect);
 				Font font = new Font(ocrFontName, moduleWidthF*10, graphics.PageUnit);
-				PageText.DrawText(graphics, text, font, solidBrush, new RectangleF(virtRect.Location, SizeF.Empty), null);
+				PageUnits.DrawText(graphics, text, font, solidBrush, new RectangleF(virtRect.Location, SizeF.Empty), null);
 			}
 		}
 		protected override int GetModuleCount()

@@ -267,7 +267,7 @@ namespace DraneVio
 				RectangleF rFD = new RectangleF(x,y,this.moduleWidthF * 7,this.moduleWidthF * 7);
 				RectangleF rFP = ConvRectangle(rFD);
 				Font f = new Font(ocrFontName,this.moduleWidthF*7,graphics.PageUnit);
-				PageText.DrawText(graphics, sD, f, solidBrush, new RectangleF(rFP.Location, SizeF.Empty), null);
+				PageUnits.DrawText(graphics, sD, f, solidBrush, new RectangleF(rFP.Location, SizeF.Empty), null);
 			}
 		}
 		protected override int GetModuleCount()

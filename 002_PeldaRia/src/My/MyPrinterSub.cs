@@ -399,7 +399,7 @@ namespace My
 
                             // Width of a full-size character, used as the column step for vertical
                             // multi-line text.
-                            SizeF fStrSize = DraneVio.PageText.MeasureText(in_graph, "十", fontObj, null);
+                            SizeF fStrSize = DraneVio.PageUnits.MeasureText(in_graph, "十", fontObj, null);
                             fX = 0;
                             fY = 0;
 
@@ -501,23 +501,23 @@ namespace My
                                     // measuring a space alone gives a different width.
                                     if (str.Substring(iChar, 1) == " ")   //サイズ分をずらす為
                                     {
-                                        fStrSize = DraneVio.PageText.MeasureText(in_graph, "3", fontObj, null);
+                                        fStrSize = DraneVio.PageUnits.MeasureText(in_graph, "3", fontObj, null);
                                     }
                                     else if (str.Substring(iChar, 1) == "　")   //サイズ分をずらす為
                                     {
-                                        fStrSize = DraneVio.PageText.MeasureText(in_graph, "３", fontObj, null);
+                                        fStrSize = DraneVio.PageUnits.MeasureText(in_graph, "３", fontObj, null);
                                     }
                                     else if (g.TateYoko)
                                     {
-                                        fStrSize = DraneVio.PageText.MeasureText(in_graph, str.Substring(iChar, 1), fontObj, stringFormat);
+                                        fStrSize = DraneVio.PageUnits.MeasureText(in_graph, str.Substring(iChar, 1), fontObj, stringFormat);
                                         // For vertical text the step across is the height of a
                                         // full-width digit measured vertically.
-                                        SizeF size = DraneVio.PageText.MeasureText(in_graph, "３", fontObj, stringFormat);
+                                        SizeF size = DraneVio.PageUnits.MeasureText(in_graph, "３", fontObj, stringFormat);
                                         fStrSize.Width = size.Height;
                                     }
                                     else
                                     {
-                                        fStrSize = DraneVio.PageText.MeasureText(in_graph, str.Substring(iChar, 1), fontObj, null);
+                                        fStrSize = DraneVio.PageUnits.MeasureText(in_graph, str.Substring(iChar, 1), fontObj, null);
                                     }
                                     // Each character gets the field's transform set before it is
                                     // drawn and reset after, with its own position and size.
@@ -567,7 +567,7 @@ namespace My
                                         {
                                             // Vertical text is drawn a character at a time, so each
                                             // is drawn upright at its place in the column.
-                                            DraneVio.PageText.DrawText(in_graph, str.Substring(iChar, 1), fontObj, drawBrush, new RectangleF(fX, fY, 0, 0), null);
+                                            DraneVio.PageUnits.DrawText(in_graph, str.Substring(iChar, 1), fontObj, drawBrush, new RectangleF(fX, fY, 0, 0), null);
                                         }
                                     }
                                     MyRotate.TransformDsp(
@@ -660,11 +660,11 @@ namespace My
                 StringFormat stringFormat = new StringFormat();
                 stringFormat.FormatFlags = StringFormatFlags.DirectionVertical;
 
-                strSize = DraneVio.PageText.MeasureText(in_graph, in_str, in_fontObj, stringFormat);
+                strSize = DraneVio.PageUnits.MeasureText(in_graph, in_str, in_fontObj, stringFormat);
             }
             else
             {
-                strSize = DraneVio.PageText.MeasureText(in_graph, in_str, in_fontObj, null);
+                strSize = DraneVio.PageUnits.MeasureText(in_graph, in_str, in_fontObj, null);
             }
 
             //座標系の回転ナラセットアップ
@@ -788,7 +788,7 @@ namespace My
                 }
                 else
                 {
-                    DraneVio.PageText.DrawText(in_graph, in_str, in_fontObj, in_drawBrush, rF, sFormat);
+                    DraneVio.PageUnits.DrawText(in_graph, in_str, in_fontObj, in_drawBrush, rF, sFormat);
                 }
             }
             MyRotate.TransformDsp(
@@ -830,7 +830,7 @@ namespace My
             {
                 fixStyle.Style = TextAlignmentStyle.FullJustifiedLowMarginSpaces;
             }
-            DraneVio.PageText.DeviceText(in_graph, in_font, w, (f, r) => { Utility.DrawJapaneseString(in_graph, in_str, f, in_color, Rectangle.Round(r), fixStyle); return r.Size; });
+            DraneVio.PageUnits.DeviceText(in_graph, in_font, w, (f, r) => { Utility.DrawJapaneseString(in_graph, in_str, f, in_color, Rectangle.Round(r), fixStyle); return r.Size; });
         }
 
         /// <summary>
@@ -1284,7 +1284,7 @@ namespace My
                     }
                     else
                     {
-                        DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.DrawImage(in_image, in_rec, 0, 0, in_image.Width, in_image.Height, GraphicsUnit.Pixel, attribute));
+                        DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawImage(in_image, in_rec, 0, 0, in_image.Width, in_image.Height, GraphicsUnit.Pixel, attribute));
                     }
                 }
                 else
@@ -1319,7 +1319,7 @@ namespace My
                         dec.Y = in_rec.Y + (int)((double)in_SetImage.SelectionAreaPic.Top * (double)in_rec.Height / in_SetImage.ImagePrptyPnlSize.Y);
                         dec.Width = (int)((double)in_SetImage.SelectionAreaPic.Width * (double)in_rec.Width / in_SetImage.ImagePrptyPnlSize.X);
                         dec.Height = (int)((double)in_SetImage.SelectionAreaPic.Height * (double)in_rec.Height / in_SetImage.ImagePrptyPnlSize.Y);
-                        DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.DrawImage(in_image, dec, in_SetImage.SelectionAreaImage.Left, in_SetImage.SelectionAreaImage.Top,
+                        DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawImage(in_image, dec, in_SetImage.SelectionAreaImage.Left, in_SetImage.SelectionAreaImage.Top,
                                         in_SetImage.SelectionAreaImage.Width, in_SetImage.SelectionAreaImage.Height, GraphicsUnit.Pixel, attribute));
                     }
                 }
@@ -1648,7 +1648,7 @@ namespace My
                                     w4,
                                     w3);
                             lgb.GammaCorrection = true;
-                            DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.FillRectangle(lgb, w5));
+                            DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.FillRectangle(lgb, w5));
                             lgb.Dispose();
                         }
                     }
@@ -1711,7 +1711,7 @@ namespace My
                                     w4,
                                     w3);
                             lgb.GammaCorrection = true;
-                            DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.FillEllipse(lgb, w5));
+                            DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.FillEllipse(lgb, w5));
                             lgb.Dispose();
                         }
                     }
@@ -2100,7 +2100,7 @@ namespace My
                                 }
                                 else
                                 {
-                                    DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.FillRectangle(lgb, r));
+                                    DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.FillRectangle(lgb, r));
                                 }
                                 lgb.Dispose();
                             }
@@ -2169,7 +2169,7 @@ namespace My
                                 }
                                 else
                                 {
-                                    DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.FillRectangle(lgb, r));
+                                    DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.FillRectangle(lgb, r));
                                 }
                                 lgb.Dispose();
                             }
@@ -2407,7 +2407,7 @@ namespace My
                 in_shiftY,
                 in_pat);
             //--- 塗りつぶしで描画
-            DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.FillPath(in_lgb, thisPath));
+            DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.FillPath(in_lgb, thisPath));
             thisPath.Dispose();
         }
         public static void DrawFillGridPath(
@@ -2432,7 +2432,7 @@ namespace My
                in_pat,
                in_Dummy);
             //--- 塗りつぶしで描画
-            DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.FillPath(in_lgb, thisPath));
+            DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.FillPath(in_lgb, thisPath));
             thisPath.Dispose();
         }
 
@@ -2458,7 +2458,7 @@ namespace My
                in_pat,
                in_Dummy);
             //--- 塗りつぶしで描画
-            DraneVio.PageText.PageToWorld(in_graph, (kx, ky) => in_graph.FillPath(in_lgb, thisPath));
+            DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.FillPath(in_lgb, thisPath));
             thisPath.Dispose();
         }
 
@@ -3824,7 +3824,7 @@ namespace My
                     }
                 }
                 PBarDsp();
-                DraneVio.PageText.PrinterPage = ((PrintDocument)sender).PrintController.IsPreview ? null : ev.Graphics;
+                DraneVio.PageUnits.PrinterPage = ((PrintDocument)sender).PrintController.IsPreview ? null : ev.Graphics;
                 // pub_iRecCnt is used as the page number here, which matches the record index
                 // because PageRecordCnt is 1 in the skip case above.
                 if (GraphicRedraw(ev.Graphics, MyPrinter.pub_iRecCnt) != 0)

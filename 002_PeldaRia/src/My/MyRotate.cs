@@ -154,12 +154,12 @@ namespace My
                     StringFormat sf = new StringFormat();
                     sf.FormatFlags = StringFormatFlags.DirectionVertical;
 
-                    sizeF = DraneVio.PageText.MeasureText(pri_graph, in_sStr, pri_fontObj, sf);
+                    sizeF = DraneVio.PageUnits.MeasureText(pri_graph, in_sStr, pri_fontObj, sf);
 
                     sf.Dispose();
                 }
                 else
-                    sizeF = DraneVio.PageText.MeasureText(pri_graph, in_sStr, pri_fontObj, null);
+                    sizeF = DraneVio.PageUnits.MeasureText(pri_graph, in_sStr, pri_fontObj, null);
 
                 RectangleF reF = new RectangleF((float) in_X, (float) in_Y, sizeF.Width, sizeF.Height);
 
@@ -661,11 +661,11 @@ namespace My
 
                 RectangleF rect = new RectangleF((float) in_X, (float) in_Y, (float) in_X1, (float) in_Y1);
                 if ((pri_SetData.ManualChg) && (pri_SetData.LabelSizeChange))
-                    DraneVio.PageText.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, format);
+                    DraneVio.PageUnits.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, format);
                 else if ((pri_SetData.TextAlign == 6) || (pri_SetData.TextAlign == 7))
                     MyGraphics.DrawJapaneseString(pri_SetData, pri_graph, in_sStr, pri_fontObj, pri_drawBrush.Color);
                 else
-                    DraneVio.PageText.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, format);
+                    DraneVio.PageUnits.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, format);
             }
             catch (Exception e)
             {

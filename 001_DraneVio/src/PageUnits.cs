@@ -8,7 +8,7 @@ namespace DraneVio {
 	/// honours: libgdiplus draws text, gradient brushes and images with attributes in a printer's
 	/// points and a bitmap's pixels, whatever the page unit.
 	/// </summary>
-	public static class PageText {
+	public static class PageUnits {
 		/// <summary>
 		/// The printer's page while it is printed (not previewed); its device unit is the point.
 		/// </summary>
