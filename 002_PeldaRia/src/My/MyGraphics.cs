@@ -224,7 +224,7 @@ namespace My {
             SizeF sizeF;
 
             try {
-                // Used for vertical text (TateYoko), both to measure and to draw each character.
+                // Used to measure each character of vertical text (TateYoko); each is drawn upright.
                 StringFormat vertFormat = new StringFormat();
                 vertFormat.FormatFlags = StringFormatFlags.DirectionVertical;
 
@@ -544,8 +544,6 @@ namespace My {
                                     if (dspData.HemmingLabel.yuko) {
                                         RectangleF charRect = new RectangleF(posX, posY, sizeF.Width, sizeF.Height);
                                         DrawString(dspData, in_graph1, str.Substring(j, 1), charRect, this.GetDsplayRatio());
-                                    } else if (dspData.TateYoko) {
-                                        in_graph1.DrawString(str.Substring(j, 1), fontObj, drawBrush, posX, posY, vertFormat);
                                     } else {
                                         in_graph1.DrawString(str.Substring(j, 1), fontObj, drawBrush, posX, posY);
                                     }
@@ -553,8 +551,6 @@ namespace My {
                                     if (dspData.HemmingLabel.yuko) {
                                         RectangleF charRect = new RectangleF(posX, posY, sizeF.Width, sizeF.Height);
                                         DrawString(dspData, in_graph, str.Substring(j, 1), charRect, this.GetDsplayRatio());
-                                    } else if (dspData.TateYoko) {
-                                        in_graph.DrawString(str.Substring(j, 1), fontObj, drawBrush, posX, posY, vertFormat);
                                     } else {
                                         in_graph.DrawString(str.Substring(j, 1), fontObj, drawBrush, posX, posY);
                                     }
