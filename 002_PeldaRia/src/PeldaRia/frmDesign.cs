@@ -319,6 +319,7 @@ namespace PeldaRia
                 // From here on, resizes scale labels; see frmDesign_Resize.
                 pri_Ini = 1;
                 My.MyClass.PasteEditMenuEnabled();
+                My.MyClass.FrmObj.pub_menuItem[1, (int)MenuEdit.SelectAll].Enabled = true;
                 My.MyClass.FrmObj.chkWindow(this.Text, null, 1);
             }
             catch (Exception ex)

@@ -779,12 +779,9 @@ namespace PeldaRia
             }
             this.DataSearch(0);
             // pri_RecChgKinsi is set to 1 before txtMoveNo.Text is written, so the TextChanged
-            // handler (txtMoveNo_) only clears the flag instead of jumping to the record again. It
-            // is set once more before the toolbar box is written, in case that box also routes to
-            // the same handler.
+            // handler (txtMoveNo_) only clears the flag instead of jumping to the record again.
             this.pri_RecChgKinsi = 1;
             this.txtMoveNo.Text = (MyClass.dbNum + 1).ToString();
-            this.pri_RecChgKinsi = 1;
             MyClass.FrmObj.tstbNo.Text = (MyClass.dbNum + 1).ToString();
             MyClass.FrmObj.tslPage1.Text = (MyClass.nowPage + 1).ToString();
             ColorChange.SetBmpArray(0, MyClass.dbNum);
@@ -896,7 +893,6 @@ namespace PeldaRia
             this.DataSearch(1);
             this.pri_RecChgKinsi = 1;
             this.txtMoveNo.Text = (MyClass.dbNum + 1).ToString();
-            this.pri_RecChgKinsi = 1;
             MyClass.FrmObj.tstbNo.Text = (MyClass.dbNum + 1).ToString();
             MyClass.FrmObj.tslPage1.Text = (MyClass.nowPage + 1).ToString();
             ColorChange.SetBmpArray(0, MyClass.dbNum);

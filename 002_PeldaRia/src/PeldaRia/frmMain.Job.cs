@@ -24,6 +24,8 @@ namespace PeldaRia
             My.SubProcessEvent ev = (My.MyClass.pub_FrmTcpip != null && My.MyClass.pub_FrmTcpip.pub_TcpSvr != null) ? new My.SubProcessEvent(0L) : My.MyPrinterSub.pub_Event;
             string sErrFile = My.MyClass.TempFolder + ClassConst.ERR;
             string sErr = "";
+            // ﾃﾞｻﾞｲﾅｰで開いているﾌﾟﾛｼﾞｪｸﾄはｼﾞｮﾌﾞの後に開き直す
+            string sUser = (pub_frmLabel != null && !pub_frmLabel.IsDisposed) ? My.MyClass.projectFile : "";
             try {
                 File.Delete(sErrFile);
                 My.MyClass.projectFile = sProject;
@@ -58,6 +60,12 @@ namespace PeldaRia
                 ev.WaitOne(SubProcessEndEvents1.PeldaRiaEnd1);
             }
             this.ClearData();
+            My.MyClass.spParameter.AutoMode = 0;
+            if (sUser != "") {
+                pub_frmLabel.Close();
+                My.MyClass.projectFile = sUser;
+                OpenProjectSub();
+            }
         }
 
         /// <summary>

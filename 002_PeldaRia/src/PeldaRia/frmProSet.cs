@@ -305,12 +305,12 @@ namespace PeldaRia
                     if (rtStrs.Length > 0)
                     {
                         // The new list is one shorter, so exactly one entry must equal
-                        // MyClass.projectFile.
+                        // pri_proFile.
                         string[] wkStrs = new string[rtStrs.Length - 1];
                         int k = 0;
                         for (int i = 0; i < rtStrs.Length; i++)
                         {
-                            if (String.Compare(rtStrs[i], MyClass.projectFile) != 0)
+                            if (String.Compare(rtStrs[i], pri_proFile) != 0)
                             {
                                 wkStrs[k] = rtStrs[i];
                                 k++;
