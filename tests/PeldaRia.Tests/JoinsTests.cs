@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using My;
+using Xunit;
+
+namespace PeldaRia.Tests
+{
+    /// <summary>
+    /// Where the menus, dialogs and jobs join: Edit>すべて選択, deleting a project from the
+    /// thumbnails, and the designer's project after a job.
+    /// </summary>
+    [Collection("MyClass")]
+    public class JoinsTests
+    {
+        private const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // A project open in the designer, as File>Open leaves it.
+        private static frmMain Open(string prj)
+        {
+            frmMain frm = Job.Main();
+            MyClass.Lineup = 0;
+            Directory.CreateDirectory(Job.Dir + "File");
+            frm.Show();
+            typeof(frmMain).GetMethod("OpenProject", Own).Invoke(frm, new object[] { prj });
+            return frm;
+        }
+
+        private static void Close(frmMain frm)
+        {
+            typeof(frmMain).GetMethod("CloseProject", Own).Invoke(frm, null);
+            frm.Hide();
+        }
+
+        [Fact]
+        public void SelectAllFromTheDesignWindowChecksEveryItem()
+        {
+            frmMain frm = Open(Job.Project("all", FileKind.Png, PdfSharp.PageSize.A4, new setData { str = "a" }, new setData { str = "b" }));
+            frm.pub_frmDesign.Activate();
+            Application.DoEvents();
+            Assert.True(frm.pub_menuItem[1, 7].Enabled);
+            typeof(frmMain).GetMethod("menuItem_Click", Own).Invoke(frm, new object[] { frm.pub_menuItem[1, 7], EventArgs.Empty });
+            Assert.All(MyClass.objSetDataKotei, d => Assert.True(d.Checked));
+            MyClass.updateFlag = false;
+            Close(frm);
+        }
+
+        [Fact]
+        public void DeletingAProjectRemovesItsOwnEntryFromTheList()
+        {
+            Job.Main();
+            string a = Job.Project("dela", FileKind.Png, PdfSharp.PageSize.A4), b = Job.Project("delb", FileKind.Png, PdfSharp.PageSize.A4);
+            Directory.CreateDirectory(Job.Dir + "File");
+            string list = MyClass.AppDataFolder + "File\\ProjectList.xml";
+            Serialize.MySerialize(new[] { a, b }, list);
+            MyClass.projectFile = a;  // the last thumbnail drawn
+            Timer yes = new Timer { Interval = 200 };  // answers 削除すると元に戻せません…
+            yes.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToArray()) m.DialogResult = DialogResult.Yes; };
+            yes.Start();
+            using (frmProSet f = new frmProSet { pub_sLblText = b })
+            {
+                f.Show();
+                typeof(frmProSet).GetMethod("btnDel_Click", Own, null, Type.EmptyTypes, null).Invoke(f, null);
+            }
+            yes.Dispose();
+            MyClass.projectFile = "";
+            string[] left;
+            Serialize.MyDeSerialize(out left, list);
+            Assert.Equal(new[] { a }, left);
+            Assert.False(Directory.Exists(Path.GetDirectoryName(b)));
+        }
+
+        [Fact]
+        public void AfterAJobTheDesignersProjectIsOpenAgainAndErrorsShow()
+        {
+            string job = Job.Project("job", FileKind.Png, PdfSharp.PageSize.A4, new setData { str = "a", sData = "job" });
+            string mine = Job.Project("mine", FileKind.Png, PdfSharp.PageSize.A4, new setData { str = "a", sData = "mine" });
+            frmMain frm = Open(mine);
+            MyClass.spParameter = new PeldaRiaParameter { Project = job, AutoMode = 2, MoveMode = MoveModes.AutoMakeImageFile };
+            frm.RunAutoJob();
+            int mode = MyClass.spParameter.AutoMode;
+            MyClass.spParameter = new PeldaRiaParameter();
+            Assert.Equal(0, mode);
+            Assert.Equal(mine, MyClass.projectFile);
+            Assert.Equal("mine", MyClass.objSetDataKotei.Single().sData);
+            Assert.False(frm.pub_frmLabel.IsDisposed);
+            Assert.True(frm.pub_menuItem[0, 7].Enabled);  // 印刷
+            Close(frm);
+        }
+    }
+}
