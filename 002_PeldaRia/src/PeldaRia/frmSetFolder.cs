@@ -379,9 +379,9 @@ namespace PeldaRia
             folderBrowserDlg.SelectedPath = My.MyClass.PersonalFolder + "Pdata";
             if (folderBrowserDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // A drive root such as "C:\" or "/" already ends with a separator, so one is added
-                // only when missing. btn2_Click joins file names straight onto this text.
-                if (folderBrowserDlg.SelectedPath.ToString().EndsWith(@"\") == false && folderBrowserDlg.SelectedPath.EndsWith("/") == false)
+                // A drive root such as "C:\" already ends with a backslash, so one is added only
+                // when missing. btn2_Click joins file names straight onto this text.
+                if (folderBrowserDlg.SelectedPath.ToString().EndsWith(@"\") == false)
                 {
                     txt.Text = folderBrowserDlg.SelectedPath + @"\";
                 }
@@ -543,7 +543,7 @@ namespace PeldaRia
                     pri_ExcelFile = "NOT";
                 }
 
-                // The folder text keeps a trailing backslash because file names are appended to it
+                // The folder text keeps a trailing \ (or /) because file names are appended to it
                 // directly below; choosePath drops it for the directory calls. Example: "D:\Work"
                 // becomes "D:\Work\" in the box and "D:\Work" in choosePath.
                 if (txt.Text.ToString().EndsWith(@"\") == false && txt.Text.EndsWith("/") == false)
