@@ -1691,7 +1691,7 @@ namespace PeldaRia
 									array[num7] = bytes[setFixLengthFile.Start - 1 + num7];
 								}
 								@string = Encoding.GetEncoding(932).GetString(array);
-								dataRow[num2] = @string;
+								dataRow[num2] = @string.Trim();
 							}
 							in_dataTable.Rows.Add(dataRow);
 							num++;
@@ -2552,10 +2552,10 @@ namespace PeldaRia
 		}
 		private void btnEnd1_Click(object sender, EventArgs e)
 		{
-			// The file is reloaded first so the grid reflects the current layout; the controls are
-			// restored afterwards.
-			this.LoadData(1);
+			// The controls are restored first, so the reload's enabling of DB作成 and ﾃﾞｰﾀｺﾋﾟｰ is not
+			// undone by the snapshot SetButton(0) took.
 			this.SetButton(1);
+			this.LoadData(1);
 			this.pnlFixLengthFile.Visible = false;
 			this.btnFixFileSet.Enabled = true;
 		}
