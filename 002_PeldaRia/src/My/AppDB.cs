@@ -52,13 +52,14 @@ namespace My
 
         private static int DbOpen(int in_pat, string in_sConn)
         {
-            if (MyClass.pub_Db != null) MyClass.pub_Db.Close();
-            MyClass.pub_Db = new MyDB.MyOleDbOdbc(in_pat);
-            if (MyClass.pub_Db.Open(in_sConn) != 0)
+            MyDB.MyOleDbOdbc db = new MyDB.MyOleDbOdbc(in_pat);
+            if (db.Open(in_sConn) != 0)
             {
-                MyClass.ExceptionMessageBox(0, MyClass.pub_Db.pub_sErrMsg, "AppDB.OleDbProOpen", "", MessageBoxIcon.Hand);
+                MyClass.ExceptionMessageBox(0, db.pub_sErrMsg, "AppDB.OleDbProOpen", "", MessageBoxIcon.Hand);
                 return -1;
             }
+            if (MyClass.pub_Db != null) MyClass.pub_Db.Close();
+            MyClass.pub_Db = db;
             return 0;
         }
 
@@ -67,7 +68,7 @@ namespace My
             return Path.DirectorySeparatorChar == '/' ? in_sPath.Replace('\\', '/') : in_sPath;
         }
 
-        private static string ConnValue(string in_sConn, string in_sKey)
+        public static string ConnValue(string in_sConn, string in_sKey)
         {
             foreach (string s in in_sConn.Split(';'))
             {

@@ -340,7 +340,8 @@ namespace My
                 for (int i = 1; i <= 7; i++) mi[1, i].Enabled = false;
             }
             for (int i = 1; i <= 8; i++) mi[2, i].Enabled = bPro && (i == (int)MenuDesign.Designer || bLabel);
-            for (int i = 1; i <= 4; i++) mi[3, i].Enabled = bPro;
+            // ﾃﾞｰﾀﾍﾞｰｽ選択 works on the local store; a database project takes its condition and sort from frmDBSet.
+            for (int i = 1; i <= 4; i++) mi[3, i].Enabled = bPro && (i != (int)MenuDb.Select || MyProject.ExcelFile != "@");
             mi[4, (int)MenuTool.Thumb].Enabled = true;
             mi[4, (int)MenuTool.Copy].Enabled = true;
             mi[4, (int)MenuTool.Adjust].Enabled = bPro;

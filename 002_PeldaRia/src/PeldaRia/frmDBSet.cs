@@ -88,6 +88,13 @@ namespace PeldaRia
             txtPassword.Text = My.MyClass.MyProject.DbConn[(int)DbConnData.Pw];
             txtSource.Text = My.MyClass.MyProject.DbConn[(int)DbConnData.Src];
             txtDB.Text = My.MyClass.MyProject.DbConn[(int)DbConnData.Di];
+            // The driver and port are kept only in the saved connection string; GetDBData's
+            // reconnect needs them back to build the same string.
+            if (cmbDBKind.Items[cmbDBKind.SelectedIndex].ToString() == DataBase.PostgreSQL.ToString())
+            {
+                cmbODBC.SelectedIndex = cmbODBC.Items.IndexOf(My.AppDB.ConnValue(My.MyClass.MyProject.DbConn[(int)DbConnData.Conn], "Driver").Trim('{', '}'));
+                txtPort.Text = My.AppDB.ConnValue(My.MyClass.MyProject.DbConn[(int)DbConnData.Conn], "Port");
+            }
             // データベース情報取得方法
             if ((My.MyClass.MyProject.DbGetKind & (int)myDBGetKind.Table) == (int)myDBGetKind.Table)
             {
