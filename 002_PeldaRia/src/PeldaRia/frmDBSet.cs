@@ -281,8 +281,8 @@ namespace PeldaRia
                 this.txtDB.Visible = true;
                 this.lblPort.Visible = true;
                 this.txtPort.Visible = true;
-                // The port is reset to PostgreSQL's default 5432 each time this kind is chosen,
-                // and it is not kept in DbConn.
+                // The port is reset to PostgreSQL's default 5432 each time this kind is chosen;
+                // frmDBSet_Load then puts back the port of the saved connection string.
                 this.txtPort.Text = "5432";
                 this.lblODBC.Visible = true;
                 this.cmbODBC.Visible = true;
