@@ -88,6 +88,13 @@ namespace PeldaRia
             txtPassword.Text = My.MyClass.MyProject.DbConn[(int)DbConnData.Pw];
             txtSource.Text = My.MyClass.MyProject.DbConn[(int)DbConnData.Src];
             txtDB.Text = My.MyClass.MyProject.DbConn[(int)DbConnData.Di];
+            // The driver and port are kept only in the saved connection string; GetDBData's
+            // reconnect needs them back to build the same string.
+            if (cmbDBKind.Items[cmbDBKind.SelectedIndex].ToString() == DataBase.PostgreSQL.ToString())
+            {
+                cmbODBC.SelectedIndex = cmbODBC.Items.IndexOf(My.AppDB.ConnValue(My.MyClass.MyProject.DbConn[(int)DbConnData.Conn], "Driver").Trim('{', '}'));
+                txtPort.Text = My.AppDB.ConnValue(My.MyClass.MyProject.DbConn[(int)DbConnData.Conn], "Port");
+            }
             // データベース情報取得方法
             if ((My.MyClass.MyProject.DbGetKind & (int)myDBGetKind.Table) == (int)myDBGetKind.Table)
             {
@@ -274,8 +281,8 @@ namespace PeldaRia
                 this.txtDB.Visible = true;
                 this.lblPort.Visible = true;
                 this.txtPort.Visible = true;
-                // The port is reset to PostgreSQL's default 5432 each time this kind is chosen,
-                // and it is not kept in DbConn.
+                // The port is reset to PostgreSQL's default 5432 each time this kind is chosen;
+                // frmDBSet_Load then puts back the port of the saved connection string.
                 this.txtPort.Text = "5432";
                 this.lblODBC.Visible = true;
                 this.cmbODBC.Visible = true;
