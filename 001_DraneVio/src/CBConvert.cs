@@ -1,4 +1,5 @@
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace DraneVio
 {
@@ -10,6 +11,8 @@ namespace DraneVio
 		public static string ConvertAddress(string address)
 		{
 			string s = SpecialConvert.ConvAscii(address ?? "");
+			// 「&」「/」「・」「.」は英字の連続を判定する前に取り除いて詰める
+			s = Regex.Replace(s, "[&/.･]", "");
 			StringBuilder sb = new StringBuilder();
 			for(int i=0; i<s.Length; i++)
 			{
@@ -27,14 +30,14 @@ namespace DraneVio
 						continue;
 					}
 				}
-				if(c=='&' || c=='/' || c=='.' || c=='･' || c=='・')
-					continue;
 				if('A'<=c && c<='Z')
 				{
 					// 2文字以上続く英字(建物名など)は除く
 					bool prev = 0<i && 'A'<=s[i-1] && s[i-1]<='Z';
 					bool next = i+1<s.Length && 'A'<=s[i+1] && s[i+1]<='Z';
-					sb.Append((prev || next) ? '-' : c);
+					// 数字の後の F は階を表すのでハイフンにする
+					bool floor = c=='F' && 0<i && '0'<=s[i-1] && s[i-1]<='9';
+					sb.Append((prev || next || floor) ? '-' : c);
 				}
 				else if('0'<=c && c<='9')
 					sb.Append(c);
@@ -44,6 +47,8 @@ namespace DraneVio
 			string r = sb.ToString();
 			while(r.Contains("--"))
 				r = r.Replace("--", "-");
+			// 英字1文字の前後のハイフンは取り除く
+			r = Regex.Replace(r, "-*([A-Z])-*", "$1");
 			return r.Trim('-');
 		}
 	}

@@ -28,7 +28,7 @@ namespace DraneVio
 		/// selects the odd set and a false entry the even set for that position.
 		/// </summary>
 		private bool[,] tblEven = {
-									{false,false,false,false,false,false},{false,false,true,false,true,true},{false,false,true,true,false,true},{false,false,true,true,true,false}
+									{false,false,false,true,true,true},{false,false,true,false,true,true},{false,false,true,true,false,true},{false,false,true,true,true,false}
 									,{false,true,false,false,true,true},{false,true,true,false,false,true},{false,true,true,true,false,false},{false,true,false,true,false,true}
 									,{false,true,false,true,true,false},{false,true,true,false,true,false}
 								 };
