@@ -69,7 +69,7 @@ namespace PeldaRia.Tests
             Assert.Equal(6, bc.Kind);
             Assert.Equal("HELLO", bc.BarText);
             Assert.Equal(0.4, bc.ModuleWidth);
-            Assert.Equal(3, bc.Level);
+            Assert.Equal(4, bc.Level);  // H
             Assert.Equal(2, bc.Landscape);
         }
 

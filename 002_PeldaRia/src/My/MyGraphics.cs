@@ -1775,7 +1775,7 @@ namespace My {
             in_cb.Location = new PointF(locX, locY);
             in_cb.BarHeight = (float)this.MmToDotY(in_SetBarcode.barHeight);
             in_cb.ModuleWidth = (float)this.MmToDotY(in_SetBarcode.ModuleWidth);
-            in_cb.CharacterGap = (float)this.MmToDotY(in_SetBarcode.CharacterGap);
+            in_cb.CharacterGap = (float)in_SetBarcode.CharacterGap;
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
@@ -1831,7 +1831,7 @@ namespace My {
             in_cb.Location = new PointF(locX, locY);
             in_cb.BarHeight = (float)this.MmToDotY(in_SetBarcode.barHeight);
             in_cb.ModuleWidth = (float)this.MmToDotY(in_SetBarcode.ModuleWidth);
-            in_cb.CharacterGap = (float)this.MmToDotY(in_SetBarcode.CharacterGap);
+            in_cb.CharacterGap = (float)in_SetBarcode.CharacterGap;
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;

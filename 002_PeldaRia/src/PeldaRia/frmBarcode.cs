@@ -197,7 +197,7 @@ namespace PeldaRia
                     break;
                 case (int)BarcodeKind.Code39:
                 case (int)BarcodeKind.Nw7:
-                    in_SetBarcode.CharacterGap = 0.25;
+                    in_SetBarcode.CharacterGap = 1;
                     break;
                 case (int)BarcodeKind.Qr:
                     in_SetBarcode.ModuleWidth = 0.5;
@@ -276,7 +276,7 @@ namespace PeldaRia
             this.txtCharacterGap.Text = in_bc.CharacterGap.ToString();
             this.txtElementRatio.Text = in_bc.ElementRatio.ToString();
             this.txtQuietZone.Text = in_bc.QuietZone.ToString();
-            this.cmbLevel.SelectedIndex = in_bc.Level;
+            this.cmbLevel.SelectedIndex = Math.Max(0, in_bc.Level - 1);
             this.txtVersion.Text = in_bc.Version.ToString();
             this.cmbMask.SelectedIndex = in_bc.Mask + 1;
             this.txtAntiBlur.Text = in_bc.AntiBlur.ToString();
@@ -420,7 +420,7 @@ namespace PeldaRia
                 bc.CharacterGap = Convert.ToDouble(this.txtCharacterGap.Text);
                 bc.ElementRatio = Convert.ToDouble(this.txtElementRatio.Text);
                 bc.QuietZone = Convert.ToDouble(this.txtQuietZone.Text);
-                bc.Level = Math.Max(0, this.cmbLevel.SelectedIndex);
+                bc.Level = Math.Max(0, this.cmbLevel.SelectedIndex) + 1;
                 bc.Version = Convert.ToInt32(this.txtVersion.Text);
                 bc.Mask = this.cmbMask.SelectedIndex - 1;
                 bc.AntiBlur = Convert.ToDouble(this.txtAntiBlur.Text);
