@@ -1771,7 +1771,7 @@ namespace My {
             in_cb.Location = new PointF(locX, locY);
             in_cb.BarHeight = (float)this.MmToDotY(in_SetBarcode.barHeight);
             in_cb.ModuleWidth = (float)this.MmToDotY(in_SetBarcode.ModuleWidth);
-            in_cb.CharacterGap = (float)this.MmToDotY(in_SetBarcode.CharacterGap);
+            in_cb.CharacterGap = (float)in_SetBarcode.CharacterGap;
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
@@ -1827,7 +1827,7 @@ namespace My {
             in_cb.Location = new PointF(locX, locY);
             in_cb.BarHeight = (float)this.MmToDotY(in_SetBarcode.barHeight);
             in_cb.ModuleWidth = (float)this.MmToDotY(in_SetBarcode.ModuleWidth);
-            in_cb.CharacterGap = (float)this.MmToDotY(in_SetBarcode.CharacterGap);
+            in_cb.CharacterGap = (float)in_SetBarcode.CharacterGap;
             in_cb.ElementRatio = (float)in_SetBarcode.ElementRatio;
             in_cb.QuietZone = (float)in_SetBarcode.QuietZone;
             if (in_SetBarcode.Landscape == 0) in_cb.Direction = DraneVio.BarcodeDirection.Horizontal;
