@@ -1293,7 +1293,7 @@ namespace PeldaRia
 				}
 				var gfx = XGraphics.FromPdfPage(wPage);
 				var jpg = XImage.FromFile(in_file);
-				gfx.DrawImage(jpg, new XPoint(0, 0));
+				gfx.DrawImage(jpg, 0, 0, gfx.PageSize.Width, gfx.PageSize.Height);
 
 				jpg.Dispose();
 				gfx.Dispose();
