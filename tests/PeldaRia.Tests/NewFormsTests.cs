@@ -15,14 +15,14 @@ namespace PeldaRia.Tests
     [Collection("MyClass")]
     public class NewFormsTests
     {
-        private static T Ctl<T>(Form f, string name)
+        internal static T Ctl<T>(Form f, string name)
         {
             return (T)f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
         }
 
-        private static void Press(Form f, string handler, object sender = null)
+        internal static void Press(Form f, string handler, object sender = null)
         {
-            f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { sender, EventArgs.Empty });
+            f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(f, new object[] { sender, EventArgs.Empty });
         }
 
         [Fact]

@@ -1,0 +1,163 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using My;
+using PdfSharp;
+using Xunit;
+using static PeldaRia.Tests.NewFormsTests;
+
+namespace PeldaRia.Tests
+{
+    /// <summary>
+    /// The user's jobs, each through its menu, dialog or handler, judged by the stored project or the saved page.
+    /// </summary>
+    [Collection("MyClass")]
+    public class JobsTests
+    {
+        private static readonly MethodInfo click = typeof(frmMain).GetMethod("menuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        private static void Menu(int m, int i)
+        {
+            click.Invoke(Job.Main(), new object[] { Job.Main().pub_menuItem[m, i], EventArgs.Empty });
+        }
+
+        // A Job.Project whose records are the names in a.csv, taken in by frmCsv as File>新規 does.
+        private static string Records(string name, params object[] objs)
+        {
+            string prj = Job.Project(name, FileKind.Png, PageSize.A4, objs);
+            string d = Path.GetDirectoryName(prj) + "/";
+            File.WriteAllText(d + "a.csv", "氏名\r\n山田\r\n佐藤\r\n鈴木\r\n", Encoding.GetEncoding(932));
+            MyClass.projectFile = prj;
+            Job.Main().dataDeSerialize();
+            MyClass.MyProject.ExcelFile = d + "a.csv";
+            AppDB.OleDbProOpen();
+            MyClass.AutoManualOpen = true;
+            using (frmCsv f = new frmCsv { pub_iPat = 0 }) { IntPtr h = f.Handle; }
+            MyClass.AutoManualOpen = false;
+            Serialize.SetDataSirialize();
+            MyClass.pub_Db.Close();
+            return prj;
+        }
+
+        // The main window as a licensed user sees it.
+        private static frmMain Shown()
+        {
+            frmMain frm = Job.Main();
+            MyClass.Lineup = 0;
+            Directory.CreateDirectory(Job.Dir + "File");
+            frm.Show();
+            return frm;
+        }
+
+        // File>Open's OpenProject, with the designer shown.
+        private static frmMain Open(string prj)
+        {
+            frmMain frm = Shown();
+            typeof(frmMain).GetMethod("OpenProject", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { prj });
+            return frm;
+        }
+
+        // File>Save and Close.
+        private static void Close()
+        {
+            Menu(0, 4);  // 保存
+            Menu(0, 3);  // 閉じる
+            Job.Main().Hide();
+        }
+
+        // Dark pixels of page 1 in a box given in mm (the pages are at 50 dpi).
+        private static int Dark(string prj, double x, double y, double w, double h, int page = 1)
+        {
+            int n = 0;
+            using (Bitmap b = new Bitmap(Path.GetDirectoryName(prj) + "/" + page + "_out.png"))
+                for (int i = (int)(x * 50 / 25.4); i < (x + w) * 50 / 25.4; i++)
+                    for (int j = (int)(y * 50 / 25.4); j < (y + h) * 50 / 25.4; j++)
+                        if (b.GetPixel(i, j).GetBrightness() < 0.5) n++;
+            return n;
+        }
+
+        [Fact]
+        public void NewProjectMakesTheStoreFromTheCsvAndOpensIt()
+        {
+            frmMain frm = Shown();
+            string d = Job.Dir + "new";
+            Directory.CreateDirectory(d);
+            File.WriteAllText(d + "/a.csv", "氏名,県\r\n山田,東京\r\n佐藤,大阪\r\n", Encoding.GetEncoding(932));
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                frmSetFolder f = Application.OpenForms.OfType<frmSetFolder>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                Ctl<TextBox>(f, "txt").Text = d;
+                Ctl<TextBox>(f, "txtPro").Text = "n";
+                Ctl<RadioButton>(f, "radioWhite").Checked = true;
+                Ctl<ComboBox>(f, "cmbSize").SelectedIndex = 16;  // A4縦
+                Ctl<RadioButton>(f, "radioExcel").Checked = true;
+                f.pri_ExcelFile = d + "/a.csv";
+                Ctl<RadioButton>(f, "radioAutoOpen").Checked = true;
+                Press(f, "btn2_Click");
+            };
+            t.Start();
+            Menu(0, 1);  // 新規
+            t.Dispose();
+            Assert.True(File.Exists(d + "/n.yrz"));
+            Assert.Equal(new[] { "氏名", "県" }, MyClass.objSetDataKojin.Select(k => k.str));
+            Assert.Equal(2, MyClass.RealRecCount);
+            Assert.Equal("佐藤", MyClass.dbKojinInput.dbKojinData[1, 0]);
+            Assert.False(frm.pub_frmLabel.IsDisposed);
+            Close();
+        }
+
+        [Fact]
+        public void ShapeAndTableAddedThroughTheirDialogsAreOnThePage()
+        {
+            string prj = Job.Project("shapes", FileKind.Png, PageSize.A4);
+            Open(prj);
+            frmLine l = new frmLine { pub_iPat = 0 };
+            l.Show();
+            Ctl<ComboBox>(l, "cmbShape").SelectedIndex = 2;  // 長方形 20,20 - 60,40
+            Ctl<TextBox>(l, "txtX").Text = "20";
+            Ctl<TextBox>(l, "txtY").Text = "20";
+            Ctl<TextBox>(l, "txtX_").Text = "60";
+            Ctl<TextBox>(l, "txtY_").Text = "40";
+            Ctl<NumericUpDown>(l, "numUpDown").Value = 3;
+            Press(l, "btnSet_Click");
+            l.Close();
+            frmGrid g = new frmGrid { pub_iPat = 0 };
+            g.Show();
+            Ctl<TextBox>(g, "txtY").Text = "100";  // 2 x 2 cells of 40 x 5 mm at 10,100
+            Ctl<TextBox>(g, "txtCol").Text = "2";
+            Ctl<TextBox>(g, "txtRow").Text = "2";
+            Ctl<NumericUpDown>(g, "numUpDown").Value = 3;
+            Press(g, "btnSet_Click");
+            g.Close();
+            Close();
+            Job.Run(prj, MoveModes.AutoMakeImageFile);
+            Assert.True(Dark(prj, 19, 25, 2, 10) > 5);    // left side
+            Assert.True(Dark(prj, 59, 25, 2, 10) > 5);    // right side
+            Assert.Equal(0, Dark(prj, 25, 25, 30, 10));   // inside
+            Assert.True(Dark(prj, 49, 101, 2, 8) > 5);    // middle column line
+            Assert.True(Dark(prj, 20, 104, 20, 2) > 5);   // middle row line
+            Assert.Equal(0, Dark(prj, 20, 113, 60, 10));  // below
+        }
+
+        // Main with a parameter file: it is read into spParameter and the job runs (the licence is passed as tests do).
+        [Fact]
+        public void ParameterFileMakesOneImagePerRecord()
+        {
+            string prj = Records("param");
+            string d = Path.GetDirectoryName(prj) + "/";
+            Serialize.MySerialize(new PeldaRiaParameter { Project = prj, AutoMode = 2, MoveMode = MoveModes.AutoMakeImageFile, ExcelFile = d + "a.csv" }, d + "prm.xml");
+            Serialize.MyDeSerialize(out MyClass.spParameter, d + "prm.xml");
+            Job.Main().RunAutoJob();
+            MyClass.spParameter = new PeldaRiaParameter();
+            Assert.False(File.Exists(MyClass.TempFolder + ClassConst.ERR));
+            Assert.Equal(new[] { "1_out.png", "2_out.png", "3_out.png" }, Directory.GetFiles(d, "*_out.png").Select(Path.GetFileName).OrderBy(f => f));
+        }
+    }
+}
