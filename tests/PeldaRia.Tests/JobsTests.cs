@@ -159,5 +159,33 @@ namespace PeldaRia.Tests
             Assert.False(File.Exists(MyClass.TempFolder + ClassConst.ERR));
             Assert.Equal(new[] { "1_out.png", "2_out.png", "3_out.png" }, Directory.GetFiles(d, "*_out.png").Select(Path.GetFileName).OrderBy(f => f));
         }
+
+        [Fact]
+        public void DragAndResizeOnTheDesignerChangeTheStoredMillimetres()
+        {
+            Job.Main();
+            string png = Job.Dir + "red.png";
+            using (Bitmap b = new Bitmap(40, 30)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red); b.Save(png); }
+            frmMain frm = Open(Job.Project("drag", FileKind.Png, PageSize.A4, new setImage { str = "img1", ImageFile = png, pointX = 20, pointY = 20 }));
+            frmDesign d = frm.pub_frmDesign;
+            Application.DoEvents();
+            frm.pub_frmLabel.chkStopMouse.Checked = false;  // ﾏｳｽ移動ﾛｯｸ off
+            setImage im = MyClass.objSetImage[0];
+            Action<string, int, int> mouse = (h, x, y) => typeof(frmDesign).GetMethod(h, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(object), typeof(MouseEventArgs) }, null)
+                .Invoke(d, new object[] { d.pic, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            int cx = (int)(im.pointX_dot + 9), cy = (int)(im.pointY_dot + 7);
+            mouse("pic_MouseMove", cx, cy);
+            mouse("pic_MouseDown", cx, cy);
+            mouse("pic_MouseMove", cx + 20, cy + 10);
+            mouse("pic_MouseUp", cx + 20, cy + 10);
+            Assert.Equal(new[] { 32.0, 26.0 }, new[] { im.pointX, im.pointY });  // 20 mm + 20 and 10 px of 339 px for 210 mm, to the mm
+            int rx = (int)(im.pointX_dot + im.pointWidth), ry = (int)(im.pointY_dot + im.pointHeight);
+            mouse("pic_MouseMove", rx, ry);
+            mouse("pic_MouseDown", rx, ry);
+            mouse("pic_MouseMove", rx + 20, ry + 10);
+            mouse("pic_MouseUp", rx + 20, ry + 10);
+            Assert.InRange(im.nowRatioX, 2.1, 2.3);  // the 17 px wide image is now 37 px
+            Close();
+        }
     }
 }
