@@ -25,6 +25,22 @@ namespace PeldaRia.Tests
             click.Invoke(Job.Main(), new object[] { Job.Main().pub_menuItem[m, i], EventArgs.Empty });
         }
 
+        // A menu item whose dialog is modal: fill acts on the dialog T, message boxes are answered OK.
+        private static void Modal<T>(int m, int i, Action<T> fill) where T : Form
+        {
+            bool done = false;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f is T && !done) { done = true; f.BeginInvoke(fill, f); }  // out of Tick, which Mono does not re-enter
+                    else if (f.GetType().Name == "MessageBoxForm") f.Close();
+            };
+            t.Start();
+            Menu(m, i);
+            t.Dispose();
+        }
+
         // A Job.Project whose records are the names in a.csv, taken in by frmCsv as File>新規 does.
         private static string Records(string name, params object[] objs)
         {
@@ -87,12 +103,8 @@ namespace PeldaRia.Tests
             string d = Job.Dir + "new";
             Directory.CreateDirectory(d);
             File.WriteAllText(d + "/a.csv", "氏名,県\r\n山田,東京\r\n佐藤,大阪\r\n", Encoding.GetEncoding(932));
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
+            Modal<frmSetFolder>(0, 1, f =>  // 新規
             {
-                frmSetFolder f = Application.OpenForms.OfType<frmSetFolder>().FirstOrDefault();
-                if (f == null) return;
-                t.Stop();
                 Ctl<TextBox>(f, "txt").Text = d;
                 Ctl<TextBox>(f, "txtPro").Text = "n";
                 Ctl<RadioButton>(f, "radioWhite").Checked = true;
@@ -101,10 +113,7 @@ namespace PeldaRia.Tests
                 f.pri_ExcelFile = d + "/a.csv";
                 Ctl<RadioButton>(f, "radioAutoOpen").Checked = true;
                 Press(f, "btn2_Click");
-            };
-            t.Start();
-            Menu(0, 1);  // 新規
-            t.Dispose();
+            });
             Assert.True(File.Exists(d + "/n.yrz"));
             Assert.Equal(new[] { "氏名", "県" }, MyClass.objSetDataKojin.Select(k => k.str));
             Assert.Equal(2, MyClass.RealRecCount);
@@ -185,6 +194,23 @@ namespace PeldaRia.Tests
             mouse("pic_MouseMove", rx + 20, ry + 10);
             mouse("pic_MouseUp", rx + 20, ry + 10);
             Assert.InRange(im.nowRatioX, 2.1, 2.3);  // the 17 px wide image is now 37 px
+            Close();
+        }
+
+        [Fact]
+        public void NewPaperSizeIsKeptAfterSaveAndReopen()
+        {
+            string prj = Job.Project("paper", FileKind.Png, PageSize.A4);
+            Open(prj);
+            Modal<frmSetFolder>(2, 7, f =>  // ﾒｲﾝｲﾒｰｼﾞの変更
+            {
+                Ctl<RadioButton>(f, "radioWhite").Checked = true;
+                Ctl<ComboBox>(f, "cmbSize").SelectedIndex = 20;  // A5縦
+                Press(f, "btn2_Click");
+            });
+            Close();
+            Open(prj);
+            Assert.Equal(new[] { 148.0, 210.0 }, new[] { MyClass.AppConfig.PaperSizeX, MyClass.AppConfig.PaperSizeY });
             Close();
         }
     }
