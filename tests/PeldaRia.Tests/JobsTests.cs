@@ -25,30 +25,50 @@ namespace PeldaRia.Tests
             click.Invoke(Job.Main(), new object[] { Job.Main().pub_menuItem[m, i], EventArgs.Empty });
         }
 
-        // A menu item whose dialog is modal: fill acts on the dialog T, message boxes are answered OK.
-        private static void Modal<T>(int m, int i, Action<T> fill) where T : Form
+        // A menu item that opens modal dialogs: each act is done on the next one shown, out of the timer's
+        // Tick (Mono does not re-enter it); message boxes are answered OK.
+        private static void Modal(int m, int i, params Action<Form>[] acts)
         {
-            bool done = false;
+            var seen = new System.Collections.Generic.List<Form>();
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f is T && !done) { done = true; f.BeginInvoke(fill, f); }  // out of Tick, which Mono does not re-enter
-                    else if (f.GetType().Name == "MessageBoxForm") f.Close();
+                    if (f.GetType().Name == "MessageBoxForm") f.Close();
+                    else if (f.Modal && !seen.Contains(f) && seen.Count < acts.Length) { seen.Add(f); f.BeginInvoke(acts[seen.Count - 1], f); }
             };
             t.Start();
             Menu(m, i);
             t.Dispose();
         }
 
+        // File>印刷ﾌﾟﾚﾋﾞｭｰ: the pages of the preview, once Mono's preview control has made them.
+        private static int PreviewPages()
+        {
+            int n = -1;
+            Action<Form> count = null;
+            count = f =>
+            {
+                Control c = (Control)typeof(PrintPreviewDialog).GetField("print_preview", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                Array pages = (Array)c.GetType().GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+                Timer w = new Timer { Interval = 100 };  // a wait that lets the control paint, which makes the pages
+                w.Tick += (s, e) => { w.Dispose(); count(f); };
+                if (pages == null) w.Start();
+                else { n = pages.Length; f.Close(); }
+            };
+            Modal(0, 6, f => { Press(f, "btnOk_Click"); f.Close(); }, count);
+            return n;
+        }
+
         // A Job.Project whose records are the names in a.csv, taken in by frmCsv as File>新規 does.
         private static string Records(string name, params object[] objs)
         {
+            frmMain frm = Job.Main();
             string prj = Job.Project(name, FileKind.Png, PageSize.A4, objs);
             string d = Path.GetDirectoryName(prj) + "/";
-            File.WriteAllText(d + "a.csv", "氏名\r\n山田\r\n佐藤\r\n鈴木\r\n", Encoding.GetEncoding(932));
+            File.WriteAllText(d + "a.csv", "氏名,県\r\n山田,東京\r\n佐藤,大阪\r\n鈴木,東京\r\n", Encoding.GetEncoding(932));
             MyClass.projectFile = prj;
-            Job.Main().dataDeSerialize();
+            frm.dataDeSerialize();
             MyClass.MyProject.ExcelFile = d + "a.csv";
             AppDB.OleDbProOpen();
             MyClass.AutoManualOpen = true;
@@ -103,14 +123,14 @@ namespace PeldaRia.Tests
             string d = Job.Dir + "new";
             Directory.CreateDirectory(d);
             File.WriteAllText(d + "/a.csv", "氏名,県\r\n山田,東京\r\n佐藤,大阪\r\n", Encoding.GetEncoding(932));
-            Modal<frmSetFolder>(0, 1, f =>  // 新規
+            Modal(0, 1, f =>  // 新規
             {
                 Ctl<TextBox>(f, "txt").Text = d;
                 Ctl<TextBox>(f, "txtPro").Text = "n";
                 Ctl<RadioButton>(f, "radioWhite").Checked = true;
                 Ctl<ComboBox>(f, "cmbSize").SelectedIndex = 16;  // A4縦
                 Ctl<RadioButton>(f, "radioExcel").Checked = true;
-                f.pri_ExcelFile = d + "/a.csv";
+                ((frmSetFolder)f).pri_ExcelFile = d + "/a.csv";
                 Ctl<RadioButton>(f, "radioAutoOpen").Checked = true;
                 Press(f, "btn2_Click");
             });
@@ -202,7 +222,7 @@ namespace PeldaRia.Tests
         {
             string prj = Job.Project("paper", FileKind.Png, PageSize.A4);
             Open(prj);
-            Modal<frmSetFolder>(2, 7, f =>  // ﾒｲﾝｲﾒｰｼﾞの変更
+            Modal(2, 7, f =>  // ﾒｲﾝｲﾒｰｼﾞの変更
             {
                 Ctl<RadioButton>(f, "radioWhite").Checked = true;
                 Ctl<ComboBox>(f, "cmbSize").SelectedIndex = 20;  // A5縦
@@ -211,6 +231,40 @@ namespace PeldaRia.Tests
             Close();
             Open(prj);
             Assert.Equal(new[] { 148.0, 210.0 }, new[] { MyClass.AppConfig.PaperSizeX, MyClass.AppConfig.PaperSizeY });
+            Close();
+        }
+
+        [Fact]
+        public void DatabaseSelectionGivesTheRecordsOfTheConditionInTheSortOrder()
+        {
+            frmMain frm = Open(Records("dbsel"));
+            Menu(3, 3);  // ﾃﾞｰﾀﾍﾞｰｽ選択
+            frmDB f = frm.pub_frmDB;
+            Ctl<RadioButton>(f, "radioCondition").Checked = true;
+            Ctl<ComboBox>(f, "cmbPat1").SelectedItem = "県";
+            Ctl<ComboBox>(f, "cmbPat11").Text = "東京";
+            Ctl<ComboBox>(f, "cmbSortPat1").SelectedItem = "氏名";
+            Ctl<ComboBox>(f, "cmbSortPat1_").SelectedIndex = 1;  // 降順
+            Press(f, "btnDb_Click");
+            Assert.Equal("2件抽出しました", Ctl<Label>(f, "lblKensu").Text);
+            Assert.Equal(new[] { "鈴木", "山田" }, new[] { MyClass.dbKojinInput.dbKojinData[0, 0], MyClass.dbKojinInput.dbKojinData[1, 0] });
+            f.Close();
+            Close();
+        }
+
+        [Fact]
+        public void PreviewHasOnePagePerRecordAndOnlyTickedRecordsArePrinted()
+        {
+            frmMain frm = Open(Records("ticks"));
+            Assert.Equal(3, PreviewPages());
+            Menu(3, 2);  // localDB
+            frmLocalDB f = frm.pub_frmLocalDb;
+            Press(f, "btnOff_Click");
+            System.Data.DataTable t = (System.Data.DataTable)typeof(frmLocalDB).GetField("pri_dataTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            t.Rows[1]["C"] = true;
+            Press(f, "btnSet_Click");
+            f.Close();
+            Assert.Equal(1, PreviewPages());
             Close();
         }
     }
