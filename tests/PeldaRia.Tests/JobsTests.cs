@@ -25,20 +25,26 @@ namespace PeldaRia.Tests
             click.Invoke(Job.Main(), new object[] { Job.Main().pub_menuItem[m, i], EventArgs.Empty });
         }
 
-        // A menu item that opens modal dialogs: each act is done on the next one shown, out of the timer's
-        // Tick (Mono does not re-enter it); message boxes are answered OK.
+        // A menu item that opens modal dialogs: each act is done on the next one shown (see Answering).
         private static void Modal(int m, int i, params Action<Form>[] acts)
+        {
+            Answering(() => Menu(m, i), acts);
+        }
+
+        // Runs a step in which each act is done on the next modal dialog shown, out of the timer's Tick
+        // (Mono does not re-enter it), and message boxes are answered Yes or OK.
+        private static void Answering(Action step, params Action<Form>[] acts)
         {
             var seen = new System.Collections.Generic.List<Form>();
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.GetType().Name == "MessageBoxForm") f.Close();
+                    if (f.GetType().Name == "MessageBoxForm") f.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK").PerformClick();
                     else if (f.Modal && !seen.Contains(f) && seen.Count < acts.Length) { seen.Add(f); f.BeginInvoke(acts[seen.Count - 1], f); }
             };
             t.Start();
-            Menu(m, i);
+            step();
             t.Dispose();
         }
 
@@ -265,6 +271,39 @@ namespace PeldaRia.Tests
             Press(f, "btnSet_Click");
             f.Close();
             Assert.Equal(1, PreviewPages());
+            Close();
+        }
+
+        [Fact]
+        public void DatabaseRegistrationPutsTheValuesInTheFixedLabels()
+        {
+            string prj = Job.Project("comdata", FileKind.Png, PageSize.A4, new setData { str = "a", sData = "x" }, new setData { str = "b", sData = "y" });
+            frmMain frm = Open(prj);
+            Menu(3, 4);  // ﾃﾞｰﾀﾍﾞｰｽ登録
+            TextBox[] txt = Ctl<TextBox[]>(frm.pub_frmSetComData, "pri_txt");
+            txt[1].Text = "東京都";
+            Answering(() => Press(frm.pub_frmSetComData, "btnSet_Click"));
+            frm.pub_frmSetComData.Close();
+            Close();
+            setData[] kotei;
+            Serialize.MyDeSerialize(out kotei, Path.GetDirectoryName(prj) + "/" + ClassConst.LABELKOTEI);
+            Assert.Equal(new[] { "x", "東京都" }, kotei.Select(k => k.sData));
+        }
+
+        [Fact]
+        public void ToolbarNextAndPreviousShowEachRecordInTurn()
+        {
+            frmMain frm = Open(Records("paging"));
+            ToolStrip ts = frm.toolStrip;
+            MethodInfo tool = typeof(frmMain).GetMethod("toolStrip_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            string seen = "";
+            foreach (string b in new[] { "次", "次", "次", "前" })
+            {
+                tool.Invoke(frm, new object[] { ts.Items.Cast<ToolStripItem>().First(x => x.Text == b), EventArgs.Empty });
+                Application.DoEvents();
+                seen += frm.tstbNo.Text + MyClass.dbKojinInput.dbKojinData[MyClass.dbNum, 0] + " ";
+            }
+            Assert.Equal("2佐藤 3鈴木 1山田 3鈴木 ", seen);
             Close();
         }
     }
