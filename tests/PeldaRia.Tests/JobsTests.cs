@@ -306,5 +306,32 @@ namespace PeldaRia.Tests
             Assert.Equal("2佐藤 3鈴木 1山田 3鈴木 ", seen);
             Close();
         }
+
+        [Fact]
+        public void BaseImageCopyPutsTheFilesInTheImageAndDataFileFolders()
+        {
+            frmMain frm = Shown();
+            string src = Job.Dir + "src/";
+            Directory.CreateDirectory(src);
+            Directory.CreateDirectory(Job.Dir + "Image");  // made by Main at start
+            Directory.CreateDirectory(Job.Dir + "DataFile");
+            Menu(4, 2);  // ベースイメージコピー
+            frmBaseImageCopy f = frm.MdiChildren.OfType<frmBaseImageCopy>().Single();
+            Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+            foreach (string file in new[] { "0a.png", "1b.csv" })  // button Tag and file
+            {
+                File.WriteAllText(src + file, file);
+                Answering(() => Press(f, "btnChoise_Click", all(f).OfType<Button>().First(b => file.Substring(0, 1).Equals(b.Tag))), d =>
+                {
+                    all(d).OfType<ComboBox>().First(c => c.Text == "").Text = src + file;  // File name:
+                    all(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                });
+            }
+            f.Close();
+            frm.Hide();
+            Assert.Equal("0a.png", File.ReadAllText(Job.Dir + "Image/0a.png"));
+            Assert.Equal("1b.csv", File.ReadAllText(Job.Dir + "DataFile/1b.csv"));
+        }
     }
 }
