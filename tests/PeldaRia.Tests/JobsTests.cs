@@ -49,7 +49,7 @@ namespace PeldaRia.Tests
         }
 
         // File>印刷ﾌﾟﾚﾋﾞｭｰ: the pages of the preview, once Mono's preview control has made them.
-        private static int PreviewPages()
+        private static int PreviewPages(Action<System.Drawing.Printing.PreviewPageInfo> look = null)
         {
             int n = -1;
             Action<Form> count = null;
@@ -60,7 +60,7 @@ namespace PeldaRia.Tests
                 Timer w = new Timer { Interval = 100 };  // a wait that lets the control paint, which makes the pages
                 w.Tick += (s, e) => { w.Dispose(); count(f); };
                 if (pages == null) w.Start();
-                else { n = pages.Length; f.Close(); }
+                else { n = pages.Length; look?.Invoke((System.Drawing.Printing.PreviewPageInfo)pages.GetValue(0)); f.Close(); }
             };
             Modal(0, 6, f => { Press(f, "btnOk_Click"); f.Close(); }, count);
             return n;
@@ -332,6 +332,37 @@ namespace PeldaRia.Tests
             frm.Hide();
             Assert.Equal("0a.png", File.ReadAllText(Job.Dir + "Image/0a.png"));
             Assert.Equal("1b.csv", File.ReadAllText(Job.Dir + "DataFile/1b.csv"));
+        }
+
+        [Fact]
+        public void AdjustOffsetsMoveThePrintedPageByMillimetres()
+        {
+            Job.Main();
+            string png = Job.Dir + "red.png";
+            using (Bitmap b = new Bitmap(40, 40)) { using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red); b.Save(png); }
+            frmMain frm = Open(Job.Project("adjust", FileKind.Png, PageSize.A4, new setImage { str = "img1", ImageFile = png, pointX = 30, pointY = 30 }));
+            Func<double[]> redAt = () =>  // mm of the red square's top left corner on the previewed page
+            {
+                double[] r = null;
+                PreviewPages(p =>
+                {
+                    Bitmap b = (Bitmap)p.Image;
+                    double mm = p.PhysicalSize.Width * 0.254 / b.Width;
+                    int i = Enumerable.Range(0, b.Width * b.Height).First(k => b.GetPixel(k % b.Width, k / b.Width).ToArgb() == Color.Red.ToArgb());
+                    r = new[] { i % b.Width * mm, i / b.Width * mm };
+                });
+                return r;
+            };
+            double[] before = redAt();
+            Menu(4, 3);  // フィールドイメージ調整
+            frmAdjust f = frm.MdiChildren.OfType<frmAdjust>().Single();
+            Ctl<TextBox>(f, "txtPrintAdjustX").Text = "10";
+            Ctl<TextBox>(f, "txtPrintAdjustY").Text = "2";
+            Press(f, "btnSet_Click");
+            double[] after = redAt();
+            Assert.InRange(after[0] - before[0], 14.0, 16.0);  // from the default -5 mm to 10 mm
+            Assert.InRange(after[1] - before[1], 6.0, 8.0);
+            Close();
         }
     }
 }
