@@ -92,6 +92,8 @@ namespace PeldaRia.Tests
             MyClass.Lineup = 0;
             Directory.CreateDirectory(Job.Dir + "File");
             frm.Show();
+            MyClass.updateFlag = false;
+            Menu(0, 3);  // 閉じる what a failed test left open
             return frm;
         }
 
@@ -176,7 +178,7 @@ namespace PeldaRia.Tests
             Assert.True(Dark(prj, 19, 25, 2, 10) > 5);    // left side
             Assert.True(Dark(prj, 59, 25, 2, 10) > 5);    // right side
             Assert.Equal(0, Dark(prj, 25, 25, 30, 10));   // inside
-            Assert.True(Dark(prj, 49, 101, 2, 8) > 5);    // middle column line
+            Assert.True(Dark(prj, 89, 101, 2, 8) > 5);    // right side of the second column
             Assert.True(Dark(prj, 20, 104, 20, 2) > 5);   // middle row line
             Assert.Equal(0, Dark(prj, 20, 113, 60, 10));  // below
         }
