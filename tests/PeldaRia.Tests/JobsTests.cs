@@ -114,10 +114,10 @@ namespace PeldaRia.Tests
         }
 
         // Dark pixels of page 1 in a box given in mm (the pages are at 50 dpi).
-        private static int Dark(string prj, double x, double y, double w, double h, int page = 1)
+        private static int Dark(string prj, double x, double y, double w, double h)
         {
             int n = 0;
-            using (Bitmap b = new Bitmap(Path.GetDirectoryName(prj) + "/" + page + "_out.png"))
+            using (Bitmap b = new Bitmap(Path.GetDirectoryName(prj) + "/1_out.png"))
                 for (int i = (int)(x * 50 / 25.4); i < (x + w) * 50 / 25.4; i++)
                     for (int j = (int)(y * 50 / 25.4); j < (y + h) * 50 / 25.4; j++)
                         if (b.GetPixel(i, j).GetBrightness() < 0.5) n++;
@@ -128,9 +128,8 @@ namespace PeldaRia.Tests
         public void NewProjectMakesTheStoreFromTheCsvAndOpensIt()
         {
             frmMain frm = Shown();
-            string d = Job.Dir + "new";
-            Directory.CreateDirectory(d);
-            File.WriteAllText(d + "/a.csv", "氏名,県\r\n山田,東京\r\n佐藤,大阪\r\n", Encoding.GetEncoding(932));
+            string d = Job.Dir + "new";  // made on the user's Yes
+            File.WriteAllText(Job.Dir + "a.csv", "氏名,県\r\n山田,東京\r\n佐藤,大阪\r\n", Encoding.GetEncoding(932));
             Modal(0, 1, f =>  // 新規
             {
                 Ctl<TextBox>(f, "txt").Text = d;
@@ -138,7 +137,7 @@ namespace PeldaRia.Tests
                 Ctl<RadioButton>(f, "radioWhite").Checked = true;
                 Ctl<ComboBox>(f, "cmbSize").SelectedIndex = 16;  // A4縦
                 Ctl<RadioButton>(f, "radioExcel").Checked = true;
-                ((frmSetFolder)f).pri_ExcelFile = d + "/a.csv";
+                ((frmSetFolder)f).pri_ExcelFile = Job.Dir + "a.csv";
                 Ctl<RadioButton>(f, "radioAutoOpen").Checked = true;
                 Press(f, "btn2_Click");
             });
