@@ -142,6 +142,8 @@ namespace PeldaRia.Tests
                 Press(f, "btn2_Click");
             });
             Assert.True(File.Exists(d + "/n.yrz"));
+            string[] h; Serialize.MyDeSerialize(out h, MyClass.AppDataFolder + ClassConst.FILEFOLDER + "/" + ClassConst.HISTORYFILE);
+            Assert.Equal(d + "/n.yrz", h[0]);
             Assert.Equal(new[] { "氏名", "県" }, MyClass.objSetDataKojin.Select(k => k.str));
             Assert.Equal(2, MyClass.RealRecCount);
             Assert.Equal("佐藤", MyClass.dbKojinInput.dbKojinData[1, 0]);

@@ -543,13 +543,14 @@ namespace PeldaRia
                     pri_ExcelFile = "NOT";
                 }
 
-                // The folder text keeps a trailing \ (or /) because file names are appended to it
+                // The folder text keeps a trailing separator (the system's, so a folder from 参照
+                // and one from 開く give the same project path) because file names are appended to it
                 // directly below; choosePath drops it for the directory calls. Example: "D:\Work"
                 // becomes "D:\Work\" in the box and "D:\Work" in choosePath.
                 if (txt.Text.ToString().EndsWith(@"\") == false && txt.Text.EndsWith("/") == false)
                 {
                     //フォルダの後ろに\がない時はエラーチェックで利用するので\をつける
-                    txt.Text = txt.Text + @"\";
+                    txt.Text = txt.Text + System.IO.Path.DirectorySeparatorChar;
                 }
                 string choosePath = txt.Text;
                 // パスの後ろの\を取る
