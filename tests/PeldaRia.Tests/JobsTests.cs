@@ -318,6 +318,8 @@ namespace PeldaRia.Tests
             Directory.CreateDirectory(src);
             Directory.CreateDirectory(Job.Dir + "Image");  // made by Main at start
             Directory.CreateDirectory(Job.Dir + "DataFile");
+            // the dialog starts at C:\, which falls back to the Desktop; Mono asks the user to mend a missing one
+            Directory.CreateDirectory(Environment.GetEnvironmentVariable("HOME") + "/Desktop");
             Menu(4, 2);  // ベースイメージコピー
             frmBaseImageCopy f = frm.MdiChildren.OfType<frmBaseImageCopy>().Single();
             Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
