@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -51,12 +52,79 @@ namespace DraneVio {
 			return size;
 		}
 
+		/// <summary>
+		/// A line of in_pen's width and dashes shaded from in_color1 at in_p1 to in_color2 at in_p2,
+		/// drawn in device units with no world transform: libgdiplus lays a pen's brush in device
+		/// units whatever the transform.
+		/// </summary>
+		public static void DrawGradientLine(Graphics in_graph, Pen in_pen, PointF in_p1, PointF in_p2, Color in_color1, Color in_color2) {
+			PageToWorld(in_graph, (kx, ky) => {
+				PointF[] ends = { in_p1, in_p2 };
+				in_graph.Transform.TransformPoints(ends);
+				in_graph.ResetTransform();
+				using (LinearGradientBrush lgb = new LinearGradientBrush(ends[0], ends[1], in_color1, in_color2))
+				using (Pen pen = new Pen(lgb, in_pen.Width * kx)) {
+					lgb.GammaCorrection = true;
+					pen.DashStyle = in_pen.DashStyle;
+					in_graph.DrawLine(pen, ends[0], ends[1]);
+				}
+			});
+		}
+
 		public static SizeF MeasureText(Graphics in_graph, string in_str, Font in_font, StringFormat in_format) {
 			return DeviceText(in_graph, in_font, RectangleF.Empty, (f, r) => in_graph.MeasureString(in_str, f, SizeF.Empty, in_format));
 		}
 
 		public static void DrawText(Graphics in_graph, string in_str, Font in_font, Brush in_brush, RectangleF in_rect, StringFormat in_format) {
-			DeviceText(in_graph, in_font, in_rect, (f, r) => { in_graph.DrawString(in_str, f, in_brush, r, in_format); return r.Size; });
+			DeviceText(in_graph, in_font, in_rect, (f, r) => {
+				if (in_format != null && (in_format.FormatFlags & StringFormatFlags.DirectionVertical) != 0) {
+					DrawVertical(in_graph, in_str, f, in_brush, r, in_format);
+				} else {
+					in_graph.DrawString(in_str, f, in_brush, r, in_format);
+				}
+				return r.Size;
+			});
+		}
+
+		/// <summary>
+		/// Vertical text laid out as DirectionVertical lays it (libgdiplus draws none), each
+		/// character upright: a line is a column, the first at the box's right, wrapped into the
+		/// next column at the box's foot and clipped to the box. Alignment places the text down
+		/// its column, LineAlignment the columns across the box.
+		/// </summary>
+		private static void DrawVertical(Graphics in_graph, string in_str, Font in_font, Brush in_brush, RectangleF in_rect, StringFormat in_format) {
+			List<List<string>> cols = new List<List<string>>();
+			List<float> heights = new List<float>();
+			float colWidth = 0;
+			foreach (string line in in_str.Replace("\r", "").Split('\n')) {
+				cols.Add(new List<string>());
+				heights.Add(0);
+				foreach (char c in line) {
+					SizeF size = in_graph.MeasureString(c.ToString(), in_font);
+					colWidth = Math.Max(colWidth, size.Height);
+					if (in_rect.Height > 0 && cols[cols.Count - 1].Count > 0 && heights[heights.Count - 1] + size.Width > in_rect.Height) {
+						cols.Add(new List<string>());
+						heights.Add(0);
+					}
+					cols[cols.Count - 1].Add(c.ToString());
+					heights[heights.Count - 1] += size.Width;
+				}
+			}
+			float x = in_format.LineAlignment == StringAlignment.Near ? in_rect.Right
+				: in_rect.X + (in_format.LineAlignment == StringAlignment.Center ? (in_rect.Width + cols.Count * colWidth) / 2 : cols.Count * colWidth);
+			if (in_rect.Width > 0 && in_rect.Height > 0) {
+				in_graph.SetClip(in_rect, CombineMode.Intersect);
+			}
+			for (int i = 0; i < cols.Count; i++) {
+				x -= colWidth;
+				float y = in_rect.Y + (in_format.Alignment == StringAlignment.Near ? 0
+					: (in_rect.Height - heights[i]) / (in_format.Alignment == StringAlignment.Center ? 2 : 1));
+				foreach (string c in cols[i]) {
+					SizeF size = in_graph.MeasureString(c, in_font);
+					in_graph.DrawString(c, in_font, in_brush, x + (colWidth - size.Width) / 2, y);
+					y += size.Width;
+				}
+			}
 		}
 	}
 }

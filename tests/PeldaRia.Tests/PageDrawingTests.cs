@@ -36,6 +36,39 @@ namespace PeldaRia.Tests
             }
         }
 
+        // A vertical label in a manual 8 x 30 mm box stands upright in the box's right column, and
+        // turned 90 degrees about its corner it lies to the left of it.
+        [Fact]
+        public void VerticalTextInAManualBoxIsDrawnInTheBox()
+        {
+            string prj = Job.Project("tatebox", FileKind.Png, PdfSharp.PageSize.A4,
+                new setData { str = "a", sData = "縦書き", pointX = 40, pointY = 60, fontName = "IPAGothic", fontSize = 12, TateYoko = true, ManualChg = true, LineWidth = 8, LineHeight = 30 },
+                new setData { str = "b", sData = "縦書き", pointX = 100, pointY = 60, fontName = "IPAGothic", fontSize = 12, TateYoko = true, ManualChg = true, LineWidth = 8, LineHeight = 30, Angle = 90 });
+            Job.Run(prj, MoveModes.AutoMakeImageFile);
+            using (Bitmap b = new Bitmap(Path.GetDirectoryName(prj) + "/1_out.png"))
+            {
+                Func<Color, bool> ink = c => c.R + c.G + c.B < 600;
+                AssertBox(b, 35, 55, ink, 43.9, 60.1, 47.8, 72.3);
+                AssertBox(b, 80, 55, ink, 87.7, 63.8, 99.9, 67.7);
+            }
+        }
+
+        // A red to blue line (ﾗｲﾝ with ｸﾞﾗﾃﾞｰｼｮﾝ) from 5 to 140 mm is one blend, not restarted every
+        // few millimetres.
+        [Fact]
+        public void GradientLineIsOneBlend()
+        {
+            string prj = Job.Project("gradline", FileKind.Png, PdfSharp.PageSize.A4);
+            Serialize.MySerialize(new[] { new setLine { pointX = 5, pointY = 20, pointX_ = 140, pointY_ = 20, Kind = 0, Thick = 1, Gradiention = 1, ARGB = "Red", ARGBFill1 = "Blue" } },
+                Path.GetDirectoryName(prj) + "/" + ClassConst.LINEKOTEI);
+            Job.Run(prj, MoveModes.AutoMakeImageFile);
+            using (Bitmap b = new Bitmap(Path.GetDirectoryName(prj) + "/1_out.png"))
+            {
+                int[] red = Array.ConvertAll(new[] { 10, 40, 70, 100, 130 }, x => (int)b.GetPixel(Px(x), Px(20)).R);
+                for (int i = 1; i < red.Length; i++) Assert.True(red[i - 1] > red[i], string.Join(",", red));
+            }
+        }
+
         private static int Px(double mm) { return (int)(mm * 50 / 25.4); }
 
         // The ink that in_ink picks right and below (in_x, in_y) starts at (x0, y0) and ends at

@@ -808,14 +808,14 @@ namespace My {
                 } else if (in_SetData.HemmingLabel.yuko) {
                     DrawString(in_SetData, in_graph1, in_str, rect, this.GetDsplayRatio());
                 } else {
-                    in_graph1.DrawString(in_str, in_fontObj, in_drawBrush, rect, format);
+                    DraneVio.PageUnits.DrawText(in_graph1, in_str, in_fontObj, in_drawBrush, rect, format);
                 }
             } else if (in_SetData.TextAlign == 6 || in_SetData.TextAlign == 7) {
                 DrawJapaneseString(in_SetData, in_graph, in_str, in_fontObj, in_drawBrush.Color);
             } else if (in_SetData.HemmingLabel.yuko) {
                 DrawString(in_SetData, in_graph, in_str, rect, this.GetDsplayRatio());
             } else {
-                in_graph.DrawString(in_str, in_fontObj, in_drawBrush, rect, format);
+                DraneVio.PageUnits.DrawText(in_graph, in_str, in_fontObj, in_drawBrush, rect, format);
             }
             if (in_SetData.ManualChg) {
                 if (in_SetData.LabelSizeChange) {

@@ -1578,24 +1578,17 @@ namespace My
                     else
                     {
                         w4 = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetLine.ARGBFill1);
-                        System.Drawing.Drawing2D.LinearGradientBrush lgb =
-                            new System.Drawing.Drawing2D.LinearGradientBrush(
-                                new PointF((float)(in_SetLine.pointX + MyClass.AdjustParam.gapAdjustX + in_shiftX),
-                                        (float)(in_SetLine.pointY + MyClass.AdjustParam.gapAdjustY + in_shiftY)),
-                                new PointF((float)(in_SetLine.pointX_ + MyClass.AdjustParam.gapAdjustX + in_shiftX),
-                                        (float)(in_SetLine.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY)),
-                                w2,
-                                w4);
-                        lgb.GammaCorrection = true;
-                        gpen = new Pen(lgb, w1.Width);
+                        gpen = new Pen(w2, w1.Width);
                         gpen.DashStyle = w1.DashStyle;
-                        in_graph.DrawLine(
-                            gpen, 
-                            (float)(in_SetLine.pointX + MyClass.AdjustParam.gapAdjustX + in_shiftX),
-                            (float)(in_SetLine.pointY + MyClass.AdjustParam.gapAdjustY + in_shiftY),
-                            (float)(in_SetLine.pointX_ + MyClass.AdjustParam.gapAdjustX + in_shiftX),
-                            (float)(in_SetLine.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY));
-                        lgb.Dispose();
+                        DraneVio.PageUnits.DrawGradientLine(
+                            in_graph,
+                            gpen,
+                            new PointF((float)(in_SetLine.pointX + MyClass.AdjustParam.gapAdjustX + in_shiftX),
+                                    (float)(in_SetLine.pointY + MyClass.AdjustParam.gapAdjustY + in_shiftY)),
+                            new PointF((float)(in_SetLine.pointX_ + MyClass.AdjustParam.gapAdjustX + in_shiftX),
+                                    (float)(in_SetLine.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY)),
+                            w2,
+                            w4);
                         gpen.Dispose();
                     }
                 }

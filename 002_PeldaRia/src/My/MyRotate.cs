@@ -616,24 +616,24 @@ namespace My
                 {
                     // The manual size change takes priority over alignments 6 and 7.
                     if ((pri_SetData.ManualChg) && (pri_SetData.LabelSizeChange))
-                        pri_graph1.DrawString(in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
+                        DraneVio.PageUnits.DrawText(pri_graph1, in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
 
                     else if ((pri_SetData.TextAlign == 6) || (pri_SetData.TextAlign == 7))
                         MyGraphics.DrawJapaneseString(pri_SetData, pri_graph1, in_sStr, pri_fontObj, pri_drawBrush.Color);
 
                     else
-                        pri_graph1.DrawString(in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
+                        DraneVio.PageUnits.DrawText(pri_graph1, in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
                 }
                 else
                 {
                     if ((pri_SetData.ManualChg) && (pri_SetData.LabelSizeChange))
-                        pri_graph.DrawString(in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
+                        DraneVio.PageUnits.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
 
                     else if ((pri_SetData.TextAlign == 6) || (pri_SetData.TextAlign == 7))
                         MyGraphics.DrawJapaneseString(pri_SetData, pri_graph, in_sStr, pri_fontObj, pri_drawBrush.Color);
 
                     else
-                        pri_graph.DrawString(in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
+                        DraneVio.PageUnits.DrawText(pri_graph, in_sStr, pri_fontObj, pri_drawBrush, rect, Format);
                 }
             }
             catch (Exception e)
