@@ -200,7 +200,7 @@ namespace DraneVio
 		protected override bool IsValidCode()
 		{
 			for(int i=0; i<janCode.Length; i++)
-				if(!Char.IsDigit(janCode[i]))
+				if(janCode[i]<'0' || '9'<janCode[i])
 					return false;
 			
 			if(janCode.Length!=8 && janCode.Length!=13 )
@@ -216,7 +216,7 @@ namespace DraneVio
 			errorMessage = "";
 
 			for(int i=0; i<code.Length; i++)
-				if(!Char.IsDigit(code[i]))
+				if(code[i]<'0' || '9'<code[i])
 				{
 					errorMessage = "JANコードには数字以外の文字を含めることはできません。";
 					return false;

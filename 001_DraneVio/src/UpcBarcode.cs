@@ -281,7 +281,7 @@ namespace DraneVio
 		{
 			for(int a=0;a<upcCode.Length;a++)
 			{
-				if(char.IsDigit(upcCode[a]) == false)
+				if(upcCode[a]<'0' || '9'<upcCode[a])
 					return false;
 			}
 			if((upcCode.Length != 8) && (upcCode.Length != 12))
@@ -297,7 +297,7 @@ namespace DraneVio
 			// the character error. An empty string gets the length error.
 			for(int a=0;a<ss.Length;a++)
 			{
-				if(char.IsDigit(ss[a]) == false)
+				if(ss[a]<'0' || '9'<ss[a])
 				{
 					errorMessage = "UPCコードには数字以外の文字を含めることはできません。";
 					return false;

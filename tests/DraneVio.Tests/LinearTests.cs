@@ -88,6 +88,18 @@ public class LinearTests
 		Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(10, 10).ToArgb());
 	}
 
+	// Full-width digits are no digits of a JAN or UPC code: refused with the message, as ITF does.
+	[Fact]
+	public void FullWidthDigitsAreRefused()
+	{
+		JanBarcode jan = new JanBarcode(null);
+		Assert.False(jan.SetCode("４９０１２３４５６７８９４"));
+		Assert.Equal("JANコードには数字以外の文字を含めることはできません。", jan.ErrorMessage);
+		UpcBarcode upc = new UpcBarcode(null);
+		Assert.False(upc.SetCode("０１２３４５６７８９０５"));
+		Assert.Equal("UPCコードには数字以外の文字を含めることはできません。", upc.ErrorMessage);
+	}
+
 	[Fact]
 	public void CustomerBarcodeBarsFollowJapanPost()
 	{

@@ -151,6 +151,17 @@ namespace PeldaRia.Tests
             Close();
         }
 
+        // 参照 in File>新規 gives the folder with the system separator, as 開く gives a project's.
+        [Fact]
+        public void FolderFromTheBrowserEndsInTheSystemSeparator()
+        {
+            Shown();
+            Directory.CreateDirectory(Job.Dir + "Pdata");
+            string folder = null;
+            Modal(0, 1, f => { Press(f, "btn1_Click"); folder = Ctl<TextBox>(f, "txt").Text; f.Close(); }, b => b.DialogResult = DialogResult.OK);
+            Assert.Equal(Job.Dir + "Pdata/", folder);
+        }
+
         [Fact]
         public void ShapeAndTableAddedThroughTheirDialogsAreOnThePage()
         {

@@ -47,6 +47,23 @@ namespace PeldaRia.Tests
             Close(frm);
         }
 
+        // 編集 > 切り取り of a label picked on the canvas leaves 項目貼り付け on, as a copy does.
+        [Fact]
+        public void PasteIsOnAfterACut()
+        {
+            frmMain frm = Open(Job.Project("cut", FileKind.Png, PdfSharp.PageSize.A4, new setData { str = "a", sData = "cut", pointX = 20, pointY = 20 }));
+            Application.DoEvents();
+            setData a = MyClass.objSetDataKotei[0];
+            foreach (string h in new[] { "pic_MouseMove", "pic_MouseDown", "pic_MouseUp" })
+                typeof(frmDesign).GetMethod(h, Own, null, new[] { typeof(object), typeof(MouseEventArgs) }, null)
+                    .Invoke(frm.pub_frmDesign, new object[] { frm.pub_frmDesign.pic, new MouseEventArgs(MouseButtons.Left, 1, (int)a.pointX_dot + 2, (int)a.pointY_dot + 2, 0) });
+            typeof(frmMain).GetMethod("menuItem_Click", Own).Invoke(frm, new object[] { frm.pub_menuItem[1, 3], EventArgs.Empty });
+            Assert.Empty(MyClass.objSetDataKotei);
+            Assert.True(frm.pub_menuItem[1, 5].Enabled);
+            MyClass.updateFlag = false;
+            Close(frm);
+        }
+
         [Fact]
         public void DeletingAProjectRemovesItsOwnEntryFromTheList()
         {

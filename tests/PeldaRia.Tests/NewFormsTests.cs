@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -107,16 +108,19 @@ namespace PeldaRia.Tests
             Job.Main();
             string prj = Job.Project("procopy", FileKind.Png, PdfSharp.PageSize.A4, new setData { str = "a", sData = "x" });
             Serialize.MyDeSerialize(out MyClass.MyProject, prj);
+            Directory.CreateDirectory(Job.Dir + "File");
             frmProCopy f = new frmProCopy { pub_sProFullPath = "p.yrz" };
             f.Show();
-            Ctl<TextBox>(f, "txt").Text = Job.Dir + "copies";
-            Ctl<TextBox>(f, "txtPro").Text = "q";
+            Ctl<TextBox>(f, "txtPro").Text = "q";  // into Pdata, the folder it offers
             Press(f, "btnSet_Click");
-            string dir = Job.Dir + "copies/q/";
+            string dir = Job.Dir + "Pdata/q/";
             myProject p;
             Assert.Equal(0, Serialize.MyDeSerialize(out p, dir + "q.yrz"));
             Assert.Equal("q.mdb", p.mdbFile);
-            Assert.Equal(dir, p.dataFile.Replace('\\', '/'));
+            Assert.Equal(dir, p.dataFile);
+            string[] list;
+            Serialize.MyDeSerialize(out list, MyClass.AppDataFolder + "File/ProjectList.xml");
+            Assert.Equal(dir + "q.yrz", list.Last());  // as 開く lists it
             Assert.True(File.Exists(dir + ClassConst.LABELKOTEI));
             Assert.True(File.Exists(prj));
         }

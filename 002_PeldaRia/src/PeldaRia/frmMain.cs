@@ -308,7 +308,10 @@ namespace PeldaRia
 				tbe.pub_CopyDataList.Add(tbe.pub_objTb);
 				tbe.CanPasteOut(this, tbe.pub_MyEventArgs);
 				if (in_item == MenuEdit.Cut) {
+					// DeleteObject's EndOut turns the edit menu off; the cut item can still be pasted.
+					bool paste = pub_menuItem[1, 5].Enabled;
 					DeleteObject();
+					pub_menuItem[1, 5].Enabled = paste;
 				}
 				break;
 			case MenuEdit.Paste:

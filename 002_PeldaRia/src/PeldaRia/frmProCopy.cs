@@ -93,7 +93,7 @@ namespace PeldaRia
         private void frmProCopy_Load(object sender, EventArgs e)
         {
             this.lblMoto.Text = My.MyClass.MyProject.dataFile + ProFileName();
-            this.txt.Text = My.MyClass.PersonalFolder + "Pdata\\";
+            this.txt.Text = My.MyClass.PersonalFolder + "Pdata" + Path.DirectorySeparatorChar;
         }
 
         private void btn1_Click(object sender, EventArgs e)
@@ -144,11 +144,11 @@ namespace PeldaRia
                 }
                 if (!sFolder.EndsWith("\\") && !sFolder.EndsWith("/"))
                 {
-                    sFolder = sFolder + "\\";
+                    sFolder = sFolder + Path.DirectorySeparatorChar;
                 }
                 string sOldDir = My.MyClass.MyProject.dataFile;
                 string sOldPro = ProFileName();
-                string sNewDir = sFolder + sPro + "\\";
+                string sNewDir = sFolder + sPro + Path.DirectorySeparatorChar;
                 string sNewPro = sNewDir + sPro + ".yrz";
                 if (Directory.Exists(sNewDir))
                 {

@@ -379,11 +379,11 @@ namespace PeldaRia
             folderBrowserDlg.SelectedPath = My.MyClass.PersonalFolder + "Pdata";
             if (folderBrowserDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // A drive root such as "C:\" already ends with a backslash, so one is added only
-                // when missing. btn2_Click joins file names straight onto this text.
-                if (folderBrowserDlg.SelectedPath.ToString().EndsWith(@"\") == false)
+                // A drive root such as "C:\" already ends with the separator, so the system's one is
+                // added only when missing. btn2_Click joins file names straight onto this text.
+                if (folderBrowserDlg.SelectedPath.ToString().EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) == false)
                 {
-                    txt.Text = folderBrowserDlg.SelectedPath + @"\";
+                    txt.Text = folderBrowserDlg.SelectedPath + System.IO.Path.DirectorySeparatorChar;
                 }
                 else
                 {
