@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -93,21 +94,23 @@ namespace DraneVio {
 		/// its column, LineAlignment the columns across the box.
 		/// </summary>
 		private static void DrawVertical(Graphics in_graph, string in_str, Font in_font, Brush in_brush, RectangleF in_rect, StringFormat in_format) {
-			List<List<string>> cols = new List<List<string>>();
-			List<float> heights = new List<float>();
+			// Each column holds its characters with their steps down.
+			List<List<KeyValuePair<string, float>>> cols = new List<List<KeyValuePair<string, float>>>();
 			float colWidth = 0;
 			foreach (string line in in_str.Replace("\r", "").Split('\n')) {
-				cols.Add(new List<string>());
-				heights.Add(0);
+				List<KeyValuePair<string, float>> col = new List<KeyValuePair<string, float>>();
+				cols.Add(col);
+				float height = 0;
 				foreach (char c in line) {
 					SizeF size = in_graph.MeasureString(c.ToString(), in_font);
 					colWidth = Math.Max(colWidth, size.Height);
-					if (in_rect.Height > 0 && cols[cols.Count - 1].Count > 0 && heights[heights.Count - 1] + size.Width > in_rect.Height) {
-						cols.Add(new List<string>());
-						heights.Add(0);
+					if (in_rect.Height > 0 && col.Count > 0 && height + size.Width > in_rect.Height) {
+						col = new List<KeyValuePair<string, float>>();
+						cols.Add(col);
+						height = 0;
 					}
-					cols[cols.Count - 1].Add(c.ToString());
-					heights[heights.Count - 1] += size.Width;
+					col.Add(new KeyValuePair<string, float>(c.ToString(), size.Width));
+					height += size.Width;
 				}
 			}
 			float x = in_format.LineAlignment == StringAlignment.Near ? in_rect.Right
@@ -118,11 +121,10 @@ namespace DraneVio {
 			for (int i = 0; i < cols.Count; i++) {
 				x -= colWidth;
 				float y = in_rect.Y + (in_format.Alignment == StringAlignment.Near ? 0
-					: (in_rect.Height - heights[i]) / (in_format.Alignment == StringAlignment.Center ? 2 : 1));
-				foreach (string c in cols[i]) {
-					SizeF size = in_graph.MeasureString(c, in_font);
-					in_graph.DrawString(c, in_font, in_brush, x + (colWidth - size.Width) / 2, y);
-					y += size.Width;
+					: (in_rect.Height - cols[i].Sum(c => c.Value)) / (in_format.Alignment == StringAlignment.Center ? 2 : 1));
+				foreach (KeyValuePair<string, float> c in cols[i]) {
+					in_graph.DrawString(c.Key, in_font, in_brush, x + (colWidth - c.Value) / 2, y);
+					y += c.Value;
 				}
 			}
 		}

@@ -1578,18 +1578,15 @@ namespace My
                     else
                     {
                         w4 = (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(in_SetLine.ARGBFill1);
-                        gpen = new Pen(w2, w1.Width);
-                        gpen.DashStyle = w1.DashStyle;
                         DraneVio.PageUnits.DrawGradientLine(
                             in_graph,
-                            gpen,
+                            w1,
                             new PointF((float)(in_SetLine.pointX + MyClass.AdjustParam.gapAdjustX + in_shiftX),
                                     (float)(in_SetLine.pointY + MyClass.AdjustParam.gapAdjustY + in_shiftY)),
                             new PointF((float)(in_SetLine.pointX_ + MyClass.AdjustParam.gapAdjustX + in_shiftX),
                                     (float)(in_SetLine.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY)),
                             w2,
                             w4);
-                        gpen.Dispose();
                     }
                 }
                 else if (in_SetLine.Kind == 1 || in_SetLine.Kind == 2)    //区画線（矩形）
