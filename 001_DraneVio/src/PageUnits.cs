@@ -7,8 +7,8 @@ using System.Drawing.Drawing2D;
 namespace DraneVio {
 	/// <summary>
 	/// Drawing on a page in millimetres through the world transform, which every platform
-	/// honours: libgdiplus draws text, gradient brushes and images with attributes in a printer's
-	/// points and a bitmap's pixels, whatever the page unit.
+	/// honours: libgdiplus draws text, gradient brushes, images with attributes and pen widths in a
+	/// printer's points and a bitmap's pixels, whatever the page unit.
 	/// </summary>
 	public static class PageUnits {
 		/// <summary>

@@ -192,6 +192,9 @@ namespace PeldaRia.Tests
             Assert.Equal(0, Dark(prj, 25, 25, 30, 10));   // inside
             Assert.True(Dark(prj, 89, 101, 2, 8) > 5);    // right side of the second column
             Assert.True(Dark(prj, 20, 104, 20, 2) > 5);   // middle row line
+            Assert.True(Dark(prj, 20, 97, 1, 6) > 12);    // outline, row and column lines 3 mm (6 px) wide
+            Assert.True(Dark(prj, 20, 102, 1, 6) > 12);
+            Assert.True(Dark(prj, 47, 102, 6, 1) > 12);
             Assert.Equal(0, Dark(prj, 20, 113, 60, 10));  // below
         }
 

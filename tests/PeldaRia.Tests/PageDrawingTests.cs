@@ -69,6 +69,29 @@ namespace PeldaRia.Tests
             }
         }
 
+        // A line, a rectangle and an ellipse of width 6 (ﾗｲﾝ) and a text's 縁取り of 6 are 6 mm wide on
+        // the saved page, not 6 pixels.
+        [Fact]
+        public void LinesKeepTheirWidthInMillimetres()
+        {
+            string prj = Job.Project("widths", FileKind.Png, PdfSharp.PageSize.A4,
+                new setData { str = "a", sData = "ー", pointX = 20, pointY = 60, fontName = "IPAGothic", fontSize = 40, HemmingLabel = new hemmingLabel { yuko = true, outThick = 6 } });
+            Serialize.MySerialize(new[] {
+                new setLine { pointX = 10, pointY = 20, pointX_ = 40, pointY_ = 20, Kind = 0, Thick = 6 },
+                new setLine { pointX = 60, pointY = 20, pointX_ = 85, pointY_ = 35, Kind = 1, Thick = 6 },
+                new setLine { pointX = 110, pointY = 20, pointX_ = 135, pointY_ = 35, Kind = 3, Thick = 6 } },
+                Path.GetDirectoryName(prj) + "/" + ClassConst.LINEKOTEI);
+            Job.Run(prj, MoveModes.AutoMakeImageFile);
+            using (Bitmap b = new Bitmap(Path.GetDirectoryName(prj) + "/1_out.png"))
+            {
+                Func<Color, bool> ink = c => c.R + c.G + c.B < 600;
+                AssertBox(b, 5, 10, ink, 10, 17, 40, 23);
+                AssertBox(b, 55, 10, ink, 57, 17, 88, 38);
+                AssertBox(b, 105, 10, ink, 107, 17, 138, 38);
+                AssertBox(b, 15, 55, ink, 18.3, 64, 36.1, 71.1);  // the bar of ー with 3 mm of outline on each side
+            }
+        }
+
         private static int Px(double mm) { return (int)(mm * 50 / 25.4); }
 
         // The ink that in_ink picks right and below (in_x, in_y) starts at (x0, y0) and ends at

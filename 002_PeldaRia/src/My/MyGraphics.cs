@@ -971,7 +971,7 @@ namespace My {
                                                  (Color)TypeDescriptor.GetConverter(typeof(Color))
                                                      .ConvertFromString(in_SetData.HemmingLabel.outColor));
             Pen outPen = new Pen(localOutColor, (float)(in_SetData.HemmingLabel.outThick * localOutThick));
-            in_graph.DrawPath(outPen, path);
+            DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawPath(outPen, path));
             outPen.Dispose();
             path.Dispose();
         }

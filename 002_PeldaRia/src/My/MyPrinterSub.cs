@@ -1569,11 +1569,11 @@ namespace My
                     // colour at the end point.
                     if (in_SetLine.Gradiention == 0)
                     {
-                        in_graph.DrawLine(w1,
+                        DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawLine(w1,
                             (float)(in_SetLine.pointX + MyClass.AdjustParam.gapAdjustX + in_shiftX),
                             (float)(in_SetLine.pointY + MyClass.AdjustParam.gapAdjustY + in_shiftY),
                             (float)(in_SetLine.pointX_ + MyClass.AdjustParam.gapAdjustX + in_shiftX),
-                            (float)(in_SetLine.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY));
+                            (float)(in_SetLine.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY)));
                     }
                     else
                     {
@@ -1650,12 +1650,12 @@ namespace My
                     {
                         w1.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
                     }
-                    in_graph.DrawRectangle(
+                    DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawRectangle(
                         w1,
                         sx,
                         sy,
                         fx,
-                        fy);
+                        fy));
                     if (MyRotate.ZeroChk(in_SetLine.Angle) == 1)
                     {
                         if (w.Rotate(1, sx, sy,-1) == -1)
@@ -1705,9 +1705,9 @@ namespace My
                             lgb.Dispose();
                         }
                     }
-                    in_graph.DrawEllipse(
+                    DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawEllipse(
                         w1,
-                        w5);
+                        w5));
                     if (in_SetLine.Kind == 4 && MyRotate.ZeroChk(in_SetLine.Angle) == 1)
                     {
                         if (w.Rotate(1, sx, sy, -1) == -1)
@@ -2217,23 +2217,23 @@ namespace My
                 for (ii = 0; ii < in_SetGrid.objSetLine2.Length; ii++)
                 {
                     setLine w1 = in_SetGrid.objSetLine2[ii];
-                    in_graph.DrawLine(
+                    DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawLine(
                         pen,
                         (float)(w1.pointX + MyClass.AdjustParam.gapAdjustX + in_shiftX),
                         (float)(w1.pointY + MyClass.AdjustParam.gapAdjustY + in_shiftY),
                         (float)(w1.pointX_ + MyClass.AdjustParam.gapAdjustX + in_shiftX),
-                        (float)(w1.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY));
+                        (float)(w1.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY)));
                 }
                 //横線
                 for (ii = 0; ii < in_SetGrid.objSetLine3.Length; ii++)
                 {
                     setLine w1 = in_SetGrid.objSetLine3[ii];
-                    in_graph.DrawLine(
+                    DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawLine(
                         pen,
                         (float)(w1.pointX + MyClass.AdjustParam.gapAdjustX + in_shiftX),
                         (float)(w1.pointY + MyClass.AdjustParam.gapAdjustY + in_shiftY),
                         (float)(w1.pointX_ + MyClass.AdjustParam.gapAdjustX + in_shiftX),
-                        (float)(w1.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY));
+                        (float)(w1.pointY_ + MyClass.AdjustParam.gapAdjustY + in_shiftY)));
                 }
             }
             catch (Exception er)
@@ -2298,7 +2298,7 @@ namespace My
                 in_shiftY,
                in_pat);
             //--- 輪郭線で描画
-            in_graph.DrawPath(in_pen, thisPath);
+            DraneVio.PageUnits.PageToWorld(in_graph, (kx, ky) => in_graph.DrawPath(in_pen, thisPath));
             thisPath.Dispose();
         }
 
