@@ -35,6 +35,7 @@ namespace DraneVio
 
 
 		private int version = 0;	// 0: Auto / 1 - 40: Version
+		private bool autoVersion = true;
 		private int maxVersion = 40;
 		private int correctLevel = qrLevelA;
 		private int paraMask = 0;	// 0: Auto / 1 - 8: Mask Pattern
@@ -63,6 +64,7 @@ namespace DraneVio
 				if(value >= 0 && value <= 40) 
 				{
 					version = value;
+					autoVersion = value == 0;
 					if(value!=0) maxVersion = value;
 				}
 			}
@@ -76,7 +78,7 @@ namespace DraneVio
 				if(value >= 1 && value <= 40)
 				{
 					// While a fixed version is set, the maximum stays locked to it.
-					if(version > 0) maxVersion = version;
+					if(!autoVersion) maxVersion = version;
 					else maxVersion = value;
 				}
 			}
@@ -209,7 +211,7 @@ namespace DraneVio
 			if(encVer == -1) return false;
 			else
 			{
-				if(version == 0) version = encVer;
+				if(autoVersion) version = encVer;
 
 				else if(version<encVer) return false;
 
