@@ -371,7 +371,7 @@ namespace DraneVio
 					iSum += ConvKansuujiNum(s[i]) * iTmp;
 					bZeroFlag = false;
 				}
-				else
+				else if(IsKansuujiKeta(s[i]))
 				{
 					//零かどうかのフラグを見て一の位を埋めるか判定
 					//千万兆の0はわざわざ入れない
