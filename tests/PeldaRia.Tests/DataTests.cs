@@ -112,13 +112,13 @@ namespace PeldaRia.Tests
         public void SortKeyChangeStartsNewPage()
         {
             MyClass.MyProject = new myProject { dataFile = dir, mdbFile = "t.mdb", ExcelFile = dir + "a.csv", PageRecordCnt = 2 };
-            MyClass.objSetDataKojin = new[] { new setData { str = "氏名" }, new setData { str = "県" } };
+            MyClass.objSetDataKojin = new[] { new setData { str = "氏名" }, new setData { str = "県" }, new setData { str = "点" } };
             MyClass.objSetImageKojin = new setImage[0];
             MyClass.objSetBarcodeKojin = new setBarcode[0];
             Assert.Equal(0, AppDB.OleDbProOpen());
             Assert.Equal(0, AppDB.MdbCreateTable(MyClass.pub_Db, MyClass.objSetDataKojin, MyClass.objSetImageKojin, MyClass.objSetBarcodeKojin));
             for (int i = 0; i < rows.Length; i++)
-                MyClass.pub_Db.DataExecNonQuery("INSERT INTO T_EVERYBODY VALUES (" + i + ",'" + rows[i][0] + "','" + rows[i][1] + "')");
+                MyClass.pub_Db.DataExecNonQuery("INSERT INTO T_EVERYBODY VALUES (" + i + ",'" + rows[i][0] + "','" + rows[i][1] + "'," + (i + 1) + ")");
             MyClass.objDb = new dbCondition();
             MyClass.objDb.sortpatStr[0] = "県";
             MyClass.objDb.sortPatChgPage[0] = true;
@@ -127,6 +127,8 @@ namespace PeldaRia.Tests
             Assert.Equal(4, MyClass.AllRecCount);
             Assert.False(MyClass.dbKojinInput.yuko[1]);
             Assert.Equal(new short[] { 1, 2 }, new[] { MyClass.dbKojinInput.dbKojinDetail[2].GROUPOUTPAGE[0], MyClass.dbKojinInput.dbKojinDetail[3].GROUPOUTPAGE[0] });
+            // A group total takes the group's last record, also where it is the last of all: 山田 1 + 鈴木 3.
+            Assert.Equal(4, LabelOption.CalcSumAve(new setData { OutPage = 1, GroupCol = 0 }, new frmCalc.OperatorAnaly { Index = 2, FuncString = "SUM" }, 2));
         }
 
         // SQLite stands for any ODBC database; PostgreSQL and MariaDB need the services and DSN .ci/run sets up.

@@ -248,6 +248,7 @@ namespace My
             // Max starts at MinValue and Min at MaxValue. If no valid record is visited, MAX
             // returns double.MinValue and MIN returns double.MaxValue.
             int cnt = 0;
+            int j;
             int AllRec = 0;
             double Answer = 0;
             double Data;
@@ -299,7 +300,7 @@ namespace My
             if (in_OpalAnal.ObjKind == 0)
             {
                 // Records whose yuko flag is false are skipped, but they do not end the group.
-                for (int j = in_dbNum; j < AllRec; j++)
+                for (j = in_dbNum; j < AllRec; j++)
                 {
                     if (MyClass.dbKojinInput.yuko[j])
                     {
@@ -317,26 +318,27 @@ namespace My
 
                         if (IsGroupDataChange(in_SetData, j, 0))
                         {
-                            // When a group ends at the second-to-last record, the last record is
-                            // added here as well. With 5 records, a break at j = 3 also adds
-                            // record 4, which the loop bound never reaches.
-                            if (j == MyClass.AllRecCount - 2 && MyClass.dbKojinInput.yuko[j])
-                            {
-                                double.TryParse(MyClass.dbKojinInput.dbKojinData[j + 1, in_OpalAnal.Index], out Data);
-                                Answer = Answer + Data;
-                                if (Max < Data)
-                                {
-                                    Max = Data;
-                                }
-                                if (Min > Data)
-                                {
-                                    Min = Data;
-                                }
-                                cnt++;
-                            }
                             break;
                         }
                     }
+                }
+
+                // When a group-mode loop runs to the end without a break, the last record is
+                // added here as well. With 5 records and no break, record 4, which the loop
+                // bound never reaches, is added here.
+                if (j == AllRec && AllRec == MyClass.AllRecCount - 1 && MyClass.dbKojinInput.yuko[j])
+                {
+                    double.TryParse(MyClass.dbKojinInput.dbKojinData[j, in_OpalAnal.Index], out Data);
+                    Answer = Answer + Data;
+                    if (Max < Data)
+                    {
+                        Max = Data;
+                    }
+                    if (Min > Data)
+                    {
+                        Min = Data;
+                    }
+                    cnt++;
                 }
 
                 // A single-record run replaces the loop result with that record's value, because
@@ -354,7 +356,7 @@ namespace My
             {
                 // A fixed-field operand is aggregated only when it is itself a Record1 formula;
                 // otherwise nothing is accumulated and the result stays at the initial values.
-                for (int j = in_dbNum; j < AllRec; j++)
+                for (j = in_dbNum; j < AllRec; j++)
                 {
                     if (MyClass.dbKojinInput.yuko[j])
                     {
@@ -379,32 +381,33 @@ namespace My
 
                             if (IsGroupDataChange(in_SetData, j, 0))
                             {
-                                if (j == MyClass.AllRecCount - 2 && MyClass.dbKojinInput.yuko[j])
-                                {
-                                    Data = SetFuncData(objSD_F, j + 1);
-                                    Answer = Answer + Data;
-                                    if (Max < Data)
-                                    {
-                                        Max = Data;
-                                    }
-                                    if (Min > Data)
-                                    {
-                                        Min = Data;
-                                    }
-                                    cnt++;
-                                }
                                 break;
                             }
                         }
                     }
                 }
 
+                if (j == AllRec && AllRec == MyClass.AllRecCount - 1 && MyClass.dbKojinInput.yuko[j] &&
+                    MyClass.objSetDataKotei[in_OpalAnal.Index].CalcData.Kind == OpeKind.Record1)
+                {
+                    Data = SetFuncData(MyClass.objSetDataKotei[in_OpalAnal.Index], j);
+                    Answer = Answer + Data;
+                    if (Max < Data)
+                    {
+                        Max = Data;
+                    }
+                    if (Min > Data)
+                    {
+                        Min = Data;
+                    }
+                    cnt++;
+                }
+
                 if (MyClass.AllRecCount == 1 && MyClass.dbKojinInput.yuko[in_dbNum])
                 {
                     Data = SetFuncData(MyClass.objSetDataKotei[in_OpalAnal.Index], in_dbNum);
-                    // Unlike the data branch, this adds to Answer rather than assigning. It
-                    // matches assignment only when the loop added nothing.
-                    Answer = Answer + Data;
+                    // Like the data branch, this replaces the loop result with that record's value.
+                    Answer = Data;
                     Max = Data;
                     Min = Data;
                 }
