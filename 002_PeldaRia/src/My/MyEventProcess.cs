@@ -173,7 +173,8 @@ namespace My
                     pub_CopyDataList[0].GetType() == MyClass.objSetDataKoteiTmp.GetType() ||
                     pub_CopyDataList[0].GetType() == MyClass.objSetImageTmp.GetType() ||
                     pub_CopyDataList[0].GetType() == MyClass.objSetBarcodeTmp.GetType() ||
-                    pub_CopyDataList[0].GetType() == MyClass.objSetGridTmp.GetType())
+                    pub_CopyDataList[0].GetType() == MyClass.objSetGridTmp.GetType() ||
+                    pub_CopyDataList[0].GetType() == MyClass.objSetChartTmp.GetType())
                 {
                     MyClass.FrmObj.pub_menuItem[1, 5].Enabled = true;
                 }
@@ -297,6 +298,7 @@ namespace My
                 pub_TextBoxEvent.Start -= new MyEventHandler(pub_TextBoxEvent.start_handler);
                 pub_TextBoxEvent.End -= new MyEventHandler(pub_TextBoxEvent.end_handler);
                 pub_TextBoxEvent.CanPaste -= new MyEventHandler(pub_TextBoxEvent.CanPaste_handler);
+                pub_TextBoxEvent = null;
             }
             else
             {
