@@ -381,6 +381,18 @@ namespace PeldaRia.Tests
             double[] after = redAt();
             Assert.InRange(after[0] - before[0], 14.0, 16.0);  // from the default -5 mm to 10 mm
             Assert.InRange(after[1] - before[1], 6.0, 8.0);
+            // A grid interval of 0 (frmAdjust takes it) draws no design grid instead of never ending.
+            double interval = MyClass.AdjustParam.GridInterval;
+            MyClass.AdjustParam.GridInterval = 0;
+            MyClass.GridDspFlag = true;
+            using (Bitmap b = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                MethodInfo grid = typeof(MyGraphics).GetMethod("DrawGridLine", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(System.Threading.Tasks.Task.Run(() => grid.Invoke(new MyGraphics(10, 10), new object[] { g })).Wait(10000));
+            }
+            MyClass.GridDspFlag = false;
+            MyClass.AdjustParam.GridInterval = interval;
             Close();
         }
     }

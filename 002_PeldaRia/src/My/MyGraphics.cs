@@ -332,14 +332,18 @@ namespace My {
                             }
                             // An invalid record leaves its cell empty but the loop continues to
                             // the next cell.
-                            if (!MyClass.dbKojinInput.yuko[pageNo])
+                            if (!MyClass.dbKojinInput.yuko[pageNo]) {
+                                totyuuFlag = 0;
                                 continue;
+                            }
 
                             str = MyClass.dbKojinInput.dbKojinData[pageNo, in_iDim];
                             // StopRepeatData hides a value equal to the previous record's value in
                             // the same field, so repeated values print only once.
-                            if (pageNo > 0 && dspData.StopRepeatData && str == MyClass.dbKojinInput.dbKojinData[pageNo - 1, in_iDim])
+                            if (pageNo > 0 && dspData.StopRepeatData && str == MyClass.dbKojinInput.dbKojinData[pageNo - 1, in_iDim]) {
+                                totyuuFlag = 0;
                                 continue;
+                            }
                             // NumberFormat is applied only when the text parses as a double. Other
                             // text is kept as is.
                             if (dspData.NumberFormat != "" && double.TryParse(str, out double parsed1)) {
@@ -350,8 +354,10 @@ namespace My {
                                 return;
                             if (dspData.Kind == 5 &&
                                 (dspData.CalcData.Kind == OpeKind.Record1 || dspData.CalcData.Kind == OpeKind.Condition) &&
-                                !MyClass.dbKojinInput.yuko[pageNo])
+                                !MyClass.dbKojinInput.yuko[pageNo]) {
+                                totyuuFlag = 0;
                                 continue;
+                            }
 
                             // The formula result lands in dspData.sData for this record.
                             LabelOption.FormulaCalc(dspData, pageNo);
@@ -1036,14 +1042,18 @@ namespace My {
                                 return;
                             if (MyClass.MyProject.KataFlag == 1 && MeisiCondition(recordNo) == 1)
                                 return;
-                            if (!MyClass.dbKojinImage.yuko[recordNo])
+                            if (!MyClass.dbKojinImage.yuko[recordNo]) {
+                                totyuuFlag = 0;
                                 continue;
+                            }
 
                             imageData = MyClass.objSetImageKojin[in_iDim];
                             // A nonzero result means this record's images could not be prepared,
                             // so the cell is skipped.
-                            if (ColorChange.SetBmpArray(0, recordNo) != 0)
+                            if (ColorChange.SetBmpArray(0, recordNo) != 0) {
+                                totyuuFlag = 0;
                                 continue;
+                            }
                         } else {
                             if (MyClass.MyProject.KataFlag == 1 && MeisiCondition(recordNo) == 1)
                                 return;
@@ -1610,7 +1620,7 @@ namespace My {
                                 // The number of records equals all barcode data entries divided by
                                 // the number of barcode fields.
                                 if (MyClass.dbKojinBarcode.dbKojinData.Length / MyClass.objSetBarcodeKojin.Length <= recordNo) return;
-                                if (!MyClass.dbKojinBarcode.yuko[recordNo]) continue;
+                                if (!MyClass.dbKojinBarcode.yuko[recordNo]) { mode = 0; continue; }
                                 // Loads this record's barcode text into the per-record field
                                 // before it is read.
                                 MyClass.SetKojinBarcodeBarText(recordNo);
@@ -2618,7 +2628,7 @@ namespace My {
 
                 double localX = 0.0;
                 int i = 0;
-                while (localX <= (double)MyClass.FrmDesignObj.pic.Width) {
+                while (localSp > 0.0 && localX <= (double)MyClass.FrmDesignObj.pic.Width) {
                     if (i % 10 == 0) {
                         localPen.DashStyle = DashStyle.Solid;
                     } else {
@@ -2635,7 +2645,7 @@ namespace My {
                 }
                 localX = 0.0;
                 i = 0;
-                while (localX <= (double)MyClass.FrmDesignObj.pic.Height) {
+                while (localSp > 0.0 && localX <= (double)MyClass.FrmDesignObj.pic.Height) {
                     if (i % 10 == 0) {
                         localPen.DashStyle = DashStyle.Solid;
                     } else {
@@ -2733,6 +2743,9 @@ namespace My {
                     j = 0;
                     int recIdx = 0;
                     for (; j < seriesCount; j++) {
+                        if (MyClass.MyProject.ExcelFile != "NOT") {
+                            while (!MyClass.dbKojinInput.yuko[MyClass.dbNum + recIdx]) recIdx++;
+                        }
                         Series series = new Series();
                         series.Name = "[" + j.ToString() + "]";
                         series.ChartType = in_SetChart.SeriesChartType;
@@ -2802,6 +2815,7 @@ namespace My {
                             }
                         }
                         chart.Series.Add(series);
+                        recIdx++;
                     }
                 }
 
