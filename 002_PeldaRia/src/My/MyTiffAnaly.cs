@@ -91,13 +91,13 @@ namespace My
                 //マジックナンバー(42)のスキップ
                 i_Tmp = pri_br.ReadInt16();
                 //ファイル内オフセット（/IFD位置）を取得
-                i_Tmp = pri_br.ReadInt32();
+                i_Tmp = pri_iFlag == 0 ? pri_br.ReadInt32() : (pri_br.ReadByte() << 24) + (pri_br.ReadByte() << 16) + (pri_br.ReadByte() << 8) + pri_br.ReadByte();
 
                 //ファイル先頭からi_Tmpバイト先にストリーム位置をずらす
                 pri_fs.Seek(i_Tmp, SeekOrigin.Begin);
 
                 //ストリーム位置を12進めるだけの繰り返す個数を取得＝残りエントリカウント/2にしてみる。
-                pub_lCnt = pri_br.ReadInt16() - 1;
+                pub_lCnt = (pri_iFlag == 0 ? pri_br.ReadInt16() : (short)((pri_br.ReadByte() << 8) + pri_br.ReadByte())) - 1;
 
                 // Skips 12 bytes, the length of one directory entry, which is also why pub_lCnt is
                 // one less than the stored count.
@@ -454,7 +454,7 @@ namespace My
                         bData[5] = pri_br.ReadByte();
                         bData[6] = pri_br.ReadByte();
                         bData[7] = pri_br.ReadByte();
-                        in_dblData[i] = (ulong)bData[0] + (ulong)bData[1] + bData[2] + ((ulong)bData[3] << 32) + ((ulong)bData[4] << 24) + ((ulong)bData[5] << 16) + ((ulong)bData[6] << 8) + bData[7];
+                        in_dblData[i] = ((ulong)bData[0] << 56) + ((ulong)bData[1] << 48) + ((ulong)bData[2] << 40) + ((ulong)bData[3] << 32) + ((ulong)bData[4] << 24) + ((ulong)bData[5] << 16) + ((ulong)bData[6] << 8) + bData[7];
                     }
                 }
             }
