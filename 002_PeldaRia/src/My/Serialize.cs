@@ -567,7 +567,7 @@ namespace My
 
                 // FileMode.Open throws when the file is missing. The outer catch handles that, so
                 // a missing file also shows a message box.
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(setDataDim));
@@ -631,7 +631,7 @@ namespace My
             try
             {
 
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
 
@@ -679,7 +679,7 @@ namespace My
             int iReturn = 0;
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(setLineDim));
@@ -725,7 +725,7 @@ namespace My
             int iReturn = 0;
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(setGridDim));
@@ -771,7 +771,7 @@ namespace My
             int iReturn = 0;
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(setChartDim));
@@ -817,7 +817,7 @@ namespace My
             int iReturn = 0;
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(setBarcodeDim));
@@ -872,7 +872,7 @@ namespace My
 
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
                 try
                 {
@@ -929,7 +929,7 @@ namespace My
 
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(dbCondition));
@@ -975,7 +975,7 @@ namespace My
 
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
 
@@ -1022,7 +1022,7 @@ namespace My
 
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(myProject));
@@ -1061,7 +1061,7 @@ namespace My
             int iReturn = 0;
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(setFixLengthFileDim));
@@ -1107,7 +1107,7 @@ namespace My
             try
             {
 
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(XMLReadFile));
@@ -1154,7 +1154,7 @@ namespace My
             int iReturn = 0;
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(settingFileDim));
@@ -1202,7 +1202,7 @@ namespace My
 
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(DatabaseData));
@@ -1255,7 +1255,7 @@ namespace My
 
             try
             {
-                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open);
+                FileStream fs = new FileStream(in_sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 try
                 {
                     XmlSerializer formatter = new XmlSerializer(typeof(PeldaRiaParameter));
