@@ -180,6 +180,7 @@ namespace MyDB.OdbcDrv
                 OdbcDataAdapter Oda = new OdbcDataAdapter();
 
                 Oda.SelectCommand = new OdbcCommand(in_sSql, pri_OdbcConn);
+                Oda.SelectCommand.Transaction = pri_OdbcTra;
 
                 // Fill opens and closes the connection itself only if it was closed; with an open
                 // connection it leaves it open.

@@ -281,6 +281,7 @@ namespace MyDB.OleDbPro
 
                 //SELECTコマンドを生成するインスタンスを作成する
                 da.SelectCommand = new OleDbCommand(in_sSql,pri_OleDbProConn);
+                da.SelectCommand.Transaction = pri_OleDbTra;
 
                 //SELECTコマンドを実行する
                 in_iCount = da.Fill(discNm,in_sTable);
