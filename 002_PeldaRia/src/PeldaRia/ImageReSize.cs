@@ -107,6 +107,7 @@ namespace PeldaRia {
 					resizePointer = null; 
 					pri_backCtrl.Cursor = TurnCursor.GetKaitenCursor();
 					pri_iFlag = 100;
+					pri_decimal = My.MyClass.FrmLabelObj.pub_b1mm ? 0 : 2;
 					// The starting pointer angle is kept so that rotation later applies only the
 					// change from this angle, and the image does not jump when the drag begins.
 					pri_Angle = ObjectMove.TangentAccordingCoordinateDomain(0,0,in_X,in_Y);
@@ -212,6 +213,7 @@ namespace PeldaRia {
 					resizePointer = null; 
 					pri_backCtrl.Cursor = TurnCursor.GetKaitenCursor();
 					pri_iFlagL = 100;
+					pri_decimal = My.MyClass.FrmLabelObj.pub_b1mm ? 0 : 2;
 					pri_Angle = ObjectMove.TangentAccordingCoordinateDomain(0,0,in_X,in_Y);
 					pri_SetData = in_SetData;
 				} else {
