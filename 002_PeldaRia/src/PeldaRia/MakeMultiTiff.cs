@@ -72,7 +72,7 @@ namespace PeldaRia
                      // memory stream and MakeFile writes no file for this mode.
                      pri_Bitmap.Save(pri_FullPath + pri_TmpFile, ImageFormat.Jpeg);
                      pri_Bitmap = new System.Drawing.Bitmap(pri_FullPath + pri_TmpFile);
-                     pri_Bitmap.Save(pri_FullPath + pri_File, ImageFormat.Tiff);
+                     pri_Bitmap.Save(pri_FullPath + pri_File, pri_tiffEncoder, pri_tiffEncoderParameters);
                  }
              }
              catch (Exception ex)
@@ -111,8 +111,10 @@ namespace PeldaRia
                         // The temporary name differs from pri_TmpFile by one underscore, so the
                         // first page's JPEG copy is left alone; Dispose deletes both names.
                         in_bmp.Save(pri_FullPath + "___tmp__.jpg", ImageFormat.Jpeg);
-                        in_bmp = new System.Drawing.Bitmap(pri_FullPath + "___tmp__.jpg");
-                        pri_Bitmap.SaveAdd(in_bmp, pri_tiffEncoderParameters);
+                        using (in_bmp = new System.Drawing.Bitmap(pri_FullPath + "___tmp__.jpg"))
+                        {
+                            pri_Bitmap.SaveAdd(in_bmp, pri_tiffEncoderParameters);
+                        }
                     }
            
              }
@@ -159,6 +161,15 @@ namespace PeldaRia
              int iRet = 0;
              try
              {
+                 // libgdiplus has no SaveAdd; there each page is a whole TIFF chained on already.
+                 if (Type.GetType("Mono.Runtime") == null)
+                 {
+                     using (EncoderParameters flushParams = new EncoderParameters(1))
+                     {
+                         flushParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
+                         pri_Bitmap.SaveAdd(flushParams);
+                     }
+                 }
                  // Only mode 0 has collected pages in the stream, so only that mode writes the
                  // file here.
                  if (pri_iPat == 0)
