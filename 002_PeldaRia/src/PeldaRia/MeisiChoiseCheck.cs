@@ -35,13 +35,15 @@ namespace PeldaRia
 
             double pri_chkBoxMinLocationX = 0;
             double pri_chkBoxMinLocationY = 0;
+            bool wkFirstFound = false;
 
             for (int i = 0; i < My.MyClass.objSetDataKojin.Length; i++)
             {
                 if (My.MyClass.objSetDataKojin[i].yuko == true && My.MyClass.objSetDataKojin[i].notDsp == false)
                 {
-                    if (i == 0)
+                    if (!wkFirstFound)
                     {
+                        wkFirstFound = true;
                         pri_chkBoxMinLocationX = My.MyClass.objSetDataKojin[i].pointX;
                         pri_chkBoxMinLocationY = My.MyClass.objSetDataKojin[i].pointY;
                     }
