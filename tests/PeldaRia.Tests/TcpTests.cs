@@ -85,6 +85,8 @@ namespace PeldaRia.Tests
         {
             string[] got = Talk(Start(), "0009321" + "00040" + new string(' ', 26) + "xxxx");
             Assert.Equal(new[] { "CONNOK", "PARAMNG" }, got);
+            // A first packet too short for its code page and kind is dropped; the server lives on.
+            Assert.Equal(new[] { "CONNOK", "" }, Talk(Start(), "00093"));
         }
     }
 }

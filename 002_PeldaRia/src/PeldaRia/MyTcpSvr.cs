@@ -136,7 +136,10 @@ namespace PeldaRia
 						this.pub_TcpSvrData[i].DataTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
 						this.pub_TcpSvrData[i].IpAdr = IpAdrToAtr((IPEndPoint)tcpClient.Client.RemoteEndPoint);
 						this.pub_TcpSvrData[i].Port = ((IPEndPoint)tcpClient.Client.RemoteEndPoint).Port.ToString("####0");
-						pri_Queue.Enqueue(i);
+						lock (pri_Queue)
+						{
+							pri_Queue.Enqueue(i);
+						}
 						this.pub_TcpSvrData[i].threadSendRecv = new Thread(new ParameterizedThreadStart(ThreadSendRecv));
 						this.pub_TcpSvrData[i].threadSendRecv.Start(this.pub_TcpSvrData[i]);
 					}
@@ -182,7 +185,7 @@ namespace PeldaRia
 					return;
 				}
 				sWork = eOut.GetString(bPacket);
-				if (Int32.TryParse(sWork.Substring(0, 6), out this.pri_CodePage) == false)
+				if (sWork.Length < 7 || Int32.TryParse(sWork.Substring(0, 6), out this.pri_CodePage) == false)
 				{
 					MakeLog(tcpClient.Client, "CHARSET", "キャラクタセット異常");
 					return;
@@ -213,7 +216,10 @@ namespace PeldaRia
 					Write(ns, "PARAMOK");
 					while (true)
 					{
-						iEx = (int)pri_Queue.Peek();
+						lock (pri_Queue)
+						{
+							iEx = (int)pri_Queue.Peek();
+						}
 						if (iEx == tsrd.No)
 						{
 							if (iPolling != 2)
@@ -412,7 +418,25 @@ namespace PeldaRia
 				ns.Close();
 				tcpClient.Close();
 				tsrd.flag = 0;
-				iRec = (int)pri_Queue.Dequeue();
+				RemoveFromQueue(tsrd.No);
+			}
+		}
+		private void RemoveFromQueue(int in_No)
+		{
+			lock (pri_Queue)
+			{
+				object[] oItems = pri_Queue.ToArray();
+				bool bRemoved = false;
+				pri_Queue.Clear();
+				foreach (object o in oItems)
+				{
+					if (!bRemoved && (int)o == in_No)
+					{
+						bRemoved = true;
+						continue;
+					}
+					pri_Queue.Enqueue(o);
+				}
 			}
 		}
 		private byte[] Read(NetworkStream in_Ns, out int in_Exception)
