@@ -332,9 +332,9 @@ public class ObjectMove
 			pri_SetImage.pointY_dot = pri_startY + in_Y - pri_startMY - dbMeisiH;
 			
 			// The end corner is taken from the start that has already been shifted, so the offset
-			// is subtracted a second time here.
-			pri_SetImage.pointX_dot_ = pri_SetImage.pointX_dot + pri_SetImage.pointWidth - dbMeisiW;
-			pri_SetImage.pointY_dot_ = pri_SetImage.pointY_dot + pri_SetImage.pointHeight - dbMeisiH;
+			// is not subtracted again here.
+			pri_SetImage.pointX_dot_ = pri_SetImage.pointX_dot + pri_SetImage.pointWidth;
+			pri_SetImage.pointY_dot_ = pri_SetImage.pointY_dot + pri_SetImage.pointHeight;
 			
 			pri_SetImage.pointX = DotToMmX(pri_SetImage.pointX_dot);
 			pri_SetImage.pointY = DotToMmY(pri_SetImage.pointY_dot);
@@ -692,9 +692,8 @@ public class ObjectMove
 					pri_SetLine.pointX_ = DotToMmX(pri_SetLine.pointX_dot_ - dbMeisiWidth);
 					MyClass.RoundingOff(ref pri_SetLine.pointX, pri_decimal, 0);
 					MyClass.RoundingOff(ref pri_SetLine.pointX_, pri_decimal, 0);
-					// Unlike the other coordinates here, the table's dot X is set from a
-					// millimetre value.
-					pri_SetGrid.pointX_dot = pri_SetLine.pointX;
+					// The table's dot X follows the border line's dot X.
+					pri_SetGrid.pointX_dot = pri_SetLine.pointX_dot;
 					pri_SetGrid.pointX = pri_SetLine.pointX;
 				}
 				else if (pri_dim == 1)
@@ -787,7 +786,7 @@ public class ObjectMove
 					pri_SetLine.pointY_ = DotToMmY(pri_SetLine.pointY_dot_ - dbMeisiHeight);
 					MyClass.RoundingOff(ref pri_SetLine.pointY, pri_decimal, 0);
 					MyClass.RoundingOff(ref pri_SetLine.pointY_, pri_decimal, 0);
-					pri_SetGrid.pointY_dot = pri_SetLine.pointY;
+					pri_SetGrid.pointY_dot = pri_SetLine.pointY_dot;
 					pri_SetGrid.pointY = pri_SetLine.pointY;
 				}
 			}
