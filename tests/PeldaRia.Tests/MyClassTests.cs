@@ -40,6 +40,28 @@ namespace PeldaRia.Tests
             Assert.Equal(new[] { 1.3, 1.3, -1.2 }, new[] { a, b, c });
         }
 
+        // Tokens as frmCalc's buttons lay them out; after a bracket a pending - or ÷ still applies to every later term.
+        [Fact]
+        public void FormulaAfterABracketKeepsThePendingOperator()
+        {
+            Assert.Equal(9.0, Formula("(", 1, "+", 2, ")", "-", 3, "+", 4, "+", 5));
+            Assert.Equal(16.0, Formula("(", 8, ")", "÷", 2, "×", 2, "×", 2));
+        }
+
+        private static double Formula(params object[] tokens)
+        {
+            frmCalc.Calc calc = new frmCalc.Calc { OpeAnal = new frmCalc.OperatorAnaly[tokens.Length] };
+            for (int i = 0; i < tokens.Length; i++)
+            {
+                string s = tokens[i].ToString();
+                OperatorKind kind = tokens[i] is int ? OperatorKind.Num : s == "(" ? OperatorKind.LPar : s == ")" ? OperatorKind.RPar
+                    : s == "+" || s == "-" ? OperatorKind.AddSub : OperatorKind.MulDiv;
+                calc.OpeAnal[i] = new frmCalc.OperatorAnaly { Checked = true, Operator = s, OpeKind = kind, Data = kind == OperatorKind.Num ? (int)tokens[i] : 0 };
+            }
+            Assert.Equal(0, frmCalc.CalculationMutex(calc, out double answer));
+            return answer;
+        }
+
         [Fact]
         public void PrintOrderCorrectionAndItsInverse()
         {

@@ -517,6 +517,7 @@ namespace PeldaRia
 			// This removes the last token by truncating the text at its StartPoint. Example:
 			// "12+[A]" with "[A]" starting at 3 becomes "12+".
 			this.txtExpression.Text = this.txtExpression.Text.Substring(0, operatorAnaly.StartPoint);
+			this.CalcData.Formula = this.txtExpression.Text;
 			Array.Resize<frmCalc.OperatorAnaly>(ref this.CalcData.OpeAnal, this.CalcData.OpeAnal.Length - 1);
 			// The array is never left empty, because much of the code reads OpeAnal[0] and
 			// OpeAnal[Length-1]. An empty formula is a single null slot.
@@ -655,6 +656,10 @@ namespace PeldaRia
 		/// </summary>
 		private void listFunc_DoubleClick()
 		{
+			if (this.listKojin.SelectedIndex == -1 && this.listKotei.SelectedIndex == -1)
+			{
+				return;
+			}
 			if (this.listKotei.SelectedIndex != -1 && My.MyClass.objSetDataKotei[this.listKotei.SelectedIndex].CalcData.Kind != OpeKind.Record1)
 			{
 				My.MyClass.ExceptionMessageBox(0, "関数では式選択の場合、1ﾚｺｰﾄﾞ毎の計算ﾗﾍﾞﾙ以外は選択できません", "frmCalc.listKotei_DoubleClick-1", "", MessageBoxIcon.Hand);
@@ -692,6 +697,11 @@ namespace PeldaRia
 		private void listKotei_Click()
 		{
 			this.listKojin.SelectedIndex = -1;
+			if (this.listKotei.SelectedIndex == -1)
+			{
+				this.btnReference.Enabled = false;
+				return;
+			}
 			if (My.MyClass.objSetDataKotei[this.listKotei.SelectedIndex].CalcData.Kind == OpeKind.Usually)
 			{
 				this.btnReference.Enabled = false;
@@ -1035,7 +1045,14 @@ namespace PeldaRia
 							{
 								if (i > 1)
 								{
-									frmCalc.OperatorAnaly operatorAnaly4 = frmCalc.OpeAnal[i - 2];
+									// Entries already merged in this pass are skipped, so the
+									// pending operator is found even after earlier merges.
+									int k = i - 2;
+									while (k > 0 && !frmCalc.OpeAnal[k].Checked)
+									{
+										k--;
+									}
+									frmCalc.OperatorAnaly operatorAnaly4 = frmCalc.OpeAnal[k];
 									// An operand whose left neighbour is still a multiply or
 									// divide belongs to that operator. Adding it here would apply
 									// + or - before × or ÷.
@@ -1043,7 +1060,7 @@ namespace PeldaRia
 									{
 										continue;
 									}
-									// If the pending operator two places back is "-", the merge
+									// If the pending operator before the left operand is "-", the merge
 									// flips the sign so that X-b+c becomes X-(b-c) and X-b-c
 									// becomes X-(b+c). Example: (1+2)-5+4 merges 5 and 4 into 1,
 									// giving 3-1 = 2.
@@ -1126,8 +1143,15 @@ namespace PeldaRia
 							{
 								if (i > 1)
 								{
-									frmCalc.OperatorAnaly operatorAnaly4 = frmCalc.OpeAnal[i - 2];
-									// A multiply or divide at i-2 that is still Checked was left
+									// Entries already merged in this pass are skipped, so the
+									// pending operator is found even after earlier merges.
+									int k = i - 2;
+									while (k > 0 && !frmCalc.OpeAnal[k].Checked)
+									{
+										k--;
+									}
+									frmCalc.OperatorAnaly operatorAnaly4 = frmCalc.OpeAnal[k];
+									// A multiply or divide before the left operand that is still Checked was left
 									// unreduced because its own left side was not an operand, for
 									// example ")". The two operands here are then merged so that
 									// the pending operator stays correct: X÷b×c becomes X÷(b÷c),
@@ -1315,7 +1339,7 @@ namespace PeldaRia
 						int num = 0;
 						while (i < this.CalcData.ConStr.Length)
 						{
-							if (this.CalcData.ConStr[0].If == 0)
+							if (this.CalcData.ConStr[i].If == 0)
 							{
 								num = 1;
 							}
@@ -2177,6 +2201,7 @@ namespace PeldaRia
 						}
 						else
 						{
+							conditionStrings2.ConIf = new frmCalc.ConditionIf[conditionStrings.ConIf.Length];
 							for (int j = 0; j < conditionStrings.ConIf.Length; j++)
 							{
 								if (conditionStrings2.ConIf[j] == null)
