@@ -510,6 +510,7 @@ namespace PeldaRia
 			this.cmbPat4.Size = new System.Drawing.Size(98, 20);
 			this.cmbPat4.TabIndex = 19;
 			this.cmbPat4.Tag = "3";
+			this.cmbPat4.SelectedIndexChanged += new System.EventHandler(this.cmbPat_SelectedIndexChanged);
 			// 
 			// cmbAndOr3
 			// 
