@@ -721,7 +721,7 @@ namespace PeldaRia
 								int num4 = 0;
 								while (num3 < My.MyClass.objSetImageKojin.Length)
 								{
-									if (this.pri_objSetImageKojin[num2].ImageFile == My.MyClass.objSetImageKojin[num3].ImageFile)
+									if (this.pri_objSetImageKojin[num2].str == My.MyClass.objSetImageKojin[num3].str)
 									{
 										this.pri_objSetImageKojin[num2] = My.MyClass.objSetImageKojin[num3];
 										num4 = 1;

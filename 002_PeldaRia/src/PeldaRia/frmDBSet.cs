@@ -1896,7 +1896,10 @@ namespace PeldaRia
                 else if (this.listLink11.Items[i].ToString() == this.listLink11.Items[i - 1].ToString()
                  && this.listLink22.Items[i].ToString() == this.listLink22.Items[i - 1].ToString())
                 {
-                    strRead3 += "AND ";
+                    strRead3 += " AND ";
+                    strRead3 += this.listLink1.Items[i].ToString();
+                    strRead3 += " = ";
+                    strRead3 += this.listLink2.Items[i].ToString();
                 }
                 else
                 {
@@ -2213,7 +2216,7 @@ namespace PeldaRia
                 int intEQ = 0;
                 for (j = 0; j < My.MyClass.objSetImageKojin.Length; j++)
                 {
-                    if (imgData[i].ImageFile == My.MyClass.objSetImageKojin[j].ImageFile)
+                    if (imgData[i].str == My.MyClass.objSetImageKojin[j].str)
                     {
                         imgData[i] = My.MyClass.objSetImageKojin[j];
                         intEQ = 1;
@@ -2325,26 +2328,50 @@ namespace PeldaRia
             {
                 My.MyClass.DBData.ListLinkLeft[i] = this.listLink1.Items[i].ToString();
             }
+            for (i = this.listLink1.Items.Count; i < My.MyClass.DBData.ListLinkLeft.Length; i++)
+            {
+                My.MyClass.DBData.ListLinkLeft[i] = "";
+            }
             for (i = 0; i < this.listLink11.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkAliasLeft[i] = this.listLink11.Items[i].ToString();
             }
+            for (i = this.listLink11.Items.Count; i < My.MyClass.DBData.ListLinkAliasLeft.Length; i++)
+            {
+                My.MyClass.DBData.ListLinkAliasLeft[i] = "";
+            }
             for (i = 0; i < this.listLink111.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkTableLeft[i] = this.listLink111.Items[i].ToString();
+            }
+            for (i = this.listLink111.Items.Count; i < My.MyClass.DBData.ListLinkTableLeft.Length; i++)
+            {
+                My.MyClass.DBData.ListLinkTableLeft[i] = "";
             }
 
             for (i = 0; i < this.listLink2.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkRight[i] = this.listLink2.Items[i].ToString();
             }
+            for (i = this.listLink2.Items.Count; i < My.MyClass.DBData.ListLinkRight.Length; i++)
+            {
+                My.MyClass.DBData.ListLinkRight[i] = "";
+            }
             for (i = 0; i < this.listLink22.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkAliasRight[i] = this.listLink22.Items[i].ToString();
             }
+            for (i = this.listLink22.Items.Count; i < My.MyClass.DBData.ListLinkAliasRight.Length; i++)
+            {
+                My.MyClass.DBData.ListLinkAliasRight[i] = "";
+            }
             for (i = 0; i < this.listLink222.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkTableRight[i] = this.listLink222.Items[i].ToString();
+            }
+            for (i = this.listLink222.Items.Count; i < My.MyClass.DBData.ListLinkTableRight.Length; i++)
+            {
+                My.MyClass.DBData.ListLinkTableRight[i] = "";
             }
 
             // 画像情報
