@@ -1933,6 +1933,7 @@ namespace PeldaRia
                 if (pri_setGrid != null && pri_objectMove != null)
                 {
                     pri_objectMove.Moving(pri_setGrid, in_X, in_Y);
+                    My.HistoryManagement.MakeObjHistory();
                     pri_objectMove = null;
                     pri_setGrid = null;
                     pri_setGridLine = null;
@@ -3163,7 +3164,7 @@ namespace PeldaRia
                     }
                 }
                 // The main menu rows, the toolbar and the label form stay disabled until
-                // LabelDispose turns them back on.
+                // LabelDispose, or a failed setup, turns them back on.
                 WhenRichTextBoxObjectEnabled(false);
 
                 pri_objInfo.txt = new RichTextBox();
@@ -3271,6 +3272,7 @@ namespace PeldaRia
             catch (Exception ex)
             {
                 My.MyClass.ExceptionMessageBox(0, ex.Message, "frmDesign.LabelInput", "", MessageBoxIcon.Error);
+                WhenRichTextBoxObjectEnabled(true);
 
                 if (iPat == 1)
                 {
