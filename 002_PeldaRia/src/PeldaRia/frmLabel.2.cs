@@ -803,23 +803,30 @@ namespace PeldaRia
 			}
 		}
 		/// <summary>
-		/// Opens the start-point dialog using the current across/down text. Non-numeric text throws
-		/// here, because there is no try block. The check boxes are then re-synced to the new start
-		/// point.
+		/// Opens the start-point dialog using the current across/down text. Non-numeric text is
+		/// reported in a message box and the dialog is not opened. The check boxes are then
+		/// re-synced to the new start point.
 		/// </summary>
 		private void btnMeisiStart_Click()
 		{
-			My.MyClass.CreateChildForm(new frmPaperPoint {
-				pub_myGraph = pri_myGraph,
-				pub_X = System.Convert.ToInt32(txtWRec.Text.Trim()),
-				pub_Y = System.Convert.ToInt32(txtHRec.Text.Trim())
-			}, true, 0);
-			if ((My.MyClass.McCheck != null))
+			try
 			{
-				My.MyClass.McCheck.SetMeisiChkBox();
-				ToolUpdateButtonEnabled();
+				My.MyClass.CreateChildForm(new frmPaperPoint {
+					pub_myGraph = pri_myGraph,
+					pub_X = System.Convert.ToInt32(txtWRec.Text.Trim()),
+					pub_Y = System.Convert.ToInt32(txtHRec.Text.Trim())
+				}, true, 0);
+				if ((My.MyClass.McCheck != null))
+				{
+					My.MyClass.McCheck.SetMeisiChkBox();
+					ToolUpdateButtonEnabled();
+				}
+				DrawBitmapImage();
 			}
-			DrawBitmapImage();
+			catch (Exception ex)
+			{
+				My.MyClass.ExceptionMessageBox(0, ex.Message, "frmLabel.btnMeisiStart_Click", "", MessageBoxIcon.Error);
+			}
 		}
 		/// <summary>
 		/// Rebuilds the dummy card data for the new count. A non-zero return is treated as failure
