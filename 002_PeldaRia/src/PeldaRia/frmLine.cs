@@ -1039,7 +1039,11 @@ namespace PeldaRia
                 this.cmbFillGra.Enabled = true;
 
                 this.chkFill.Enabled = true;
-                this.txtY_.Text = (System.Convert.ToDouble(this.txtY.Text) + System.Convert.ToDouble(this.txtX_.Text) - System.Convert.ToDouble(this.txtX.Text)).ToString();
+                double dY, dX_, dX;
+                if (double.TryParse(this.txtY.Text, out dY) && double.TryParse(this.txtX_.Text, out dX_) && double.TryParse(this.txtX.Text, out dX))
+                {
+                    this.txtY_.Text = (dY + dX_ - dX).ToString();
+                }
                 if (cmbSender.SelectedIndex == 1) //正方形
                 {
                     this.chkTYRatioFix.Enabled = false;
@@ -1346,12 +1350,8 @@ namespace PeldaRia
                     else if (stlTmp.Kind == 0)
                     {
                         stlTmp.ARGBFill1 = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Color)).ConvertToString(this.pri_FillColor1);
-                        // For a line, any gradient choice other than none is stored as 1. Choosing
-                        // none keeps the value copied from the old entry.
-                        if (this.cmbFillGra.SelectedIndex > 0)
-                        {
-                            stlTmp.Gradiention = 1;
-                        }
+                        // For a line, the gradient choice is stored as selected, as in add mode.
+                        stlTmp.Gradiention = this.cmbFillGra.SelectedIndex;
                     }
                     if (this.radioTurn1.Checked)
                     {
