@@ -72,7 +72,8 @@ namespace PeldaRia {
 		private void frmPaperPoint_MouseLeave(object sender, EventArgs e) {
 			Label m_Label = ((Label)sender);
 			Point m_Point = (Point)m_Label.Tag;
-			if (m_Point.X == My.MyClass.MeisiStartPoint.X && m_Point.Y == My.MyClass.MeisiStartPoint.Y) {
+			Point m_StartPoint = My.MyClass.CorrectPoint(My.MyClass.MyProject.RecordCntX, My.MyClass.MyProject.RecordCntY, My.MyClass.MeisiStartPoint);
+			if (m_Point.X == m_StartPoint.X && m_Point.Y == m_StartPoint.Y) {
 				m_Label.BackColor = Color.Red;
 			} else {
 				m_Label.BackColor = Color.FromArgb(192, 255, 192);
