@@ -1062,7 +1062,7 @@ namespace PeldaRia
                 {
                     cmbGroupCol.Enabled = true;
                     lblGroupCol.Enabled = true;
-                    cmbGroupCol.SelectedIndex = pri_SetGrid.GroupCol;
+                    cmbGroupCol.SelectedIndex = pri_SetGrid.GroupCol < cmbGroupCol.Items.Count ? pri_SetGrid.GroupCol : -1;
                 }
                 else
                 {

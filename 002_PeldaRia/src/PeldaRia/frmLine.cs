@@ -879,7 +879,7 @@ namespace PeldaRia
                 {
                     this.cmbGroupCol.Enabled = true;
                     this.lblGroupCol.Enabled = true;
-                    this.cmbGroupCol.SelectedIndex = this.pri_SetLine.GroupCol;
+                    this.cmbGroupCol.SelectedIndex = this.pri_SetLine.GroupCol < this.cmbGroupCol.Items.Count ? this.pri_SetLine.GroupCol : -1;
                 }
                 else
                 {

@@ -476,7 +476,7 @@ namespace PeldaRia
 			{
 				cmbGroupCol.Enabled = false;
 				lblGroupCol.Enabled = false;
-				cmbGroupCol.SelectedIndex = this.pub_frmSet.pub_MakeSequenceNo.GroupCol;
+				cmbGroupCol.SelectedIndex = (this.cmbGroupCol.Items.Count > this.pub_frmSet.pub_MakeSequenceNo.GroupCol) ? this.pub_frmSet.pub_MakeSequenceNo.GroupCol : -1;
 				chkStartNoGroup.Enabled = true;
 			}
 			//開始番号をグループ単位変更時に実施
