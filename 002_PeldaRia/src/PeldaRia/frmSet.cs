@@ -313,10 +313,10 @@ namespace PeldaRia
                             txtRow.Text = "0.00";
                             txtCol.Text = "0.00";
                         }
-                        // Outline settings are edited on this form's own pub_hLabel. btnSet hands
-                        // that object to the saved label.
-                        CopyObject.CopyHemmingLabelObj(pub_objSetData.HemmingLabel, pub_hLabel);
                     }
+                    // Outline settings are edited on this form's own pub_hLabel. btnSet hands
+                    // that object to the saved label.
+                    CopyObject.CopyHemmingLabelObj(pub_objSetData.HemmingLabel, pub_hLabel);
                     pub_MakeSequenceNo = pub_objSetData.MakeSeqNo;
                     txtX.Text = pub_objSetData.pointX.ToString("#0.00");
                     txtY.Text = pub_objSetData.pointY.ToString("#0.00");
@@ -1589,6 +1589,7 @@ namespace PeldaRia
                 MyClass.ExceptionMessageBox(0, ex.Message,
                        "frmSet.btnSet_Click",
                        "", MessageBoxIcon.Error);
+                cnt = 1;
             }
             finally
             {
