@@ -312,10 +312,10 @@ namespace PeldaRia
                         txtWidth.Enabled = true;
                         txtHeight.Enabled = true;
                         cmbSize.Text = "ﾕｰｻﾞ定義";
-                        if (Strings.Len(pri_imageFile) == 9)
+                        if (Strings.Len(My.MyClass.MyProject.imageFile) == 9)
                         {
-                            txtWidth.Text = Strings.Mid(pri_imageFile, 2, 4);
-                            txtHeight.Text = Strings.Mid(pri_imageFile, 6, 4);
+                            txtWidth.Text = Strings.Mid(My.MyClass.MyProject.imageFile, 2, 4);
+                            txtHeight.Text = Strings.Mid(My.MyClass.MyProject.imageFile, 6, 4);
                         }
                     }
                 }
@@ -397,6 +397,7 @@ namespace PeldaRia
         #region btn2_Click()
         private void btn2_Click()
         {
+            bool newProjectFileSet = false;
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -591,6 +592,7 @@ namespace PeldaRia
                 // Example: folder "D:\Work\" and name "Label1" give "D:\Work\Label1.yrz" here and
                 // "Label1.mdb" as mdbFile. Only the .yrz name is checked for duplicates above.
                 My.MyClass.projectFile = txt.Text.Trim() + txtPro.Text.Trim() + ".yrz";
+                newProjectFileSet = true;
                 My.MyClass.MyProject.dataFile = txt.Text.Trim();
                 My.MyClass.MyProject.ExcelFile = pri_ExcelFile;
                 My.MyClass.MyProject.mdbFile = txtPro.Text.Trim() + ".mdb";
@@ -719,9 +721,12 @@ namespace PeldaRia
                 My.MyClass.ExceptionMessageBox(0, ex.Message,
                     "frmSetFolder.btn2_Click",
                     "", MessageBoxIcon.Hand);
-                // Any exception in the steps above lands here and removes the file named in
-                // projectFile.
-                System.IO.File.Delete(My.MyClass.projectFile);
+                // Any exception in the steps above lands here. Once projectFile names the new
+                // project, that file is removed.
+                if (newProjectFileSet)
+                {
+                    System.IO.File.Delete(My.MyClass.projectFile);
+                }
             }
             finally
             {
