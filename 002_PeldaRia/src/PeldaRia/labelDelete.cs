@@ -1185,7 +1185,10 @@ namespace PeldaRia
 					}
 					
 					pri_chkList = MyClass.FrmLabelObj.chkListCom;
-					LabelDelete_Click(this, new System.EventArgs());
+					if(comDelete() != -1)
+					{
+						comListKosin();
+					}
 				}
 				else if(MyEventProcess.pub_TextBoxEvent.pub_iKind == 2)
 				{
@@ -1332,6 +1335,10 @@ namespace PeldaRia
 				}	
 				else if(pri_iPat == 2)
 				{	
+					if(CalcIndexUpdate(pri_iIndex) == 0)
+					{
+						return;
+					}
 					if(comDelete()== -1)
 					{
 						return;
@@ -1356,6 +1363,7 @@ namespace PeldaRia
 			{
 				try
 				{
+				pri_chkList = MyClass.FrmLabelObj.chkListCom;
 		        // Refused when another part still references this text. A return of 1 means
 		        // references above pri_iIndex have already been shifted, so the array entry must
 		        // be removed next.
@@ -1388,6 +1396,7 @@ namespace PeldaRia
 			{
 				try
 				{
+				pri_chkList = MyClass.FrmLabelObj.chkListImage;
 				Cursor = Cursors.WaitCursor; 
 				if(imageDelete()== -1)
 				{
@@ -1477,6 +1486,7 @@ namespace PeldaRia
 			{
 				try
 				{
+				pri_chkList = MyClass.FrmLabelObj.chkListBarcode;
 				Cursor = Cursors.WaitCursor; 
 				
 				if(barcodeDelete()== -1)
@@ -2897,11 +2907,11 @@ namespace PeldaRia
 							{
 								for(k=0; k < in_new.Length; k++)
 								{
-									// There is no break here, so when several entries in in_new
-									// share the same text, the last match is kept.
+									// The first entry in in_new with the same text wins.
 									if(MyClass.objSetDataKojin[objSetBarcode.zip[j]].str == in_new[k].str)
 									{
 										objSetBarcode.zip[j] = (int)k;
+										break;
 									}
 								}
 							}
@@ -2916,6 +2926,7 @@ namespace PeldaRia
 									if(MyClass.objSetDataKojin[objSetBarcode.adr[j]].str == in_new[k].str)
 									{
 										objSetBarcode.adr[j] = (int)k;
+										break;
 									}
 								}
 							}
