@@ -1569,10 +1569,8 @@ namespace PeldaRia
         /// </summary>
         public static int LineJudge(My.setLine in_SetLine, int in_X, int in_Y)
         {
-            int iX1;
-            int iX2;
-            int iY1;
-            int iY2;
+            int run;
+            int rise;
             int X1;
             int X2;
             int Y1;
@@ -1599,7 +1597,7 @@ namespace PeldaRia
             Y1 = (int)(in_SetLine.pointY_dot + 0.5);
             X2 = (int)(in_SetLine.pointX_dot_ + 0.5);
             Y2 = (int)(in_SetLine.pointY_dot_ + 0.5);
-            // The ends are swapped when needed so X1 is never greater than X2. This keeps iY1
+            // The ends are swapped when needed so X1 is never greater than X2. This keeps run
             // non-negative and lets the range check below use X1..X2.
             if (in_SetLine.pointX_dot > in_SetLine.pointX_dot_)
             {
@@ -1608,28 +1606,24 @@ namespace PeldaRia
                 X2 = (int)(in_SetLine.pointX_dot + 0.5);
                 Y2 = (int)(in_SetLine.pointY_dot + 0.5);
             }
-            // Despite their names, iX1 and iX2 hold the Y values of the ordered ends, iY1 the
-            // horizontal run and iY2 the absolute vertical rise.
-            iX1 = Y1;
-            iX2 = Y2;
-            iY1 = X2 - X1; // X2–X1 
-            iY2 = Math.Abs(iX2 - iX1);
+            run = X2 - X1; // X2–X1 
+            rise = Math.Abs(Y2 - Y1);
 
             // A zero run (vertical line) would divide by zero below, so it is handled here. A hit
             // needs the pointer within 2 pixels of X1 and inside the Y span of the ends, whichever
             // end is higher. A pointer exactly on X1 also takes this branch for sloped lines.
-            if (iY1 == 0 || in_X - X1 == 0)
+            if (run == 0 || in_X - X1 == 0)
             {
                 if (Math.Abs(in_X - X1) <= 2)
                 {
-                    if (iX1 < iX2)
+                    if (Y1 < Y2)
                     {
-                        if (in_Y < iX1 | in_Y > iX2)
+                        if (in_Y < Y1 | in_Y > Y2)
                         {
                             return 0;
                         }
                     }
-                    else if (in_Y < iX2 | in_Y > iX1)
+                    else if (in_Y < Y2 | in_Y > Y1)
                     {
                         return 0;
                     }
@@ -1641,17 +1635,17 @@ namespace PeldaRia
 
             // kX is how far along the run the pointer sits, 0 at the left end and 1 at the right.
             // Kabusa is the vertical offset a point on the line has there.
-            kX = (double)(in_X - X1) / (double)iY1; // X–X1/X2–X1
-            Kabusa = iY2 * kX;
+            kX = (double)(in_X - X1) / (double)run; // X–X1/X2–X1
+            Kabusa = rise * kX;
             // When the line rises from left to right (Y1 >= Y2), kkY is negated so it grows with
             // the distance above Y1 and can be compared with the non-negative Kabusa.
-            if (iX1 >= iX2)
+            if (Y1 >= Y2)
             {
-                kkY = -((double)(in_Y - iX1));
+                kkY = -((double)(in_Y - Y1));
             }
             else
             {
-                kkY = (double)(in_Y - iX1);
+                kkY = (double)(in_Y - Y1);
             }
 
             if (in_X >= X1 & in_X <= X2 && kkY >= Kabusa - 2 & kkY <= Kabusa + 2)
