@@ -90,7 +90,7 @@ namespace PeldaRia
                 // A right click with an item selected opens labelDelete. The last argument picks
                 // the item kind: 2 for text, 0 for image, 1 for barcode, as used in these
                 // handlers.
-                this.pri_id = new labelDelete(checkedListBox, e.X, e.Y, 2);
+                this.pri_listMenu = new labelDelete(checkedListBox, e.X, e.Y, 2);
                 this.DrawBitmapImage();
             }
         }
@@ -150,7 +150,7 @@ namespace PeldaRia
                 {
                     return;
                 }
-                this.pri_id = new labelDelete(checkedListBox, e.X, e.Y, 0);
+                this.pri_listMenu = new labelDelete(checkedListBox, e.X, e.Y, 0);
                 this.DrawBitmapImage();
             }
         }
@@ -258,7 +258,7 @@ namespace PeldaRia
                 {
                     return;
                 }
-                this.pri_id = new labelDelete(checkedListBox, e.X, e.Y, 1);
+                this.pri_listMenu = new labelDelete(checkedListBox, e.X, e.Y, 1);
                 this.DrawBitmapImage();
             }
         }

@@ -777,9 +777,9 @@ namespace PeldaRia
         private frmBarcode pri_frmBarcode;
 
         /// <summary>
-        /// Defines the pri_id.
+        /// The right-click menu of a parts list.
         /// </summary>
-        private labelDelete pri_id;
+        private labelDelete pri_listMenu;
 
         /// <summary>
         /// Defines the pri_bFirst.
