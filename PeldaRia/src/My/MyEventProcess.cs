@@ -7,7 +7,7 @@ namespace My
         public MyEventArgs pub_MyEventArgs;
         public object pub_objTb;
         public int pub_iKind;
-        public class tmp
+        public class Placeholder
         {
             public int i;
         }
@@ -17,12 +17,12 @@ namespace My
         /// pub_CopyDataList[0] before anything has been copied. Because its type matches none of
         /// the element types, paste starts out disabled.
         /// </summary>
-        public tmp pub_tmp = new tmp();
+        public Placeholder pub_placeholder = new Placeholder();
 
         public TextBoxEvent()
         {
             this.pub_MyEventArgs = new MyEventArgs();
-            this.pub_objTb = this.pub_tmp;
+            this.pub_objTb = this.pub_placeholder;
             pub_CopyDataList.Add(this.pub_objTb);
         }
 

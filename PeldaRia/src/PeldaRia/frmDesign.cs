@@ -556,7 +556,7 @@ namespace PeldaRia
             }
 
             My.MyEventProcess.pub_TextBoxEvent.pub_MyEventArgs.pub_sMessage = "None";
-            My.MyEventProcess.pub_TextBoxEvent.StartOut(My.MyEventProcess.pub_TextBoxEvent.pub_tmp, My.MyEventProcess.pub_TextBoxEvent.pub_MyEventArgs);
+            My.MyEventProcess.pub_TextBoxEvent.StartOut(My.MyEventProcess.pub_TextBoxEvent.pub_placeholder, My.MyEventProcess.pub_TextBoxEvent.pub_MyEventArgs);
 
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
