@@ -907,13 +907,13 @@ namespace PeldaRia
 			int num2;
 			while (true)
 			{
-				// Each reduction pass only marks entries; OpeAnalDeepCopy compacts them out. It
+				// Each reduction pass only marks entries; OpeAnalCompact compacts them out. It
 				// must run before the next pass, because the passes find neighbours by array
 				// position.
 				num2 = frmCalc.MulDiv();
 				if (num2 == 1)
 				{
-					frmCalc.OpeAnalDeepCopy();
+					frmCalc.OpeAnalCompact();
 				}
 				if (num2 == -1)
 				{
@@ -922,7 +922,7 @@ namespace PeldaRia
 				num2 = frmCalc.AddSub();
 				if (num2 == 1)
 				{
-					frmCalc.OpeAnalDeepCopy();
+					frmCalc.OpeAnalCompact();
 				}
 				if (num2 == -1)
 				{
@@ -963,7 +963,7 @@ namespace PeldaRia
 				int num2 = frmCalc.DeleteKakko();
 				if (num2 == 1)
 				{
-					frmCalc.OpeAnalDeepCopy();
+					frmCalc.OpeAnalCompact();
 				}
 				if (num2 == -1)
 				{
@@ -1219,10 +1219,9 @@ namespace PeldaRia
 		}
 
 		/// <summary>
-		/// Despite the name, this keeps only the entries whose Checked flag is set and reuses the
-		/// same instances. It does not copy them.
+		/// Keeps only the entries whose Checked flag is set, reusing the same instances.
 		/// </summary>
-		private static int OpeAnalDeepCopy()
+		private static int OpeAnalCompact()
 		{
 			try
 			{
@@ -1248,7 +1247,6 @@ namespace PeldaRia
 					}
 					i++;
 				}
-				frmCalc.OpeAnal = new frmCalc.OperatorAnaly[num];
 				frmCalc.OpeAnal = array;
 			}
 			catch
