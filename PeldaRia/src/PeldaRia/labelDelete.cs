@@ -10,7 +10,7 @@ namespace PeldaRia
 	/// <summary>
 	/// Builds and runs the right-click menu for the parts list and for the layout sheet. Which
 	/// constructor is used decides which handlers exist. Every handler ends by calling
-	/// labelDeletelose, which disposes the menu together with this instance.
+	/// labelDeleteClose, which disposes the menu together with this instance.
 	/// </summary>
 	public class labelDelete : frmLabel
 	{
@@ -263,7 +263,7 @@ namespace PeldaRia
 	
 	
 	//メニュー非表示---------------------------------
-			public void labelDeletelose()
+			public void labelDeleteClose()
 			{
 				//一時オブジェを破棄する。
 				mi.Dispose();
@@ -364,7 +364,7 @@ namespace PeldaRia
 				}
 				else
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 	        
@@ -455,7 +455,7 @@ namespace PeldaRia
 				}
 				else
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			//イメージ
@@ -534,7 +534,7 @@ namespace PeldaRia
 				}
 				else
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			//イメージ編集
@@ -605,7 +605,7 @@ namespace PeldaRia
 				}
 				else
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			
@@ -714,7 +714,7 @@ namespace PeldaRia
 				}
 				if(MyClass.objSetLine.Length == i)
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			
@@ -805,7 +805,7 @@ namespace PeldaRia
 				}
 				if(MyClass.objSetGrid.Length == i)
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			
@@ -891,7 +891,7 @@ namespace PeldaRia
 				
 				if(MyClass.objSetChart.Length == i)
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			
@@ -969,7 +969,7 @@ namespace PeldaRia
 				}
 				else
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			//バーコード編集
@@ -1041,7 +1041,7 @@ namespace PeldaRia
 				}
 				else
 				{
-					labelDeletelose();
+					labelDeleteClose();
 				}
 			}
 			//何もなし
@@ -1226,7 +1226,7 @@ namespace PeldaRia
 					//追加
 					MyEventProcess.pub_TextBoxEvent.pub_CopyDataList.RemoveAt(0);
 					MyEventProcess.pub_TextBoxEvent.pub_CopyDataList.Add(MyEventProcess.pub_TextBoxEvent.pub_objTb);
-					labelDeletelose();
+					labelDeleteClose();
 					
 					MyEventProcess.pub_TextBoxEvent.CanPasteOut(sender, MyEventProcess.pub_TextBoxEvent.pub_MyEventArgs);
 				
@@ -1239,7 +1239,7 @@ namespace PeldaRia
 				frmLabel.ToolUpdateButtonEnabled();
 				MyClass.FrmLabelObj.DrawBitmapImage();
 
-				labelDeletelose();
+				labelDeleteClose();
 			}
 			
 			private void ImagePaste_Click(object sender, System.EventArgs e)
@@ -1251,7 +1251,7 @@ namespace PeldaRia
 				frmLabel.ToolUpdateButtonEnabled();
 				MyClass.FrmLabelObj.DrawBitmapImage();
 
-				labelDeletelose();
+				labelDeleteClose();
 			}
 
 			private void LinePaste_Click(object sender, System.EventArgs e)
@@ -1261,7 +1261,7 @@ namespace PeldaRia
 				frmLabel.ToolUpdateButtonEnabled();
 				MyClass.FrmLabelObj.DrawBitmapImage();
 
-				labelDeletelose();
+				labelDeleteClose();
 			}
 			
 			//グリッドペースト
@@ -1272,7 +1272,7 @@ namespace PeldaRia
 				frmLabel.ToolUpdateButtonEnabled();
 				MyClass.FrmLabelObj.DrawBitmapImage();
 
-				labelDeletelose();
+				labelDeleteClose();
 			}
 			
 			//チャートペースト
@@ -1283,7 +1283,7 @@ namespace PeldaRia
 				frmLabel.ToolUpdateButtonEnabled();
 				MyClass.FrmLabelObj.DrawBitmapImage();
 
-				labelDeletelose();
+				labelDeleteClose();
 			}
 
 			private void BarcodePaste_Click(object sender, System.EventArgs e)
@@ -1294,7 +1294,7 @@ namespace PeldaRia
 				frmLabel.ToolUpdateButtonEnabled();
 				MyClass.FrmLabelObj.DrawBitmapImage();
 
-				labelDeletelose();
+				labelDeleteClose();
 			}
 				
 			
@@ -1353,7 +1353,7 @@ namespace PeldaRia
 			}
 			finally
 			{
-				labelDeletelose();
+				labelDeleteClose();
 				Cursor = Cursors.Default; 
 			}
 		}
@@ -1387,7 +1387,7 @@ namespace PeldaRia
 			}
 			finally
 			{
-				labelDeletelose();
+				labelDeleteClose();
 				Cursor = Cursors.Default; 
 			}
 			}
@@ -1411,7 +1411,7 @@ namespace PeldaRia
 			}
 			finally
 			{
-				labelDeletelose();
+				labelDeleteClose();
 				Cursor = Cursors.Default; 
 			}
 			}
@@ -1433,7 +1433,7 @@ namespace PeldaRia
 			}
 			finally
 			{
-				labelDeletelose();
+				labelDeleteClose();
 				Cursor = Cursors.Default; 
 			}
 			}
@@ -1455,7 +1455,7 @@ namespace PeldaRia
 			}
 			finally
 			{
-				labelDeletelose();
+				labelDeleteClose();
 				Cursor = Cursors.Default; 
 			}
 			}
@@ -1477,7 +1477,7 @@ namespace PeldaRia
 			}
 			finally
 			{
-				labelDeletelose();
+				labelDeleteClose();
 				Cursor = Cursors.Default; 
 			}
 			}
@@ -1502,7 +1502,7 @@ namespace PeldaRia
 			}
 			finally
 			{
-				labelDeletelose();
+				labelDeleteClose();
 				Cursor = Cursors.Default; 
 			}
 		}
@@ -1977,7 +1977,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2008,7 +2008,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2032,7 +2032,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2057,7 +2057,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2082,7 +2082,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2111,7 +2111,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2139,7 +2139,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2170,7 +2170,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
@@ -2199,7 +2199,7 @@ namespace PeldaRia
 				}
 				finally
 				{
-					labelDeletelose();
+					labelDeleteClose();
 					Cursor = Cursors.Default; 
 				}
 			}
