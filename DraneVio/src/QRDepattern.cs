@@ -67,7 +67,7 @@ namespace DraneVio
 			if(b.GetLength(0) != b.GetLength(1)) return false;
 
 			sidelength = b.GetLength(0);
-			if(sidelength < 21 || 177 < sidelength) return false;
+			if(sidelength < 21 || QREncoder.maxModuleSize < sidelength) return false;
 			else if(sidelength % 4 != 1) return false;
 
 			tempver = (sidelength-17)/4;

@@ -204,7 +204,7 @@ namespace DraneVio
 		/// </summary>
 		public bool Encode(byte[] data)
 		{
-			if(correctLevel== 0) correctLevel = 1;
+			if(correctLevel== qrLevelA) correctLevel = qrLevelL;
 
 			int encVer = GetEncodeVersion(data);
 
@@ -263,8 +263,8 @@ namespace DraneVio
 			int ver;
 
 			// 現在の誤り訂正レベル
-			int level = (correctLevel== 0 ? 
-				(int)qrLevelL : correctLevel-1);
+			int level = (correctLevel== qrLevelA ? 
+				qrLevelL : correctLevel-1);
 
 			// エンコードに成功した最小バージョン
 			lastsuccess = -1;
@@ -401,7 +401,7 @@ namespace DraneVio
 			switch(mode)
 			{
 				case qrModeNum:
-					ret = 4 + QRInfo.GetIndicatorLen(wver, mode)+10*(int)(length/3);
+					ret = 4 + QRInfo.GetIndicatorLen(wver, mode)+10*(length/3);
 					switch(length%3)
 					{
 						case 1:
@@ -414,7 +414,7 @@ namespace DraneVio
 					break;
 
 				case qrModeAlpha:
-					ret = 4 +QRInfo.GetIndicatorLen(wver,mode) + 11 * (int)(length/2) + 6 * (length%2);
+					ret = 4 +QRInfo.GetIndicatorLen(wver,mode) + 11 * (length/2) + 6 * (length%2);
 					break;
 
 				case qrMode8Bit:
@@ -423,7 +423,7 @@ namespace DraneVio
 
 				case qrModeKanji:
                 default:
-                    ret = 4 + QRInfo.GetIndicatorLen(wver, mode) + 13 * (int)(length / 2);
+                    ret = 4 + QRInfo.GetIndicatorLen(wver, mode) + 13 * (length / 2);
 					break;
 			}
 			return ret;
@@ -563,7 +563,7 @@ namespace DraneVio
 			int n;
 			bool ret=true;
 
-			int WLevel = (correctLevel== 0 ? (int)qrLevelL : correctLevel-1);
+			int WLevel = (correctLevel== qrLevelA ? qrLevelL : correctLevel-1);
 			bool multi = (maxSplit > 1 && !IsEnoughCapacity(wver, WLevel));
 
 			splitPosition = 0;
@@ -612,7 +612,7 @@ namespace DraneVio
 				{
 					case qrModeNum:
 						ret = bitStreams[splitPosition].AppendBit(1,4);
-						ret = bitStreams[splitPosition].AppendBit(blockLength[ii],QRInfo.GetIndicatorLen(wver, 1));
+						ret = bitStreams[splitPosition].AppendBit(blockLength[ii],QRInfo.GetIndicatorLen(wver, qrModeNum));
 
 						int tmp;
 						for(int j = 0; j < blockLength[ii]; j+=3)
@@ -639,7 +639,7 @@ namespace DraneVio
 
 					case qrModeAlpha:
 						ret = bitStreams[splitPosition].AppendBit(2,4);
-						ret = bitStreams[splitPosition].AppendBit(blockLength[ii],QRInfo.GetIndicatorLen(wver, 2));
+						ret = bitStreams[splitPosition].AppendBit(blockLength[ii],QRInfo.GetIndicatorLen(wver, qrModeAlpha));
 						for(int j = 0; j < blockLength[ii]; j+=2)
 						{
 							if(j < blockLength[ii]-1)
@@ -658,7 +658,7 @@ namespace DraneVio
 
 					case qrMode8Bit:
 						ret = bitStreams[splitPosition].AppendBit(4,4);
-						ret = bitStreams[splitPosition].AppendBit(blockLength[ii],QRInfo.GetIndicatorLen(wver, 3));
+						ret = bitStreams[splitPosition].AppendBit(blockLength[ii],QRInfo.GetIndicatorLen(wver, qrMode8Bit));
 						for(int j = 0; j < blockLength[ii]; j++)
 							ret = bitStreams[splitPosition].AppendBit(data[lp+j],8);
 
@@ -667,7 +667,7 @@ namespace DraneVio
 
 					case qrModeKanji:
 						ret = bitStreams[splitPosition].AppendBit(8,4);
-						ret = bitStreams[splitPosition].AppendBit(blockLength[ii]/2,QRInfo.GetIndicatorLen(wver, 4));
+						ret = bitStreams[splitPosition].AppendBit(blockLength[ii]/2,QRInfo.GetIndicatorLen(wver, qrModeKanji));
 						for(int j = 0; j < blockLength[ii]/2; j++)
 						{
 							tmp = KanjiWeight((data[lp+j*2]<<8)+data[lp+j*2+1]);
@@ -703,7 +703,7 @@ namespace DraneVio
 				switch(blockMode[i])
 				{
 					case qrModeNum:
-						ret += 10 * (int)(blockLength[i]/3);
+						ret += 10 * (blockLength[i]/3);
 
 						switch(blockLength[i]%3)
 						{
@@ -716,14 +716,14 @@ namespace DraneVio
 						}
 						break;	
 					case qrModeAlpha:
-						ret += 11 * (int)(blockLength[i]/2);
+						ret += 11 * (blockLength[i]/2);
 						ret += 6 * (blockLength[i]%2);
 						break;
 					case qrMode8Bit:
 						ret += 8 * blockLength[i];
 						break;
 					case qrModeKanji:
-						ret += 13 * (int)(blockLength[i]/2);
+						ret += 13 * (blockLength[i]/2);
 						break;
 				}
 			}

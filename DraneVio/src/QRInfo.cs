@@ -152,10 +152,10 @@ namespace DraneVio {
 		/// </summary>
 		public static int GetIndicatorLen(int version, int mode) {
 			switch (mode) {
-				case 1:		return qrInfoTable[version].lenBitsNum;
-				case 2:		return qrInfoTable[version].lenBitsAlpha;
-				case 3:		return qrInfoTable[version].lenBits8Bit;
-				case 4:		return qrInfoTable[version].lenBitsKanji;
+				case QREncoder.qrModeNum:	return qrInfoTable[version].lenBitsNum;
+				case QREncoder.qrModeAlpha:	return qrInfoTable[version].lenBitsAlpha;
+				case QREncoder.qrMode8Bit:	return qrInfoTable[version].lenBits8Bit;
+				case QREncoder.qrModeKanji:	return qrInfoTable[version].lenBitsKanji;
 			}
 			return 0;
 		}
@@ -171,14 +171,14 @@ namespace DraneVio {
 				// 4-bit tail holds 1. ((rem)-1)/3 maps tails 0..3 to 0, 4..6 to 1 and 7..9 to 2.
 				// This depends on C# integer division truncating toward zero, so a tail of 0 gives
 				// -1/3 = 0. Example: available 27 gives 2*3 + (7-1)/3 = 8 digits.
-				case 1:		return (available / 10)*3 + ((available % 10)-1)/3;
+				case QREncoder.qrModeNum:	return (available / 10)*3 + ((available % 10)-1)/3;
 				// Alphanumeric mode packs 2 characters into 11 bits, and a 6-bit tail holds one
 				// more. Example: available 28 gives 2*2 + 6/6 = 5 characters.
-				case 2:		return (available / 11)*2 + ((available % 11)/6);
+				case QREncoder.qrModeAlpha:	return (available / 11)*2 + ((available % 11)/6);
 				// Byte mode uses 8 bits per byte. Any leftover bits are dropped.
-				case 3:		return available / 8;
+				case QREncoder.qrMode8Bit:	return available / 8;
 				// Kanji mode uses 13 bits per character.
-				case 4:		return available / 13;
+				case QREncoder.qrModeKanji:	return available / 13;
 			}
 			// An unknown mode fits nothing.
 			return 0;
