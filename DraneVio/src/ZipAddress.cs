@@ -148,7 +148,7 @@ namespace DraneVio{
 			if (CustomBarcodeChar.Num0 <= c && c <= CustomBarcodeChar.Num9)
 				ret = (char)((int)'0' + (int) c - (int) CustomBarcodeChar.Num0);
 			else if(CustomBarcodeChar.CharA <= c && c <= CustomBarcodeChar.CharZ)
-				ret = (char)((int)'A' + ((int) c - 9 - 12 ));
+				ret = (char)((int)'A' + ((int) c - (int) CustomBarcodeChar.CharA));
 			else if(c == CustomBarcodeChar.Haifun)
 				ret = '-';
 			return ret;
@@ -162,8 +162,8 @@ namespace DraneVio{
 			else if(CustomBarcodeChar.CharA <= c && c <= CustomBarcodeChar.CharZ)
 				ret =((char)((int)'A' +  ((int) c - (int) CustomBarcodeChar.CharA) )).ToString();
 			else if(c == CustomBarcodeChar.Haifun)
-				ret ="-".ToString();
-			else if((int)CustomBarcodeChar.CC1 <= (int) c && (int) c <= 18) //CC1-CC8
+				ret ="-";
+			else if((int)CustomBarcodeChar.CC1 <= (int) c && (int) c <= (int) CustomBarcodeChar.CC8)
 			{
 				char cc = (char)((int)'0' + ((int)c - (int)CustomBarcodeChar.CC1) + 1);
 				ret = "CC" + cc.ToString();
