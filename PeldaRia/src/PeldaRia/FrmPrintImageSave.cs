@@ -563,8 +563,8 @@ namespace PeldaRia
 
 		private void cmbFileKind_SelectedIndexChanged()
 		{
-			// Index 5 is "pdf", the last file kind, and the PDF settings apply only to it.
-			if (cmbFileKind.SelectedIndex == 5)
+			// The PDF settings apply only to the pdf file kind.
+			if ((FileKind)cmbFileKind.SelectedIndex == FileKind.Pdf)
 			{
 				grpPdf.Enabled = true;
 			}
