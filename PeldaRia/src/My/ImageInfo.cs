@@ -138,27 +138,27 @@ namespace My
 				// Characters 1 to 4 give the width in mm and characters 5 to 8 give the height, so
 				// the name needs at least 9 characters. A parse failure lands in the catch block
 				// and returns -1.
-				double num = Convert.ToDouble(in_file.Substring(1, 4));
-				double num2 = Convert.ToDouble(in_file.Substring(5, 4));
-				MyClass.AppConfig.PaperSizeX = num;
-				MyClass.AppConfig.PaperSizeY = num2;
-				MyClass.AppConfig.BasePaperSizeX = num;
-				MyClass.AppConfig.BasePaperSizeY = num2;
+				double width = Convert.ToDouble(in_file.Substring(1, 4));
+				double height = Convert.ToDouble(in_file.Substring(5, 4));
+				MyClass.AppConfig.PaperSizeX = width;
+				MyClass.AppConfig.PaperSizeY = height;
+				MyClass.AppConfig.BasePaperSizeX = width;
+				MyClass.AppConfig.BasePaperSizeY = height;
 				MyClass.AppConfig.ResoX = 32.0;
 				MyClass.AppConfig.ResoY = 32.0;
 				// The page is rasterised at 32 dpi. For example, 210 mm becomes 210 / 25.4 × 32 ≈
 				// 264.6, which the Bitmap constructor truncates to 264 px.
-				num = num / 10.0 / 2.54 * 32.0;
-				num2 = num2 / 10.0 / 2.54 * 32.0;
-				MyClass.AppConfig.RealPaperSizeX = num;
-				MyClass.AppConfig.RealPaperSizeY = num2;
-				MyClass.AppConfig.BaseRealPaperSizeX = num;
-				MyClass.AppConfig.BaseRealPaperSizeY = num2;
-				MyClass.whiteBitmap = new Bitmap((int)num, (int)num2);
+				width = width / 10.0 / 2.54 * 32.0;
+				height = height / 10.0 / 2.54 * 32.0;
+				MyClass.AppConfig.RealPaperSizeX = width;
+				MyClass.AppConfig.RealPaperSizeY = height;
+				MyClass.AppConfig.BaseRealPaperSizeX = width;
+				MyClass.AppConfig.BaseRealPaperSizeY = height;
+				MyClass.whiteBitmap = new Bitmap((int)width, (int)height);
 				SetResolution(MyClass.whiteBitmap, 32.0, 32.0);
-				Graphics obj = Graphics.FromImage(MyClass.whiteBitmap);
-				obj.Clear(in_color);
-				obj.Dispose();
+				Graphics graphics = Graphics.FromImage(MyClass.whiteBitmap);
+				graphics.Clear(in_color);
+				graphics.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -187,29 +187,29 @@ namespace My
 			in_iPicWidth = 0;
 			try
 			{
-				double num;
+				double baseSize;
 				// Pattern 1 uses a fixed base of 480. Any other pattern uses the configured
 				// display size.
 				if (in_iPat == 1)
 				{
-					num = 480.0;
+					baseSize = 480.0;
 				}
 				else
 				{
-					num = MyClass.AdjustParam.DspBaseSize;
+					baseSize = MyClass.AdjustParam.DspBaseSize;
 				}
 				if (in_iFrmHeight < in_iFrmWidth)
 				{
-					in_iPicWidth = (int)(num * in_dblRitu);
-					in_iPicHeight = (int)(num * in_dblRitu * ((double)in_iFrmHeight / (double)in_iFrmWidth) + 0.5);
-					in_iFrmWidth = (int)(num * in_dblRitu);
+					in_iPicWidth = (int)(baseSize * in_dblRitu);
+					in_iPicHeight = (int)(baseSize * in_dblRitu * ((double)in_iFrmHeight / (double)in_iFrmWidth) + 0.5);
+					in_iFrmWidth = (int)(baseSize * in_dblRitu);
 					in_iFrmHeight = in_iPicHeight;
 				}
 				else
 				{
-					in_iPicHeight = (int)(num * in_dblRitu);
-					in_iPicWidth = (int)(num * in_dblRitu / ((double)in_iFrmHeight / (double)in_iFrmWidth) + 0.5);
-					in_iFrmHeight = (int)(num * in_dblRitu);
+					in_iPicHeight = (int)(baseSize * in_dblRitu);
+					in_iPicWidth = (int)(baseSize * in_dblRitu / ((double)in_iFrmHeight / (double)in_iFrmWidth) + 0.5);
+					in_iFrmHeight = (int)(baseSize * in_dblRitu);
 					in_iFrmWidth = in_iPicWidth;
 				}
 			}

@@ -104,11 +104,11 @@ namespace My {
 
                 // Objects are drawn from the last PrintNum entry to the first, so entry 0 is
                 // painted last and ends up on top.
-                int num = MyClass.ObjectTotalNumber();
+                int objectCount = MyClass.ObjectTotalNumber();
                 // Subtotal sums are cleared before this pass and accumulated by CalcShoukei as
                 // each field is drawn.
                 LabelOption.CalcShoukeiClear();
-                for (int i = num - 1; i >= 0; i--) {
+                for (int i = objectCount - 1; i >= 0; i--) {
                     int index = MyClass.PrintNum[i].Index;
                     int kind = MyClass.PrintNum[i].Kind;
                     if (kind == 0) {
@@ -145,8 +145,8 @@ namespace My {
 
                 // Second pass, in the same back-to-front order. It draws only the subtotal fields
                 // skipped above, now that their totals are final.
-                num = MyClass.ObjectTotalNumber();
-                for (int j = num - 1; j >= 0; j--) {
+                objectCount = MyClass.ObjectTotalNumber();
+                for (int j = objectCount - 1; j >= 0; j--) {
                     int subIndex = MyClass.PrintNum[j].Index;
                     if (MyClass.PrintNum[j].Kind == 1) {
                         setData subData = MyClass.objSetDataKotei[subIndex];
@@ -1962,12 +1962,12 @@ namespace My {
         public void Meisi(ref int in_iRecCnt, ref int in_iRecCnt1, ref int in_iRec, ref int in_TotyuuFlag) {
             in_iRecCnt = MyClass.MyProject.RecordCntX;
             in_iRecCnt1 = MyClass.MyProject.RecordCntY;
-            int num = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
+            int skippedCells = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
             // Example: a 3×4 sheet (12 cells) with start (1,1) skips 4 cells. dbNum 20 gives
             // (20+4)/12×12 = 24, then 24−4 = 20. dbNum 0 gives 0, which is below 4, so it stays 0.
-            in_iRec = (MyClass.dbNum + num) / (in_iRecCnt * in_iRecCnt1) * in_iRecCnt * in_iRecCnt1;
-            if (in_iRec >= num) {
-                in_iRec = in_iRec - num;
+            in_iRec = (MyClass.dbNum + skippedCells) / (in_iRecCnt * in_iRecCnt1) * in_iRecCnt * in_iRecCnt1;
+            if (in_iRec >= skippedCells) {
+                in_iRec = in_iRec - skippedCells;
             }
             // Only a sheet whose first record is 0 starts mid-grid, which in practice means the
             // first sheet.

@@ -18,51 +18,51 @@ namespace My
 		public static void SetPrintNum()
 		{
 			int i = 0;
-			int num = 0;
+			int nextPrintNum = 0;
 			for (; i < MyClass.objSetDataKojin.Length; i++)
 			{
-				MyClass.objSetDataKojin[i].PrintNum = num;
-				num++;
+				MyClass.objSetDataKojin[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetImageKojin.Length; i++)
 			{
-				MyClass.objSetImageKojin[i].PrintNum = num;
-				num++;
+				MyClass.objSetImageKojin[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetBarcodeKojin.Length; i++)
 			{
-				MyClass.objSetBarcodeKojin[i].PrintNum = num;
-				num++;
+				MyClass.objSetBarcodeKojin[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetDataKotei.Length; i++)
 			{
-				MyClass.objSetDataKotei[i].PrintNum = num;
-				num++;
+				MyClass.objSetDataKotei[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetImage.Length; i++)
 			{
-				MyClass.objSetImage[i].PrintNum = num;
-				num++;
+				MyClass.objSetImage[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetBarcode.Length; i++)
 			{
-				MyClass.objSetBarcode[i].PrintNum = num;
-				num++;
+				MyClass.objSetBarcode[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetLine.Length; i++)
 			{
-				MyClass.objSetLine[i].PrintNum = num;
-				num++;
+				MyClass.objSetLine[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetGrid.Length; i++)
 			{
-				MyClass.objSetGrid[i].PrintNum = num;
-				num++;
+				MyClass.objSetGrid[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetChart.Length; i++)
 			{
-				MyClass.objSetChart[i].PrintNum = num;
-				num++;
+				MyClass.objSetChart[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			SetPrintNumData();
 		}
@@ -265,10 +265,10 @@ namespace My
 		{
 			try
 			{
-				int num = MyClass.ObjectTotalNumber();
-				MyClass.PrintNum = new printNum[num];
+				int objectCount = MyClass.ObjectTotalNumber();
+				MyClass.PrintNum = new printNum[objectCount];
 				int i;
-				for (i = 0; i < num; i++)
+				for (i = 0; i < objectCount; i++)
 				{
 					MyClass.PrintNum[i] = new printNum();
 				}
@@ -322,7 +322,7 @@ namespace My
 			}
 			catch (Exception)
 			{
-				// A PrintNum outside 0..num-1 throws here. The items are then renumbered
+				// A PrintNum outside 0..objectCount-1 throws here. The items are then renumbered
 				// consecutively and the map is rebuilt. The retry only ends if those new numbers
 				// fit the array size.
 				SetPrintNumData_CompatibleLowRank(1);
@@ -337,7 +337,7 @@ namespace My
 		public static void SetPrintNumData_CompatibleLowRank(int in_pat)
 		{
 			int i;
-			int num;
+			int nextPrintNum;
 			if (in_pat == 0)
 			{
 				for (i = 0; i < MyClass.objSetDataKojin.Length; i++)
@@ -404,53 +404,53 @@ namespace My
 					}
 				}
 			}
-			num = 0;
+			nextPrintNum = 0;
 			// This order groups by kind (data, images, barcodes, then the rest) and differs from
 			// SetPrintNum. The resulting print order therefore depends on which method ran.
 			for (i = 0; i < MyClass.objSetDataKojin.Length; i++)
 			{
-				MyClass.objSetDataKojin[i].PrintNum = num;
-				num++;
+				MyClass.objSetDataKojin[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetDataKotei.Length; i++)
 			{
-				MyClass.objSetDataKotei[i].PrintNum = num;
-				num++;
+				MyClass.objSetDataKotei[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetImageKojin.Length; i++)
 			{
-				MyClass.objSetImageKojin[i].PrintNum = num;
-				num++;
+				MyClass.objSetImageKojin[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetImage.Length; i++)
 			{
-				MyClass.objSetImage[i].PrintNum = num;
-				num++;
+				MyClass.objSetImage[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetBarcodeKojin.Length; i++)
 			{
-				MyClass.objSetBarcodeKojin[i].PrintNum = num;
-				num++;
+				MyClass.objSetBarcodeKojin[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetBarcode.Length; i++)
 			{
-				MyClass.objSetBarcode[i].PrintNum = num;
-				num++;
+				MyClass.objSetBarcode[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetLine.Length; i++)
 			{
-				MyClass.objSetLine[i].PrintNum = num;
-				num++;
+				MyClass.objSetLine[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetGrid.Length; i++)
 			{
-				MyClass.objSetGrid[i].PrintNum = num;
-				num++;
+				MyClass.objSetGrid[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 			for (i = 0; i < MyClass.objSetChart.Length; i++)
 			{
-				MyClass.objSetChart[i].PrintNum = num;
-				num++;
+				MyClass.objSetChart[i].PrintNum = nextPrintNum;
+				nextPrintNum++;
 			}
 		}
 	}

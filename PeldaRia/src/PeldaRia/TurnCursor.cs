@@ -147,14 +147,14 @@ namespace PeldaRia
 
 		public Cursor GetCursor()
 		{
-			int num;
+			int index;
 			try
 			{
 				// The first range containing the angle wins. After the constructor the angle is
-				// always in 0..359, so the loop breaks before num reaches the table length.
-				for (num = 0; num < pri_curName.Length; num++)
+				// always in 0..359, so the loop breaks before index reaches the table length.
+				for (index = 0; index < pri_curName.Length; index++)
 				{
-					if (pri_iAngle >= pri_AglRange[num, 0] && pri_iAngle < pri_AglRange[num, 1])
+					if (pri_iAngle >= pri_AglRange[index, 0] && pri_iAngle < pri_AglRange[index, 1])
 					{
 						break;
 					}
@@ -165,7 +165,7 @@ namespace PeldaRia
 				MyClass.ExceptionMessageBox(0, ex.Message, "frmDesign.GetCursor", ex.Message, MessageBoxIcon.Hand);
 				return null;
 			}
-			return pri_Cursor[num];
+			return pri_Cursor[index];
 		}
 	}
 }

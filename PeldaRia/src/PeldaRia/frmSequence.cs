@@ -547,13 +547,13 @@ namespace PeldaRia
 			this.pub_frmSet.pub_MakeSequenceNo.Checked = this.chkSeqAdd.Checked;
 
 			//ｼｰｹﾝｽNo開始番号
-			int num;
+			int parsed;
 
 			// Non-numeric input such as "abc" or an empty box becomes 1. Zero and negative numbers
 			// are kept as parsed.
-			if (int.TryParse(this.txtStartNo.Text, out num))
+			if (int.TryParse(this.txtStartNo.Text, out parsed))
 			{
-				this.pub_frmSet.pub_MakeSequenceNo.StartNo = num;
+				this.pub_frmSet.pub_MakeSequenceNo.StartNo = parsed;
 			}
 			else
 			{
@@ -571,9 +571,9 @@ namespace PeldaRia
 
 			// Saved even when fixed width is off, so the value is still there when it is turned
 			// back on.
-			if (int.TryParse(this.txtKeta.Text, out num))
+			if (int.TryParse(this.txtKeta.Text, out parsed))
 			{
-				this.pub_frmSet.pub_MakeSequenceNo.Keta = num;
+				this.pub_frmSet.pub_MakeSequenceNo.Keta = parsed;
 			}
 			else
 			{
