@@ -591,13 +591,13 @@ namespace PeldaRia
 			this.btnEnd.Enabled = false;
 			// Button states are saved so the finally block can restore them, including after an
 			// early return when Excel cannot be opened.
-			bool enabled = this.btnGet.Enabled;
-			bool enabled2 = this.btnMove.Enabled;
+			bool btnGetEnabled = this.btnGet.Enabled;
+			bool btnMoveEnabled = this.btnMove.Enabled;
 			this.btnGet.Enabled = false;
 			this.btnMove.Enabled = false;
 			try
 			{
-				int num;
+				int rowCount;
 				// Text-based kinds are read directly from the file, so any open workbook is
 				// dropped.
 				if (this.pri_FileKind == 1 || this.pri_FileKind == 2 || this.pri_FileKind == 3)
@@ -620,9 +620,9 @@ namespace PeldaRia
 				// uses.
 				if (this.SetSetDataKojin(out this.pri_sColName) == 0)
 				{
-					if ((num = this.MakeKojinTableDataGrid(this.pri_sColName)) != -1)
+					if ((rowCount = this.MakeKojinTableDataGrid(this.pri_sColName)) != -1)
 					{
-						this.lblKensu.Text = num.ToString();
+						this.lblKensu.Text = rowCount.ToString();
 					}
 					if (this.pri_myExcel != null)
 					{
@@ -633,8 +633,8 @@ namespace PeldaRia
 			}
 			finally
 			{
-				this.btnGet.Enabled = enabled;
-				this.btnMove.Enabled = enabled2;
+				this.btnGet.Enabled = btnGetEnabled;
+				this.btnMove.Enabled = btnMoveEnabled;
 				this.btnEnd.Enabled = true;
 				this.Cursor = Cursors.Default;
 			}
@@ -677,74 +677,74 @@ namespace PeldaRia
 						// When pub_iPat is 1, new entries are numbered after every existing
 						// object. For example, with 10 objects the first new column gets PrintNum
 						// 10, and numbering continues across data, images and barcodes.
-						int num = My.MyClass.ObjectTotalNumber();
-						int num2 = 0;
-						int num3;
+						int nextPrintNum = My.MyClass.ObjectTotalNumber();
+						int i = 0;
+						int j;
 						// An entry whose name matches a current one takes over that entry's
 						// settings. A renamed column is treated as new.
-						while (num2 < this.pri_objSetDataKojin.Length)
+						while (i < this.pri_objSetDataKojin.Length)
 						{
-							num3 = 0;
-							int num4 = 0;
-							while (num3 < My.MyClass.objSetDataKojin.Length)
+							j = 0;
+							int found = 0;
+							while (j < My.MyClass.objSetDataKojin.Length)
 							{
-								if (this.pri_objSetDataKojin[num2].str == My.MyClass.objSetDataKojin[num3].str)
+								if (this.pri_objSetDataKojin[i].str == My.MyClass.objSetDataKojin[j].str)
 								{
-									this.pri_objSetDataKojin[num2] = My.MyClass.objSetDataKojin[num3];
-									num4 = 1;
+									this.pri_objSetDataKojin[i] = My.MyClass.objSetDataKojin[j];
+									found = 1;
 									break;
 								}
-								num3++;
+								j++;
 							}
-							if (this.pub_iPat == 1 && num4 == 0)
+							if (this.pub_iPat == 1 && found == 0)
 							{
-								this.pri_objSetDataKojin[num2].PrintNum = num;
-								num++;
+								this.pri_objSetDataKojin[i].PrintNum = nextPrintNum;
+								nextPrintNum++;
 							}
-							num2++;
+							i++;
 						}
 						labelDelete.CalcIndexUpdateLabelKojin(this.pri_objSetDataKojin);
 						labelDelete.CalcIndexUpdateBarcodeKojin(this.pri_objSetDataKojin);
 						My.MyClass.objSetDataKojin = new My.setData[this.pri_objSetDataKojin.Length];
-						num2 = 0;
-						while (num2 < My.MyClass.objSetDataKojin.Length)
+						i = 0;
+						while (i < My.MyClass.objSetDataKojin.Length)
 						{
-							My.MyClass.objSetDataKojin[num2] = this.pri_objSetDataKojin[num2];
-							num2++;
+							My.MyClass.objSetDataKojin[i] = this.pri_objSetDataKojin[i];
+							i++;
 						}
 						if (this.pri_objSetImageKojin.Length > 0)
 						{
-							num2 = 0;
-							while (num2 < this.pri_objSetImageKojin.Length)
+							i = 0;
+							while (i < this.pri_objSetImageKojin.Length)
 							{
-								num3 = 0;
-								int num4 = 0;
-								while (num3 < My.MyClass.objSetImageKojin.Length)
+								j = 0;
+								int found = 0;
+								while (j < My.MyClass.objSetImageKojin.Length)
 								{
-									if (this.pri_objSetImageKojin[num2].str == My.MyClass.objSetImageKojin[num3].str)
+									if (this.pri_objSetImageKojin[i].str == My.MyClass.objSetImageKojin[j].str)
 									{
-										this.pri_objSetImageKojin[num2] = My.MyClass.objSetImageKojin[num3];
-										num4 = 1;
+										this.pri_objSetImageKojin[i] = My.MyClass.objSetImageKojin[j];
+										found = 1;
 										break;
 									}
-									num3++;
+									j++;
 								}
-								if (this.pub_iPat == 1 && num4 == 0)
+								if (this.pub_iPat == 1 && found == 0)
 								{
-									this.pri_objSetImageKojin[num2].PrintNum = num;
-									num++;
+									this.pri_objSetImageKojin[i].PrintNum = nextPrintNum;
+									nextPrintNum++;
 								}
-								num2++;
+								i++;
 							}
 							My.MyClass.objSetImageKojin = new My.setImage[this.pri_objSetImageKojin.Length];
-							num2 = 0;
-							while (num2 < My.MyClass.objSetImageKojin.Length)
+							i = 0;
+							while (i < My.MyClass.objSetImageKojin.Length)
 							{
-								My.MyClass.objSetImageKojin[num2] = this.pri_objSetImageKojin[num2];
+								My.MyClass.objSetImageKojin[i] = this.pri_objSetImageKojin[i];
 								// KojinCom is reset to 0 on every entry copied into the global
 								// arrays.
-								My.MyClass.objSetImageKojin[num2].KojinCom = 0;
-								num2++;
+								My.MyClass.objSetImageKojin[i].KojinCom = 0;
+								i++;
 							}
 						}
 						else
@@ -753,46 +753,46 @@ namespace PeldaRia
 						}
 						if (this.pri_objSetBarcodeKojin.Length > 0)
 						{
-							num2 = 0;
-							while (num2 < this.pri_objSetBarcodeKojin.Length)
+							i = 0;
+							while (i < this.pri_objSetBarcodeKojin.Length)
 							{
-								num3 = 0;
-								int num4 = 0;
-								while (num3 < My.MyClass.objSetBarcodeKojin.Length)
+								j = 0;
+								int found = 0;
+								while (j < My.MyClass.objSetBarcodeKojin.Length)
 								{
-									if (this.pri_objSetBarcodeKojin[num2].str == My.MyClass.objSetBarcodeKojin[num3].str)
+									if (this.pri_objSetBarcodeKojin[i].str == My.MyClass.objSetBarcodeKojin[j].str)
 									{
-										this.pri_objSetBarcodeKojin[num2] = My.MyClass.objSetBarcodeKojin[num3];
-										num4 = 1;
+										this.pri_objSetBarcodeKojin[i] = My.MyClass.objSetBarcodeKojin[j];
+										found = 1;
 										break;
 									}
-									num3++;
+									j++;
 								}
 								// Kind 0 barcodes always get labelPat 2, whether they were matched
 								// or are new.
-								if (this.pri_objSetBarcodeKojin[num2].Kind == 0)
+								if (this.pri_objSetBarcodeKojin[i].Kind == 0)
 								{
-									this.pri_objSetBarcodeKojin[num2].labelPat = 2;
+									this.pri_objSetBarcodeKojin[i].labelPat = 2;
 								}
 								// Only barcodes not matched by name receive default settings.
-								if (num4 == 0)
+								if (found == 0)
 								{
-									frmBarcode.DefaultDataSet_(this.pri_objSetBarcodeKojin[num2]);
+									frmBarcode.DefaultDataSet_(this.pri_objSetBarcodeKojin[i]);
 									if (this.pub_iPat == 1)
 									{
-										this.pri_objSetBarcodeKojin[num2].PrintNum = num;
-										num++;
+										this.pri_objSetBarcodeKojin[i].PrintNum = nextPrintNum;
+										nextPrintNum++;
 									}
 								}
-								num2++;
+								i++;
 							}
 							My.MyClass.objSetBarcodeKojin = new My.setBarcode[this.pri_objSetBarcodeKojin.Length];
-							num2 = 0;
-							while (num2 < My.MyClass.objSetBarcodeKojin.Length)
+							i = 0;
+							while (i < My.MyClass.objSetBarcodeKojin.Length)
 							{
-								My.MyClass.objSetBarcodeKojin[num2] = this.pri_objSetBarcodeKojin[num2];
-								My.MyClass.objSetBarcodeKojin[num2].KojinCom = 0;
-								num2++;
+								My.MyClass.objSetBarcodeKojin[i] = this.pri_objSetBarcodeKojin[i];
+								My.MyClass.objSetBarcodeKojin[i].KojinCom = 0;
+								i++;
 							}
 						}
 						else
@@ -928,13 +928,13 @@ namespace PeldaRia
 		}
 		private void btnMove_Click()
 		{
-			int num = 0;
-			int num2 = 0;
-			string text = "";
-			string text2 = "";
-			string text3 = "";
-			int num3 = 0;
-			long num4 = 0L;
+			int rowKey = 0;
+			int beginTranFailed = 0;
+			string insertSql = "";
+			string insertSql1 = "";
+			string insertSql2 = "";
+			int rowsDone = 0;
+			long totalRows = 0L;
 			try
 			{
 				try
@@ -943,49 +943,49 @@ namespace PeldaRia
 					// runs, where no user is there to answer.
 					if (My.MyClass.spParameter.AutoMode != 1 && My.MyClass.spParameter.AutoMode != 2 && (this.pub_iPat != 0 || (!My.MyClass.AutoManualOpen && !(My.MyClass.MyProject.ExcelFile == "NOT"))))
 					{
-						string text4 = "現在の印刷ﾃｰﾌﾞﾙが更新されますが宜しいですか?";
-						if (MessageBox.Show(text4, "frmCsv.btnMove_Click", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.No)
+						string confirmMsg = "現在の印刷ﾃｰﾌﾞﾙが更新されますが宜しいですか?";
+						if (MessageBox.Show(confirmMsg, "frmCsv.btnMove_Click", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.No)
 						{
 							return;
 						}
 					}
 					this.btnEnd.Enabled = false;
 					this.Cursor = Cursors.AppStarting;
-					// num2 = 1 records that no transaction was started, so the catch does not roll
-					// back.
+					// beginTranFailed = 1 records that no transaction was started, so the catch does
+					// not roll back.
 					if (My.MyClass.pub_Db.BeginTran() != 0)
 					{
-						num2 = 1;
+						beginTranFailed = 1;
 						throw new Exception(My.MyClass.pub_Db.pub_sErrMsg);
 					}
-					text = "DELETE FROM T_EVERYBODY";
+					insertSql = "DELETE FROM T_EVERYBODY";
 					// Only the T_EVERYBODY delete has its result checked; the other two deletes
 					// run unchecked.
-					if (My.MyClass.pub_Db.DataExecNonQuery(text) == -1)
+					if (My.MyClass.pub_Db.DataExecNonQuery(insertSql) == -1)
 					{
 						throw new Exception(My.MyClass.pub_Db.pub_sErrMsg);
 					}
-					text = "DELETE FROM T_EVERYBODY1";
-					My.MyClass.pub_Db.DataExecNonQuery(text);
-					text = "DELETE FROM T_EVERYBODY2";
-					My.MyClass.pub_Db.DataExecNonQuery(text);
+					insertSql = "DELETE FROM T_EVERYBODY1";
+					My.MyClass.pub_Db.DataExecNonQuery(insertSql);
+					insertSql = "DELETE FROM T_EVERYBODY2";
+					My.MyClass.pub_Db.DataExecNonQuery(insertSql);
 					this.btnReadCancel.Visible = true;
 					// The progress total counts every row, whether checked or not.
-					num4 = this.pri_dataSet.Tables["候補者"].Rows.Count;
+					totalRows = this.pri_dataSet.Tables["候補者"].Rows.Count;
 					this.pBar.Visible = true;
 					this.lblBar.Visible = true;
 					this.pBar.Minimum = 0;
-					this.pBar.Maximum = (int)num4;
+					this.pBar.Maximum = (int)totalRows;
 					this.pBar.Value = 0;
 					foreach (DataRow dataRow in this.pri_dataSet.Tables["候補者"].Rows)
 					{
-						num3++;
+						rowsDone++;
 						// Every fifth row the bar is updated, and DoEvents lets a Cancel click set
 						// pri_Stop.
-						if (num3 % 5 == 0)
+						if (rowsDone % 5 == 0)
 						{
-							this.lblBar.Text = num3.ToString() + "/" + num4.ToString();
-							this.pBar.Value = num3;
+							this.lblBar.Text = rowsDone.ToString() + "/" + totalRows.ToString();
+							this.pBar.Value = rowsDone;
 							Application.DoEvents();
 						}
 						try
@@ -1002,78 +1002,75 @@ namespace PeldaRia
 						{
 							break;
 						}
-						// num is the row key and grows only for inserted rows, so copied rows get
-						// keys 0, 1, 2 with no gaps for unchecked ones. Each statement lists the
+						// rowKey is the row key and grows only for inserted rows, so copied rows
+						// get keys 0, 1, 2 with no gaps for unchecked ones. Each statement lists the
 						// key and then one quoted text value per column, in the order of the
 						// current Kojin arrays.
-						text = "INSERT INTO T_EVERYBODY VALUES (" + num.ToString();
-						text2 = "INSERT INTO T_EVERYBODY1 VALUES (" + num.ToString();
-						text3 = "INSERT INTO T_EVERYBODY2 VALUES (" + num.ToString();
-						int num5 = 0;
-						while (num5 < My.MyClass.objSetDataKojin.Length)
+						insertSql = "INSERT INTO T_EVERYBODY VALUES (" + rowKey.ToString();
+						insertSql1 = "INSERT INTO T_EVERYBODY1 VALUES (" + rowKey.ToString();
+						insertSql2 = "INSERT INTO T_EVERYBODY2 VALUES (" + rowKey.ToString();
+						int col = 0;
+						while (col < My.MyClass.objSetDataKojin.Length)
 						{
-							text += ",";
-							object obj = text;
+							insertSql += ",";
 							// Single quotes are doubled so that each value stays a single SQL
 							// string literal.
-							text = string.Concat(new object[]
+							insertSql = string.Concat(new object[]
 							{
-								obj,
+								insertSql,
 								"'",
-								Convert.ToString(dataRow[My.MyClass.objSetDataKojin[num5].str]).Replace("'", "''"),
+								Convert.ToString(dataRow[My.MyClass.objSetDataKojin[col].str]).Replace("'", "''"),
 								"'"
 							});
-							num5++;
+							col++;
 						}
-						num5 = 0;
-						while (num5 < My.MyClass.objSetImageKojin.Length)
+						col = 0;
+						while (col < My.MyClass.objSetImageKojin.Length)
 						{
-							text2 += ",";
-							object obj2 = text2;
+							insertSql1 += ",";
 							// Image values are read from the grid column named "%Ig" plus the
 							// stored name, matching the file header.
-							text2 = string.Concat(new object[]
+							insertSql1 = string.Concat(new object[]
 							{
-								obj2,
+								insertSql1,
 								"'",
-								Convert.ToString(dataRow["%Ig" + My.MyClass.objSetImageKojin[num5].str]).Replace("'", "''"),
+								Convert.ToString(dataRow["%Ig" + My.MyClass.objSetImageKojin[col].str]).Replace("'", "''"),
 								"'"
 							});
-							num5++;
+							col++;
 						}
-						num5 = 0;
-						while (num5 < My.MyClass.objSetBarcodeKojin.Length)
+						col = 0;
+						while (col < My.MyClass.objSetBarcodeKojin.Length)
 						{
-							text3 += ",";
-							object obj3 = text3;
+							insertSql2 += ",";
 							// Barcode values are read from "%Bc" plus the kind as two digits plus
 							// the name. For example, kind 3 with name "CODE" reads column
 							// "%Bc03CODE".
-							text3 = string.Concat(new object[]
+							insertSql2 = string.Concat(new object[]
 							{
-								obj3,
+								insertSql2,
 								"'",
-								Convert.ToString(dataRow["%Bc" + My.MyClass.objSetBarcodeKojin[num5].Kind.ToString("00") + My.MyClass.objSetBarcodeKojin[num5].str]).Replace("'", "''"),
+								Convert.ToString(dataRow["%Bc" + My.MyClass.objSetBarcodeKojin[col].Kind.ToString("00") + My.MyClass.objSetBarcodeKojin[col].str]).Replace("'", "''"),
 								"'"
 							});
-							num5++;
+							col++;
 						}
-						text += ")";
-						text2 += ")";
-						text3 += ")";
-						if (My.MyClass.pub_Db.DataExecNonQuery(text) == -1)
+						insertSql += ")";
+						insertSql1 += ")";
+						insertSql2 += ")";
+						if (My.MyClass.pub_Db.DataExecNonQuery(insertSql) == -1)
 						{
 							throw new Exception(My.MyClass.pub_Db.pub_sErrMsg);
 						}
-						if (My.MyClass.pub_Db.DataExecNonQuery(text2) == -1)
+						if (My.MyClass.pub_Db.DataExecNonQuery(insertSql1) == -1)
 						{
 							throw new Exception(My.MyClass.pub_Db.pub_sErrMsg);
 						}
-						if (My.MyClass.pub_Db.DataExecNonQuery(text3) == -1)
+						if (My.MyClass.pub_Db.DataExecNonQuery(insertSql2) == -1)
 						{
 							throw new Exception(My.MyClass.pub_Db.pub_sErrMsg);
 						}
-						num++;
+						rowKey++;
 						// Cancel is checked after each inserted row. Stopping here still commits
 						// everything inserted up to this point.
 						if (this.pri_Stop == 1)
@@ -1087,14 +1084,14 @@ namespace PeldaRia
 						throw new Exception(My.MyClass.pub_Db.pub_sErrMsg);
 					}
 					// The count covers only inserted rows.
-					this.lblCopyKensu.Text = num.ToString() + "件ｺﾋﾟｰ終了";
+					this.lblCopyKensu.Text = rowKey.ToString() + "件ｺﾋﾟｰ終了";
 					My.AppDB.DbExtraction(this);
 				}
 				catch (Exception ex)
 				{
 					My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.btnMove_Click", "", MessageBoxIcon.Hand);
 					// Rolls back only when BeginTran succeeded.
-					if (num2 == 0)
+					if (beginTranFailed == 0)
 					{
 						My.MyClass.pub_Db.Rollback();
 					}
@@ -1189,11 +1186,11 @@ namespace PeldaRia
 				{
 					if (My.MyClass.Lineup == 0)
 					{
-						string str;
-						My.MyClass.GetAfterMarkString(openFileDialog.FileName, ".", out str);
+						string ext;
+						My.MyClass.GetAfterMarkString(openFileDialog.FileName, ".", out ext);
 						// Lineup 0 accepts only Excel files. The extension is checked again here
 						// because the dialog allows a name to be typed.
-						if (str != "xls" && str != "xlsx")
+						if (ext != "xls" && ext != "xlsx")
 						{
 							openFileDialog.Dispose();
 							My.MyClass.ExceptionMessageBox(0, "Standard版はExcelﾌｧｲﾙのみ差込みができます", "frmCsv.btnFile_Click", "", MessageBoxIcon.Hand);
@@ -1211,9 +1208,9 @@ namespace PeldaRia
 					this.pri_ExcelFile = openFileDialog.FileName;
 					this.linkLblExcel.Text = this.pri_ExcelFile;
 					this.pri_myExcel = new My.MyExcel(this.pri_ExcelFile);
-					string str2;
-					My.MyClass.GetAfterMarkString(openFileDialog.FileName, "\\", out str2);
-					this.lblExcel.Text = str2;
+					string fileName;
+					My.MyClass.GetAfterMarkString(openFileDialog.FileName, "\\", out fileName);
+					this.lblExcel.Text = fileName;
 					this.pri_iExcelChg = 1;
 					this.btnReExcel.Enabled = true;
 					if (this.pri_myExcel != null)
@@ -1284,26 +1281,26 @@ namespace PeldaRia
 		}
 		private void GetFileKind()
 		{
-			string str;
-			My.MyClass.GetAfterMarkString(this.pri_ExcelFile, ".", out str);
+			string ext;
+			My.MyClass.GetAfterMarkString(this.pri_ExcelFile, ".", out ext);
 			// The extension comparison is case-insensitive.
-			str = str.ToLower();
-			if (str == "csv")
+			ext = ext.ToLower();
+			if (ext == "csv")
 			{
 				this.pri_FileKind = 1;
 				return;
 			}
-			if (str == "xls" || str == "xlsx")
+			if (ext == "xls" || ext == "xlsx")
 			{
 				this.pri_FileKind = 0;
 				return;
 			}
-			if (str == "dat")
+			if (ext == "dat")
 			{
 				this.pri_FileKind = 2;
 				return;
 			}
-			if (str == "xml")
+			if (ext == "xml")
 			{
 				this.pri_FileKind = 3;
 				return;
@@ -1428,10 +1425,10 @@ namespace PeldaRia
 						this.pri_objSetBarcodeKojin = new My.setBarcode[0];
 						this.btnReExcel.Enabled = false;
 					}
-					int num;
-					if ((num = this.MakeKojinTableDataGrid(this.pri_sColName)) != -1)
+					int rowCount;
+					if ((rowCount = this.MakeKojinTableDataGrid(this.pri_sColName)) != -1)
 					{
-						this.lblKensu.Text = num.ToString();
+						this.lblKensu.Text = rowCount.ToString();
 						this.dataGrid.Font = new Font("MS UI Gothic", 9f, FontStyle.Regular, GraphicsUnit.Point, 128);
 						// btnMove is enabled only when sUserSql is non-empty; btnGet_Click sets it
 						// to "0".
@@ -1469,8 +1466,8 @@ namespace PeldaRia
 		}
 		private int DspGridDb(string[] in_sCol, DataTable in_dataTable)
 		{
-			int num = 0;
-			int num2;
+			int rowCount = 0;
+			int scanRow;
 			try
 			{
 				try
@@ -1480,20 +1477,20 @@ namespace PeldaRia
 					this.lblBar.Visible = true;
 					this.pBar.Minimum = 0;
 					this.pBar.Maximum = 65535;
-					num2 = 2;
+					scanRow = 2;
 					// This first pass only counts rows to size the progress bar. Row 1 holds the
 					// headers, so data starts at row 2. The first row with an empty column A ends
 					// the data even if later rows are filled, so at most 65533 data rows are read.
-					while (num2 < 65535)
+					while (scanRow < 65535)
 					{
-						if (this.pri_myExcel.RangeRead(num2, 1) == "")
+						if (this.pri_myExcel.RangeRead(scanRow, 1) == "")
 						{
 							break;
 						}
-						if (num2 % 10 == 0)
+						if (scanRow % 10 == 0)
 						{
-							this.pBar.Value = num2;
-							this.lblBar.Text = num2.ToString() + "/65535";
+							this.pBar.Value = scanRow;
+							this.lblBar.Text = scanRow.ToString() + "/65535";
 							Application.DoEvents();
 						}
 						if (this.pri_Stop == 1)
@@ -1501,36 +1498,36 @@ namespace PeldaRia
 							this.pri_Stop = 0;
 							return 0;
 						}
-						num2++;
+						scanRow++;
 					}
-					// After the scan, num2 is the first row whose column A is empty. Subtracting
+					// After the scan, scanRow is the first row whose column A is empty. Subtracting
 					// the header row and that empty row gives the data row count. For example,
 					// data in rows 2 to 11 stops the scan at 12, which gives 10.
-					num2 = num2 - 1 - 1;
+					scanRow = scanRow - 1 - 1;
 					this.pBar.Minimum = 0;
-					this.pBar.Maximum = num2;
+					this.pBar.Maximum = scanRow;
 					this.pBar.Value = 0;
-					int num4 = 2;
-					while (num4 < 65535)
+					int row = 2;
+					while (row < 65535)
 					{
-						string text = this.pri_myExcel.RangeRead(num4, 1);
-						if (text == "")
+						string firstCell = this.pri_myExcel.RangeRead(row, 1);
+						if (firstCell == "")
 						{
 							break;
 						}
 						DataRow dataRow = in_dataTable.NewRow();
 						// Every row starts out included.
 						dataRow[0] = true;
-						for (int num3 = 1; num3 <= in_sCol.Length; num3++)
+						for (int col = 1; col <= in_sCol.Length; col++)
 						{
-							dataRow[num3] = this.pri_myExcel.RangeRead(num4, num3);
+							dataRow[col] = this.pri_myExcel.RangeRead(row, col);
 						}
 						in_dataTable.Rows.Add(dataRow);
-						num++;
-						if (num % 5 == 0)
+						rowCount++;
+						if (rowCount % 5 == 0)
 						{
-							this.lblBar.Text = num.ToString() + "/" + num2.ToString();
-							this.pBar.Value = num;
+							this.lblBar.Text = rowCount.ToString() + "/" + scanRow.ToString();
+							this.pBar.Value = rowCount;
 							Application.DoEvents();
 						}
 						if (this.pri_Stop == 1)
@@ -1538,13 +1535,13 @@ namespace PeldaRia
 							this.pri_Stop = 0;
 							return 0;
 						}
-						num4++;
+						row++;
 					}
 				}
 				catch (Exception ex)
 				{
 					My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.DspGridDb-0", "", MessageBoxIcon.Hand);
-					num = -1;
+					rowCount = -1;
 				}
 			}
 			finally
@@ -1553,7 +1550,7 @@ namespace PeldaRia
 				this.pBar.Visible = false;
 				this.lblBar.Visible = false;
 			}
-			return num;
+			return rowCount;
 		}
 		/// <summary>
 		/// CSV overload. The file is decoded as code page 932, and its first record is the header,
@@ -1562,7 +1559,7 @@ namespace PeldaRia
 		/// </summary>
 		private int DspGridDb(string in_FileName, string[] in_sCol, DataTable in_dataTable)
 		{
-			int num = 0;
+			int rowCount = 0;
 			long allLine;
 			try
 			{
@@ -1586,30 +1583,30 @@ namespace PeldaRia
 						textFieldParser.Delimiters = delimiters;
 						textFieldParser.HasFieldsEnclosedInQuotes = true;
 						textFieldParser.TrimWhiteSpace = true;
-						int num3 = 0;
+						int recordIndex = 0;
 						while (!textFieldParser.EndOfData)
 						{
-							string[] array = textFieldParser.ReadFields();
-							if (num3 == 0)
+							string[] fields = textFieldParser.ReadFields();
+							if (recordIndex == 0)
 							{
-								num3++;
+								recordIndex++;
 							}
 							else
 							{
 								DataRow dataRow = in_dataTable.NewRow();
 								dataRow[0] = true;
-								for (int num2 = 1; num2 <= in_sCol.Length; num2++)
+								for (int col = 1; col <= in_sCol.Length; col++)
 								{
 									// A record with fewer fields than the header throws, and the
 									// read returns -1. Extra fields are ignored.
-									dataRow[num2] = array[num2 - 1];
+									dataRow[col] = fields[col - 1];
 								}
 								in_dataTable.Rows.Add(dataRow);
-								num++;
-								if (num % 5 == 0)
+								rowCount++;
+								if (rowCount % 5 == 0)
 								{
-									this.lblBar.Text = num.ToString() + "/" + allLine.ToString();
-									this.pBar.Value = num;
+									this.lblBar.Text = rowCount.ToString() + "/" + allLine.ToString();
+									this.pBar.Value = rowCount;
 									Application.DoEvents();
 								}
 								if (this.pri_Stop == 1)
@@ -1617,7 +1614,7 @@ namespace PeldaRia
 									this.pri_Stop = 0;
 									return 0;
 								}
-								num3++;
+								recordIndex++;
 							}
 						}
 						textFieldParser.Close();
@@ -1628,7 +1625,7 @@ namespace PeldaRia
 				catch (Exception ex)
 				{
 					My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.DspGridDb-1", "", MessageBoxIcon.Hand);
-					num = -1;
+					rowCount = -1;
 				}
 			}
 			finally
@@ -1637,7 +1634,7 @@ namespace PeldaRia
 				this.pBar.Visible = false;
 				this.lblBar.Visible = false;
 			}
-			return num;
+			return rowCount;
 		}
 		/// <summary>
 		/// Fixed-length overload; the int argument only selects it. Every line is a record, with no
@@ -1645,7 +1642,7 @@ namespace PeldaRia
 		/// </summary>
 		private int DspGridDb(string in_FileName, string[] in_sCol, DataTable in_dataTable, int in_Dummy)
 		{
-			int num = 0;
+			int rowCount = 0;
 			long allLine;
 			try
 			{
@@ -1668,37 +1665,37 @@ namespace PeldaRia
 					this.pBar.Value = 0;
 					using (StreamReader streamReader = new StreamReader(in_FileName, Encoding.GetEncoding("Shift_JIS")))
 					{
-						string text = "";
-						string @string = "";
+						string line = "";
+						string fieldText = "";
 						while (streamReader.Peek() >= 0)
 						{
-							text = streamReader.ReadLine();
+							line = streamReader.ReadLine();
 							DataRow dataRow = in_dataTable.NewRow();
 							dataRow[0] = true;
-							for (int num2 = 1; num2 <= in_sCol.Length; num2++)
+							for (int col = 1; col <= in_sCol.Length; col++)
 							{
-								My.setFixLengthFile setFixLengthFile = My.MyClass.FixLengthFile[num2 - 1];
-								byte[] bytes = Encoding.GetEncoding(932).GetBytes(text);
+								My.setFixLengthFile setFixLengthFile = My.MyClass.FixLengthFile[col - 1];
+								byte[] bytes = Encoding.GetEncoding(932).GetBytes(line);
 								// Start and End are 1-based inclusive byte positions in the line's
 								// code page 932 bytes. For example, Start 5 and End 8 copy bytes 4
 								// to 7, which is four bytes. A line shorter than End throws, and
 								// the whole read returns -1. A range that splits a double-byte
 								// character decodes that character wrongly.
-								int num6 = setFixLengthFile.End - setFixLengthFile.Start + 1;
-								byte[] array = new byte[num6];
-								for (int num7 = 0; num7 < num6; num7++)
+								int fieldLength = setFixLengthFile.End - setFixLengthFile.Start + 1;
+								byte[] fieldBytes = new byte[fieldLength];
+								for (int i = 0; i < fieldLength; i++)
 								{
-									array[num7] = bytes[setFixLengthFile.Start - 1 + num7];
+									fieldBytes[i] = bytes[setFixLengthFile.Start - 1 + i];
 								}
-								@string = Encoding.GetEncoding(932).GetString(array);
-								dataRow[num2] = @string.Trim();
+								fieldText = Encoding.GetEncoding(932).GetString(fieldBytes);
+								dataRow[col] = fieldText.Trim();
 							}
 							in_dataTable.Rows.Add(dataRow);
-							num++;
-							if (num % 5 == 0)
+							rowCount++;
+							if (rowCount % 5 == 0)
 							{
-								this.lblBar.Text = num.ToString() + "/" + allLine.ToString();
-								this.pBar.Value = num;
+								this.lblBar.Text = rowCount.ToString() + "/" + allLine.ToString();
+								this.pBar.Value = rowCount;
 								Application.DoEvents();
 							}
 							if (this.pri_Stop == 1)
@@ -1712,7 +1709,7 @@ namespace PeldaRia
 				catch (Exception ex)
 				{
 					My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.DspGridDb-2", "", MessageBoxIcon.Hand);
-					num = -1;
+					rowCount = -1;
 				}
 			}
 			finally
@@ -1721,7 +1718,7 @@ namespace PeldaRia
 				this.pBar.Visible = false;
 				this.lblBar.Visible = false;
 			}
-			return num;
+			return rowCount;
 		}
 		/// <summary>
 		/// XML overload; the string argument only selects it. allLine counts the physical lines of
@@ -1729,7 +1726,7 @@ namespace PeldaRia
 		/// </summary>
 		private int DspGridDb(string in_FileName, string[] in_sCol, DataTable in_dataTable, string in_Dummy)
 		{
-			int num = 0;
+			int rowCount = 0;
 			long allLine;
 			try
 			{
@@ -1750,25 +1747,25 @@ namespace PeldaRia
 					this.pBar.Minimum = 0;
 					this.pBar.Maximum = (int)allLine;
 					this.pBar.Value = 0;
-					int num3 = 0;
-					while (num3 < this.pri_xml.Rec.Length)
+					int i = 0;
+					while (i < this.pri_xml.Rec.Length)
 					{
 						DataRow dataRow = in_dataTable.NewRow();
 						dataRow[0] = true;
-						int num4 = 0;
-						while (num4 < this.pri_xml.Rec[num3].Data.Length)
+						int col = 0;
+						while (col < this.pri_xml.Rec[i].Data.Length)
 						{
 							// Values are placed by position. A record with more values than header
 							// columns throws, and the read returns -1.
-							dataRow[num4 + 1] = this.pri_xml.Rec[num3].Data[num4];
-							num4++;
+							dataRow[col + 1] = this.pri_xml.Rec[i].Data[col];
+							col++;
 						}
 						in_dataTable.Rows.Add(dataRow);
-						num++;
-						if (num % 5 == 0)
+						rowCount++;
+						if (rowCount % 5 == 0)
 						{
-							this.lblBar.Text = num.ToString() + "/" + allLine.ToString();
-							this.pBar.Value = num;
+							this.lblBar.Text = rowCount.ToString() + "/" + allLine.ToString();
+							this.pBar.Value = rowCount;
 							Application.DoEvents();
 						}
 						if (this.pri_Stop == 1)
@@ -1776,13 +1773,13 @@ namespace PeldaRia
 							this.pri_Stop = 0;
 							return 0;
 						}
-						num3++;
+						i++;
 					}
 				}
 				catch (Exception ex)
 				{
 					My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.DspGridDb-3", "", MessageBoxIcon.Hand);
-					num = -1;
+					rowCount = -1;
 				}
 			}
 			finally
@@ -1791,12 +1788,12 @@ namespace PeldaRia
 				this.pBar.Visible = false;
 				this.lblBar.Visible = false;
 			}
-			return num;
+			return rowCount;
 		}
 		private int SetSetDataKojin(out string[] in_sColName)
 		{
 			int result = 0;
-			int num;
+			int changed;
 			// Placeholder only; each GetColName overload replaces it.
 			in_sColName = new string[256];
 			try
@@ -1834,155 +1831,155 @@ namespace PeldaRia
 					int dummy = -1;
 					this.GetColName(this.pri_ExcelFile, out in_sColName, dummy);
 				}
-				string[] array;
-				string[] array2;
-				string[] array3;
-				this.GetDataCnt(in_sColName, out array, out array2, out array3);
-				num = 0;
-				int num2;
+				string[] dataNames;
+				string[] imageNames;
+				string[] barcodeNames;
+				this.GetDataCnt(in_sColName, out dataNames, out imageNames, out barcodeNames);
+				changed = 0;
+				int i;
 				// Existing settings are kept only when the new names match the current ones in
 				// both count and order. Any difference replaces every entry with defaults.
-				if (array.Length == My.MyClass.objSetDataKojin.Length)
+				if (dataNames.Length == My.MyClass.objSetDataKojin.Length)
 				{
-					num2 = 0;
-					while (num2 < My.MyClass.objSetDataKojin.Length)
+					i = 0;
+					while (i < My.MyClass.objSetDataKojin.Length)
 					{
-						if (array[num2].Trim() != My.MyClass.objSetDataKojin[num2].str.Trim())
+						if (dataNames[i].Trim() != My.MyClass.objSetDataKojin[i].str.Trim())
 						{
-							num = 1;
+							changed = 1;
 							break;
 						}
-						num2++;
+						i++;
 					}
 				}
 				else
 				{
-					num = 1;
+					changed = 1;
 				}
-				if (num == 1)
+				if (changed == 1)
 				{
-					if (array.Length == 0)
+					if (dataNames.Length == 0)
 					{
 						this.pri_DelFile |= 1;
 					}
-					this.pri_objSetDataKojin = new My.setData[array.Length];
-					num2 = 0;
-					while (num2 < array.Length)
+					this.pri_objSetDataKojin = new My.setData[dataNames.Length];
+					i = 0;
+					while (i < dataNames.Length)
 					{
-						this.pri_objSetDataKojin[num2] = new My.setData();
-						this.pri_objSetDataKojin[num2].str = array[num2].Trim();
-						this.pri_objSetDataKojin[num2].kata = "MEMO";
-						num2++;
+						this.pri_objSetDataKojin[i] = new My.setData();
+						this.pri_objSetDataKojin[i].str = dataNames[i].Trim();
+						this.pri_objSetDataKojin[i].kata = "MEMO";
+						i++;
 					}
 				}
 				else
 				{
 					this.pri_objSetDataKojin = new My.setData[My.MyClass.objSetDataKojin.Length];
-					num2 = 0;
-					while (num2 < My.MyClass.objSetDataKojin.Length)
+					i = 0;
+					while (i < My.MyClass.objSetDataKojin.Length)
 					{
-						this.pri_objSetDataKojin[num2] = new My.setData();
-						this.pri_objSetDataKojin[num2] = My.MyClass.objSetDataKojin[num2];
-						num2++;
+						this.pri_objSetDataKojin[i] = new My.setData();
+						this.pri_objSetDataKojin[i] = My.MyClass.objSetDataKojin[i];
+						i++;
 					}
 				}
-				num = 0;
-				if (array2.Length == My.MyClass.objSetImageKojin.Length)
+				changed = 0;
+				if (imageNames.Length == My.MyClass.objSetImageKojin.Length)
 				{
-					num2 = 0;
-					while (num2 < My.MyClass.objSetImageKojin.Length)
+					i = 0;
+					while (i < My.MyClass.objSetImageKojin.Length)
 					{
 						// Image headers carry the three-character "%Ig" prefix, which is dropped
 						// before comparing with the stored names.
-						if (array2[num2].Substring(3).Trim() != My.MyClass.objSetImageKojin[num2].str.Trim())
+						if (imageNames[i].Substring(3).Trim() != My.MyClass.objSetImageKojin[i].str.Trim())
 						{
-							num = 1;
+							changed = 1;
 							break;
 						}
-						num2++;
+						i++;
 					}
 				}
 				else
 				{
-					num = 1;
+					changed = 1;
 				}
-				if (num == 1)
+				if (changed == 1)
 				{
-					if (array2.Length == 0)
+					if (imageNames.Length == 0)
 					{
 						this.pri_DelFile |= 2;
 					}
-					this.pri_objSetImageKojin = new My.setImage[array2.Length];
-					num2 = 0;
-					while (num2 < array2.Length)
+					this.pri_objSetImageKojin = new My.setImage[imageNames.Length];
+					i = 0;
+					while (i < imageNames.Length)
 					{
-						this.pri_objSetImageKojin[num2] = new My.setImage();
-						this.pri_objSetImageKojin[num2].str = array2[num2].Substring(3).Trim();
-						num2++;
+						this.pri_objSetImageKojin[i] = new My.setImage();
+						this.pri_objSetImageKojin[i].str = imageNames[i].Substring(3).Trim();
+						i++;
 					}
 				}
 				else
 				{
 					this.pri_objSetImageKojin = new My.setImage[My.MyClass.objSetImageKojin.Length];
-					num2 = 0;
-					while (num2 < My.MyClass.objSetImageKojin.Length)
+					i = 0;
+					while (i < My.MyClass.objSetImageKojin.Length)
 					{
-						this.pri_objSetImageKojin[num2] = new My.setImage();
-						this.pri_objSetImageKojin[num2] = My.MyClass.objSetImageKojin[num2];
-						num2++;
+						this.pri_objSetImageKojin[i] = new My.setImage();
+						this.pri_objSetImageKojin[i] = My.MyClass.objSetImageKojin[i];
+						i++;
 					}
 				}
-				num = 0;
-				if (array3.Length == My.MyClass.objSetBarcodeKojin.Length)
+				changed = 0;
+				if (barcodeNames.Length == My.MyClass.objSetBarcodeKojin.Length)
 				{
-					num2 = 0;
-					while (num2 < My.MyClass.objSetBarcodeKojin.Length)
+					i = 0;
+					while (i < My.MyClass.objSetBarcodeKojin.Length)
 					{
 						// Barcode headers are "%Bc", then a two-digit kind, then the name. For
 						// example, "%Bc03CODE" gives kind 3 and name "CODE". A kind that is not a
 						// number throws, and the method returns -1.
-						if (array3[num2].Substring(5).Trim() != My.MyClass.objSetBarcodeKojin[num2].str.Trim())
+						if (barcodeNames[i].Substring(5).Trim() != My.MyClass.objSetBarcodeKojin[i].str.Trim())
 						{
-							num = 1;
+							changed = 1;
 							break;
 						}
-						if (Convert.ToInt32(array3[num2].Substring(3, 2).Trim()) != My.MyClass.objSetBarcodeKojin[num2].Kind)
+						if (Convert.ToInt32(barcodeNames[i].Substring(3, 2).Trim()) != My.MyClass.objSetBarcodeKojin[i].Kind)
 						{
-							num = 1;
+							changed = 1;
 							break;
 						}
-						num2++;
+						i++;
 					}
 				}
 				else
 				{
-					num = 1;
+					changed = 1;
 				}
-				if (num == 1)
+				if (changed == 1)
 				{
-					if (array3.Length == 0)
+					if (barcodeNames.Length == 0)
 					{
 						this.pri_DelFile |= 4;
 					}
-					this.pri_objSetBarcodeKojin = new My.setBarcode[array3.Length];
-					num2 = 0;
-					while (num2 < array3.Length)
+					this.pri_objSetBarcodeKojin = new My.setBarcode[barcodeNames.Length];
+					i = 0;
+					while (i < barcodeNames.Length)
 					{
-						this.pri_objSetBarcodeKojin[num2] = new My.setBarcode();
-						this.pri_objSetBarcodeKojin[num2].str = array3[num2].Substring(5).Trim();
-						this.pri_objSetBarcodeKojin[num2].Kind = Convert.ToInt32(array3[num2].Substring(3, 2));
-						num2++;
+						this.pri_objSetBarcodeKojin[i] = new My.setBarcode();
+						this.pri_objSetBarcodeKojin[i].str = barcodeNames[i].Substring(5).Trim();
+						this.pri_objSetBarcodeKojin[i].Kind = Convert.ToInt32(barcodeNames[i].Substring(3, 2));
+						i++;
 					}
 				}
 				else
 				{
 					this.pri_objSetBarcodeKojin = new My.setBarcode[My.MyClass.objSetBarcodeKojin.Length];
-					num2 = 0;
-					while (num2 < My.MyClass.objSetBarcodeKojin.Length)
+					i = 0;
+					while (i < My.MyClass.objSetBarcodeKojin.Length)
 					{
-						this.pri_objSetBarcodeKojin[num2] = new My.setBarcode();
-						this.pri_objSetBarcodeKojin[num2] = My.MyClass.objSetBarcodeKojin[num2];
-						num2++;
+						this.pri_objSetBarcodeKojin[i] = new My.setBarcode();
+						this.pri_objSetBarcodeKojin[i] = My.MyClass.objSetBarcodeKojin[i];
+						i++;
 					}
 				}
 			}
@@ -1995,52 +1992,52 @@ namespace PeldaRia
 		}
 		private void GetDataCnt(string[] in_sColName, out string[] in_sData, out string[] in_sImage, out string[] in_sBarcode)
 		{
-			int num = 0;
-			int num2;
-			int num3;
-			int num4 = 0;
-			int num5 = 0;
+			int barcodeCount = 0;
+			int i;
+			int dataIndex;
+			int dataCount = 0;
+			int imageCount = 0;
 			try
 			{
-				num2 = 0;
+				i = 0;
 				// The classification here must stay identical to the second pass below, which
 				// fills the arrays sized here. A name starting with "%Ig" is an image. A name
 				// starting with "%Bc" counts as a barcode only when it has at least five
 				// characters, so "%Bc1" is a data column. Within each category, order follows the
 				// header order.
-				while (num2 < in_sColName.Length)
+				while (i < in_sColName.Length)
 				{
-					if (in_sColName[num2].Length >= 3)
+					if (in_sColName[i].Length >= 3)
 					{
-						if (in_sColName[num2].Substring(0, 3) == "%Ig")
+						if (in_sColName[i].Substring(0, 3) == "%Ig")
 						{
-							num5++;
+							imageCount++;
 						}
-						else if (in_sColName[num2].Length >= 5)
+						else if (in_sColName[i].Length >= 5)
 						{
-							if (in_sColName[num2].Substring(0, 3) == "%Bc")
+							if (in_sColName[i].Substring(0, 3) == "%Bc")
 							{
-								num++;
+								barcodeCount++;
 							}
 							else
 							{
-								num4++;
+								dataCount++;
 							}
 						}
 						else
 						{
-							num4++;
+							dataCount++;
 						}
 					}
 					else
 					{
-						num4++;
+						dataCount++;
 					}
-					num2++;
+					i++;
 				}
-				in_sData = new string[num4];
-				in_sImage = new string[num5];
-				in_sBarcode = new string[num];
+				in_sData = new string[dataCount];
+				in_sImage = new string[imageCount];
+				in_sBarcode = new string[barcodeCount];
 			}
 			catch (Exception ex)
 			{
@@ -2052,39 +2049,39 @@ namespace PeldaRia
 			}
 			// This second pass runs outside the try, so it relies on the first pass having sized
 			// every array.
-			num3 = 0;
-			num5 = 0;
-			num = 0;
-			num2 = 0;
-			while (num2 < in_sColName.Length)
+			dataIndex = 0;
+			imageCount = 0;
+			barcodeCount = 0;
+			i = 0;
+			while (i < in_sColName.Length)
 			{
-				if (in_sColName[num2].Length >= 3)
+				if (in_sColName[i].Length >= 3)
 				{
-					if (in_sColName[num2].Substring(0, 3) == "%Ig")
+					if (in_sColName[i].Substring(0, 3) == "%Ig")
 					{
-						in_sImage[num5++] = in_sColName[num2];
+						in_sImage[imageCount++] = in_sColName[i];
 					}
-					else if (in_sColName[num2].Length >= 5)
+					else if (in_sColName[i].Length >= 5)
 					{
-						if (in_sColName[num2].Substring(0, 3) == "%Bc")
+						if (in_sColName[i].Substring(0, 3) == "%Bc")
 						{
-							in_sBarcode[num++] = in_sColName[num2];
+							in_sBarcode[barcodeCount++] = in_sColName[i];
 						}
 						else
 						{
-							in_sData[num3++] = in_sColName[num2];
+							in_sData[dataIndex++] = in_sColName[i];
 						}
 					}
 					else
 					{
-						in_sData[num3++] = in_sColName[num2];
+						in_sData[dataIndex++] = in_sColName[i];
 					}
 				}
 				else
 				{
-					in_sData[num3++] = in_sColName[num2];
+					in_sData[dataIndex++] = in_sColName[i];
 				}
-				num2++;
+				i++;
 			}
 		}
 		/// <summary>
@@ -2093,38 +2090,38 @@ namespace PeldaRia
 		/// </summary>
 		private int GetColName(out string[] in_sColName)
 		{
-			int num = 0;
+			int result = 0;
 			in_sColName = new string[256];
 			try
 			{
-				int num2 = 0;
-				while (num2 < 255)
+				int col = 0;
+				while (col < 255)
 				{
-					if (this.pri_myExcel.RangeRead(1, num2 + 1) == "")
+					if (this.pri_myExcel.RangeRead(1, col + 1) == "")
 					{
 						break;
 					}
-					num2++;
+					col++;
 				}
-				in_sColName = new string[num2];
-				num2 = 0;
-				while (num2 < 255)
+				in_sColName = new string[col];
+				col = 0;
+				while (col < 255)
 				{
-					string text = this.pri_myExcel.RangeRead(1, num2 + 1);
-					if (text == "")
+					string cellText = this.pri_myExcel.RangeRead(1, col + 1);
+					if (cellText == "")
 					{
 						break;
 					}
-					in_sColName[num2] = text;
-					num2++;
+					in_sColName[col] = cellText;
+					col++;
 				}
 			}
 			catch (Exception ex)
 			{
 				My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.GetColName-0", "", MessageBoxIcon.Hand);
-				num = -1;
+				result = -1;
 			}
-			return num;
+			return result;
 		}
 		/// <summary>
 		/// Only the first record is read. An empty file leaves the 256-slot placeholder of nulls in
@@ -2132,7 +2129,7 @@ namespace PeldaRia
 		/// </summary>
 		private int GetColName(string in_FileName, out string[] in_sColName)
 		{
-			int num = 0;
+			int result = 0;
 			in_sColName = new string[256];
 			try
 			{
@@ -2147,18 +2144,18 @@ namespace PeldaRia
 				textFieldParser.TrimWhiteSpace = true;
 				while (!textFieldParser.EndOfData)
 				{
-					string[] array = textFieldParser.ReadFields();
-					in_sColName = new string[array.Length];
-					int num2 = 0;
-					while (num2 < array.Length)
+					string[] fields = textFieldParser.ReadFields();
+					in_sColName = new string[fields.Length];
+					int i = 0;
+					while (i < fields.Length)
 					{
-						in_sColName[num2] = array[num2];
+						in_sColName[i] = fields[i];
 						// At most 256 fields are copied; any later slots stay null.
-						if (num2 == 255)
+						if (i == 255)
 						{
 							break;
 						}
-						num2++;
+						i++;
 					}
 					break;
 				}
@@ -2169,9 +2166,9 @@ namespace PeldaRia
 			catch (Exception ex)
 			{
 				My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.GetColName-1", "", MessageBoxIcon.Hand);
-				num = -1;
+				result = -1;
 			}
-			return num;
+			return result;
 		}
 		private void GetColName(out string[] in_sColName, int in_Dummy)
 		{
@@ -2226,48 +2223,48 @@ namespace PeldaRia
 		}
 		private int SetCellName(out string[] in_sCellName)
 		{
-			int num = 0;
+			int result = 0;
 			in_sCellName = new string[256];
 			try
 			{
-				char c = 'A';
-				int num2 = 0;
-				while (num2 < 256)
+				char prefix = 'A';
+				int cellIndex = 0;
+				while (cellIndex < 256)
 				{
-					char c2 = 'A';
+					char letter = 'A';
 					for (int i = 0; i < 26; i++)
 					{
-						if (num2 < 26)
+						if (cellIndex < 26)
 						{
-							string text = new string(c2, 1);
-							in_sCellName[num2] = text;
+							string cellName = new string(letter, 1);
+							in_sCellName[cellIndex] = cellName;
 						}
 						else
 						{
-							string text = new string(c, 1);
-							string text2 = new string(c2, 1);
-							text += text2;
-							in_sCellName[num2] = text;
+							string cellName = new string(prefix, 1);
+							string letterText = new string(letter, 1);
+							cellName += letterText;
+							in_sCellName[cellIndex] = cellName;
 						}
-						c2++;
-						num2++;
-						if (num2 == 256)
+						letter++;
+						cellIndex++;
+						if (cellIndex == 256)
 						{
 							break;
 						}
 					}
-					if (num2 >= 52)
+					if (cellIndex >= 52)
 					{
-						c++;
+						prefix++;
 					}
 				}
 			}
 			catch (Exception ex)
 			{
 				My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.GetColName-3", "", MessageBoxIcon.Hand);
-				num = -1;
+				result = -1;
 			}
-			return num;
+			return result;
 		}
 		/// <summary>
 		/// Rebuilds the DataSet, table and grid style from scratch. Column 0 is the bool "C",
@@ -2280,7 +2277,7 @@ namespace PeldaRia
 			int result;
 			try
 			{
-				int result2 = 0;
+				int rowCount = 0;
 				if (this.pri_dataSet != null)
 				{
 					this.pri_dataTable.Rows.Clear();
@@ -2295,99 +2292,99 @@ namespace PeldaRia
 				}
 				this.pri_dataSet = new DataSet("テーブル群");
 				this.pri_dataTable = this.pri_dataSet.Tables.Add("候補者");
-				DataColumn[] array = new DataColumn[in_sCol.Length + 1];
-				int num = 0;
-				while (num < in_sCol.Length + 1)
+				DataColumn[] columns = new DataColumn[in_sCol.Length + 1];
+				int col = 0;
+				while (col < in_sCol.Length + 1)
 				{
-					if (num == 0)
+					if (col == 0)
 					{
-						array[0] = this.pri_dataTable.Columns.Add("C", typeof(bool));
+						columns[0] = this.pri_dataTable.Columns.Add("C", typeof(bool));
 					}
 					else
 					{
-						array[num] = this.pri_dataTable.Columns.Add(in_sCol[num - 1]);
+						columns[col] = this.pri_dataTable.Columns.Add(in_sCol[col - 1]);
 					}
-					num++;
+					col++;
 				}
 				this.pri_dgTableStyle = new DataGridTableStyle();
 				this.pri_dgTableStyle.MappingName = this.pri_dataTable.TableName;
 				this.dataGrid.TableStyles.Add(this.pri_dgTableStyle);
-				ArrayList arrayList = new ArrayList();
-				num = 0;
-				while (num < in_sCol.Length + 1)
+				ArrayList columnStyles = new ArrayList();
+				col = 0;
+				while (col < in_sCol.Length + 1)
 				{
-					if (num == 0)
+					if (col == 0)
 					{
-						arrayList.Add(new DataGridBoolColumn());
+						columnStyles.Add(new DataGridBoolColumn());
 					}
 					else
 					{
-						arrayList.Add(new DataGridTextBoxColumn());
+						columnStyles.Add(new DataGridTextBoxColumn());
 					}
-					num++;
+					col++;
 				}
-				num = 0;
-				while (num < in_sCol.Length + 1)
+				col = 0;
+				while (col < in_sCol.Length + 1)
 				{
-					if (num == 0)
+					if (col == 0)
 					{
-						DataGridBoolColumn dataGridBoolColumn = (DataGridBoolColumn)arrayList[0];
-						dataGridBoolColumn.MappingName = array[0].ColumnName;
+						DataGridBoolColumn dataGridBoolColumn = (DataGridBoolColumn)columnStyles[0];
+						dataGridBoolColumn.MappingName = columns[0].ColumnName;
 						dataGridBoolColumn.AllowNull = false;
-						dataGridBoolColumn.HeaderText = array[num].ColumnName;
+						dataGridBoolColumn.HeaderText = columns[col].ColumnName;
 					}
 					else
 					{
-						DataGridTextBoxColumn dataGridTextBoxColumn = (DataGridTextBoxColumn)arrayList[num];
-						dataGridTextBoxColumn.MappingName = array[num].ColumnName;
-						dataGridTextBoxColumn.HeaderText = array[num].ColumnName;
+						DataGridTextBoxColumn dataGridTextBoxColumn = (DataGridTextBoxColumn)columnStyles[col];
+						dataGridTextBoxColumn.MappingName = columns[col].ColumnName;
+						dataGridTextBoxColumn.HeaderText = columns[col].ColumnName;
 					}
-					num++;
+					col++;
 				}
-				num = 0;
-				while (num < in_sCol.Length + 1)
+				col = 0;
+				while (col < in_sCol.Length + 1)
 				{
-					if (num == 0)
+					if (col == 0)
 					{
-						this.pri_dgTableStyle.GridColumnStyles.Add((DataGridBoolColumn)arrayList[0]);
+						this.pri_dgTableStyle.GridColumnStyles.Add((DataGridBoolColumn)columnStyles[0]);
 						this.pri_dgTableStyle.GridColumnStyles[0].Width = 20;
 					}
 					else
 					{
-						this.pri_dgTableStyle.GridColumnStyles.Add((DataGridTextBoxColumn)arrayList[num]);
+						this.pri_dgTableStyle.GridColumnStyles.Add((DataGridTextBoxColumn)columnStyles[col]);
 						// The style is looked up by column name, which relies on names being
 						// unique.
-						DataGridTextBoxColumn dataGridTextBoxColumn = (DataGridTextBoxColumn)this.pri_dgTableStyle.GridColumnStyles[in_sCol[num - 1]];
+						DataGridTextBoxColumn dataGridTextBoxColumn = (DataGridTextBoxColumn)this.pri_dgTableStyle.GridColumnStyles[in_sCol[col - 1]];
 						dataGridTextBoxColumn.NullText = "";
 					}
-					num++;
+					col++;
 				}
 				if (this.pri_FileKind == 1)
 				{
-					if ((result2 = this.DspGridDb(this.pri_ExcelFile, in_sCol, this.pri_dataTable)) != -1)
+					if ((rowCount = this.DspGridDb(this.pri_ExcelFile, in_sCol, this.pri_dataTable)) != -1)
 					{
 						this.dataGrid.SetDataBinding(this.pri_dataSet, this.pri_dataTable.TableName);
 					}
 				}
 				else if (this.pri_FileKind == 2)
 				{
-					if ((result2 = this.DspGridDb(this.pri_ExcelFile, in_sCol, this.pri_dataTable, -1)) != -1)
+					if ((rowCount = this.DspGridDb(this.pri_ExcelFile, in_sCol, this.pri_dataTable, -1)) != -1)
 					{
 						this.dataGrid.SetDataBinding(this.pri_dataSet, this.pri_dataTable.TableName);
 					}
 				}
 				else if (this.pri_FileKind == 3)
 				{
-					if ((result2 = this.DspGridDb(this.pri_ExcelFile, in_sCol, this.pri_dataTable, "")) != -1)
+					if ((rowCount = this.DspGridDb(this.pri_ExcelFile, in_sCol, this.pri_dataTable, "")) != -1)
 					{
 						this.dataGrid.SetDataBinding(this.pri_dataSet, this.pri_dataTable.TableName);
 					}
 				}
-				else if (this.pri_FileKind == 0 && this.pri_myExcel != null && (result2 = this.DspGridDb(in_sCol, this.pri_dataTable)) != -1)
+				else if (this.pri_FileKind == 0 && this.pri_myExcel != null && (rowCount = this.DspGridDb(in_sCol, this.pri_dataTable)) != -1)
 				{
 					this.dataGrid.SetDataBinding(this.pri_dataSet, this.pri_dataTable.TableName);
 				}
-				result = result2;
+				result = rowCount;
 			}
 			catch (Exception ex)
 			{
@@ -2446,16 +2443,16 @@ namespace PeldaRia
 			{
 				using (StreamReader streamReader = new StreamReader(this.pri_ExcelFile, Encoding.GetEncoding("Shift_JIS")))
 				{
-					string text = "";
+					string firstLine = "";
 					if (streamReader.Peek() >= 0)
 					{
-						text = streamReader.ReadLine();
+						firstLine = streamReader.ReadLine();
 					}
 					Encoding encoding = Encoding.GetEncoding(932);
 					// The record size is the byte length of the first line in code page 932,
 					// without the line break. For example, three single-byte and two double-byte
 					// characters give 7.
-					byteCount = encoding.GetByteCount(text);
+					byteCount = encoding.GetByteCount(firstLine);
 					this.lblRecSize.Text = byteCount.ToString();
 				}
 				string[] rowParts = new string[3];
@@ -2520,14 +2517,14 @@ namespace PeldaRia
 				// replaced before the rows are parsed. A blank or non-numeric cell stops the loop,
 				// and the save below is not reached.
 				My.MyClass.FixLengthFile = new My.setFixLengthFile[this.dataGridView.Rows.Count - 1];
-				int num = 0;
-				while (num < My.MyClass.FixLengthFile.Length)
+				int i = 0;
+				while (i < My.MyClass.FixLengthFile.Length)
 				{
-					My.MyClass.FixLengthFile[num] = new My.setFixLengthFile();
-					My.MyClass.FixLengthFile[num].Start = Convert.ToInt16(this.dataGridView.Rows[num].Cells[0].Value.ToString().Trim());
-					My.MyClass.FixLengthFile[num].End = Convert.ToInt16(this.dataGridView.Rows[num].Cells[1].Value.ToString().Trim());
-					My.MyClass.FixLengthFile[num].ColName = this.dataGridView.Rows[num].Cells[2].Value.ToString().Trim();
-					num++;
+					My.MyClass.FixLengthFile[i] = new My.setFixLengthFile();
+					My.MyClass.FixLengthFile[i].Start = Convert.ToInt16(this.dataGridView.Rows[i].Cells[0].Value.ToString().Trim());
+					My.MyClass.FixLengthFile[i].End = Convert.ToInt16(this.dataGridView.Rows[i].Cells[1].Value.ToString().Trim());
+					My.MyClass.FixLengthFile[i].ColName = this.dataGridView.Rows[i].Cells[2].Value.ToString().Trim();
+					i++;
 				}
 				My.Serialize.MySerialize(My.MyClass.FixLengthFile, My.MyClass.MyProject.dataFile + "FixLengthFile.xml");
 			}
