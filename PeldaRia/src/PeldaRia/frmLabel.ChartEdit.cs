@@ -15,17 +15,17 @@ namespace PeldaRia
         /// <param name="e"></param>
         private void button2_Click(object sender, EventArgs e)
         {
-            frmChart pubfrmCharts = new frmChart();
+            frmChart chartForm = new frmChart();
 
             // These settings are made before CreateChildForm so the chart window reads them when
             // it opens.
-            pubfrmCharts.pub_iPat = 1;//1=强制重绘图片===========20240601
-            pubfrmCharts.pub_iIndex = 0;
+            chartForm.pub_iPat = 1;//1=强制重绘图片===========20240601
+            chartForm.pub_iIndex = 0;
 
             My.MyClass.objSetChart[0].Checked = true;//查看不重置图片的选项
             My.MyClass.LabelDrawTiming = 1;  //重绘中===============20240715
 
-            My.MyClass.CreateChildForm(pubfrmCharts, true, 0);
+            My.MyClass.CreateChildForm(chartForm, true, 0);
             // Redraws the label image after the chart window call returns.
             My.MyClass.FrmLabelObj.DrawBitmapImage();
         }
