@@ -249,17 +249,17 @@ namespace PeldaRia
 				this.radioAllRec.Enabled = false;
 				this.radioIf.Enabled = true;
 			}
-			int num = 0;
-			while (num < My.MyClass.objSetDataKojin.Length)
+			int i = 0;
+			while (i < My.MyClass.objSetDataKojin.Length)
 			{
-				this.listKojin.Items.Add(My.MyClass.objSetDataKojin[num].str);
-				num++;
+				this.listKojin.Items.Add(My.MyClass.objSetDataKojin[i].str);
+				i++;
 			}
-			num = 0;
-			while (num < My.MyClass.objSetDataKotei.Length)
+			i = 0;
+			while (i < My.MyClass.objSetDataKotei.Length)
 			{
-				this.listKotei.Items.Add(My.MyClass.objSetDataKotei[num].str);
-				num++;
+				this.listKotei.Items.Add(My.MyClass.objSetDataKotei[i].str);
+				i++;
 			}
 		}
 
@@ -359,17 +359,17 @@ namespace PeldaRia
 			}
 			if (button.Text == "÷" || button.Text == "×" || button.Text == "-" || button.Text == "+" || button.Text == "(" || button.Text == ")")
 			{
-				string text;
+				string lastChar;
 				// An empty expression is treated as if it ended in "÷". A formula may therefore
 				// open with "(" or an operand, but not with an operator or ")". There is no unary
 				// minus.
 				if (this.txtExpression.Text.Length == 0)
 				{
-					text = "÷";
+					lastChar = "÷";
 				}
 				else
 				{
-					text = this.txtExpression.Text.Substring(this.txtExpression.Text.Length - 1, 1);
+					lastChar = this.txtExpression.Text.Substring(this.txtExpression.Text.Length - 1, 1);
 				}
 				switch (button.Text)
 				{
@@ -378,7 +378,7 @@ namespace PeldaRia
 				case "-":
 				case "+":
 				case ")":
-					if (text == "÷" || text == "×" || text == "-" || text == "+" || text == "(")
+					if (lastChar == "÷" || lastChar == "×" || lastChar == "-" || lastChar == "+" || lastChar == "(")
 					{
 						return;
 					}
@@ -393,7 +393,7 @@ namespace PeldaRia
 				// "(" is accepted only at the start or after an operator or another "(". A
 				// function token ends in ")", so "(" cannot follow it directly.
 				case "(":
-					if (text != "÷" && text != "×" && text != "-" && text != "+" && text != "(")
+					if (lastChar != "÷" && lastChar != "×" && lastChar != "-" && lastChar != "+" && lastChar != "(")
 					{
 						return;
 					}
@@ -432,27 +432,27 @@ namespace PeldaRia
 				return;
 			}
 			int i = 0;
-			int num = 0;
-			int num2 = 0;
+			int leftCount = 0;
+			int rightCount = 0;
 			while (i < this.CalcData.OpeAnal.Length)
 			{
 				if (this.CalcData.OpeAnal[i].OpeKind == OperatorKind.LPar)
 				{
-					num++;
+					leftCount++;
 				}
 				else if (this.CalcData.OpeAnal[i].OpeKind == OperatorKind.RPar)
 				{
-					num2++;
+					rightCount++;
 				}
 				i++;
 			}
-			if (num != num2)
+			if (leftCount != rightCount)
 			{
 				My.MyClass.ExceptionMessageBox(0, "()の数を確認して下さい", "frmCalc.btnEnt_Click", "", MessageBoxIcon.Hand);
 				return;
 			}
-			double num3;
-			if (frmCalc.CalculationMutex(this.CalcData, out num3) == -1)
+			double answer;
+			if (frmCalc.CalculationMutex(this.CalcData, out answer) == -1)
 			{
 				My.MyClass.ExceptionMessageBox(0, "計算式の見直しをして下さい", "frmCalc.btnEnt_Click", "", MessageBoxIcon.Hand);
 				return;
@@ -475,8 +475,8 @@ namespace PeldaRia
 			{
 				return;
 			}
-			double num;
-			if (double.TryParse(this.txtNum.Text, out num))
+			double number;
+			if (double.TryParse(this.txtNum.Text, out number))
 			{
 				if (this.NumAndDataCheck())
 				{
@@ -667,25 +667,25 @@ namespace PeldaRia
 			}
 			if (this.NumAndDataCheck())
 			{
-				string text;
+				string token;
 				int index;
 				int objKind;
 				if (this.listKojin.SelectedIndex != -1)
 				{
-					text = this.listKojin.Items[this.listKojin.SelectedIndex].ToString();
+					token = this.listKojin.Items[this.listKojin.SelectedIndex].ToString();
 					index = this.listKojin.SelectedIndex;
 					objKind = 0;
 				}
 				else
 				{
-					text = this.listKotei.Items[this.listKotei.SelectedIndex].ToString();
+					token = this.listKotei.Items[this.listKotei.SelectedIndex].ToString();
 					index = this.listKotei.SelectedIndex;
 					objKind = 1;
 				}
 				// The hidden listFuncTmp holds the keywords at the same positions as the captions
 				// in listFunc. Example: "SUM([Price])".
-				text = this.listFuncTmp.Items[this.listFunc.SelectedIndex].ToString() + "(" + "[" + text + "]" + ")";
-				this.SetOperatorAnaly(text, OperatorKind.Func, this.txtExpression.Text.Length, text.Length, objKind, index, this.listFuncTmp.Items[this.listFunc.SelectedIndex].ToString());
+				token = this.listFuncTmp.Items[this.listFunc.SelectedIndex].ToString() + "(" + "[" + token + "]" + ")";
+				this.SetOperatorAnaly(token, OperatorKind.Func, this.txtExpression.Text.Length, token.Length, objKind, index, this.listFuncTmp.Items[this.listFunc.SelectedIndex].ToString());
 				this.txtExpression.Text += this.CalcData.OpeAnal[this.CalcData.OpeAnal.Length - 1].Operator;
 			}
 		}
@@ -793,31 +793,31 @@ namespace PeldaRia
 		private int CalcLPar()
 		{
 			int i = 0;
-			int num = 0;
+			int count = 0;
 			while (i < this.CalcData.OpeAnal.Length)
 			{
 				if (this.CalcData.OpeAnal[i].OpeKind == OperatorKind.LPar)
 				{
-					num++;
+					count++;
 				}
 				i++;
 			}
-			return num;
+			return count;
 		}
 
 		private int CalcRPar()
 		{
 			int i = 0;
-			int num = 0;
+			int count = 0;
 			while (i < this.CalcData.OpeAnal.Length)
 			{
 				if (this.CalcData.OpeAnal[i].OpeKind == OperatorKind.RPar)
 				{
-					num++;
+					count++;
 				}
 				i++;
 			}
-			return num;
+			return count;
 		}
 
 		/// <summary>
@@ -826,16 +826,16 @@ namespace PeldaRia
 		/// </summary>
 		private bool NumAndDataCheck()
 		{
-			string text;
+			string lastChar;
 			if (this.txtExpression.Text.Length == 0)
 			{
-				text = "÷";
+				lastChar = "÷";
 			}
 			else
 			{
-				text = this.txtExpression.Text.Substring(this.txtExpression.Text.Length - 1, 1);
+				lastChar = this.txtExpression.Text.Substring(this.txtExpression.Text.Length - 1, 1);
 			}
-			return text == "÷" || text == "×" || text == "-" || text == "+" || text == "(";
+			return lastChar == "÷" || lastChar == "×" || lastChar == "-" || lastChar == "+" || lastChar == "(";
 		}
 
 		/// <summary>
@@ -899,32 +899,32 @@ namespace PeldaRia
 		/// This reduces the token list in rounds of multiply/divide, then add/subtract, then
 		/// parenthesis removal, until one operand is left. A round that does not shrink the list
 		/// means the formula cannot be reduced, and -1 is returned. The first round can never fail
-		/// that test because num starts at -1.
+		/// that test because prevLength starts at -1.
 		/// </summary>
 		private static int CalcMain(ref double in_ans)
 		{
-			int num = -1;
-			int num2;
+			int prevLength = -1;
+			int status;
 			while (true)
 			{
 				// Each reduction pass only marks entries; OpeAnalCompact compacts them out. It
 				// must run before the next pass, because the passes find neighbours by array
 				// position.
-				num2 = frmCalc.MulDiv();
-				if (num2 == 1)
+				status = frmCalc.MulDiv();
+				if (status == 1)
 				{
 					frmCalc.OpeAnalCompact();
 				}
-				if (num2 == -1)
+				if (status == -1)
 				{
 					return -1;
 				}
-				num2 = frmCalc.AddSub();
-				if (num2 == 1)
+				status = frmCalc.AddSub();
+				if (status == 1)
 				{
 					frmCalc.OpeAnalCompact();
 				}
-				if (num2 == -1)
+				if (status == -1)
 				{
 					return -1;
 				}
@@ -936,11 +936,11 @@ namespace PeldaRia
 				{
 					break;
 				}
-				if (num == frmCalc.OpeAnal.Length)
+				if (prevLength == frmCalc.OpeAnal.Length)
 				{
 					return -1;
 				}
-				num = frmCalc.OpeAnal.Length;
+				prevLength = frmCalc.OpeAnal.Length;
 			}
 			// The single remaining operand holds the value. It is rounded with the label's
 			// DecimalLength and Method, which are 0, 1 or 2 to match radioRound, radioOn and
@@ -957,37 +957,37 @@ namespace PeldaRia
 		/// </summary>
 		private static int DeleteKakkoMain()
 		{
-			int num = -1;
+			int prevCount = -1;
 			while (true)
 			{
-				int num2 = frmCalc.DeleteKakko();
-				if (num2 == 1)
+				int status = frmCalc.DeleteKakko();
+				if (status == 1)
 				{
 					frmCalc.OpeAnalCompact();
 				}
-				if (num2 == -1)
+				if (status == -1)
 				{
 					return -1;
 				}
 				int i = 0;
-				int num3 = 0;
+				int parenCount = 0;
 				while (i < frmCalc.OpeAnal.Length)
 				{
 					if (frmCalc.OpeAnal[i].OpeKind == OperatorKind.LPar || frmCalc.OpeAnal[i].OpeKind == OperatorKind.RPar)
 					{
-						num3++;
+						parenCount++;
 					}
 					i++;
 				}
-				if (num3 == 0)
+				if (parenCount == 0)
 				{
 					return 0;
 				}
-				if (num == num3)
+				if (prevCount == parenCount)
 				{
 					return 0;
 				}
-				num = num3;
+				prevCount = parenCount;
 			}
 		}
 
@@ -1226,28 +1226,28 @@ namespace PeldaRia
 			try
 			{
 				int i = 0;
-				int num = 0;
+				int count = 0;
 				while (i < frmCalc.OpeAnal.Length)
 				{
 					if (frmCalc.OpeAnal[i].Checked)
 					{
-						num++;
+						count++;
 					}
 					i++;
 				}
-				frmCalc.OperatorAnaly[] array = new frmCalc.OperatorAnaly[num];
+				frmCalc.OperatorAnaly[] compacted = new frmCalc.OperatorAnaly[count];
 				i = 0;
-				num = 0;
+				count = 0;
 				while (i < frmCalc.OpeAnal.Length)
 				{
 					if (frmCalc.OpeAnal[i].Checked)
 					{
-						array[num] = frmCalc.OpeAnal[i];
-						num++;
+						compacted[count] = frmCalc.OpeAnal[i];
+						count++;
 					}
 					i++;
 				}
-				frmCalc.OpeAnal = array;
+				frmCalc.OpeAnal = compacted;
 			}
 			catch
 			{
@@ -1334,18 +1334,18 @@ namespace PeldaRia
 					else
 					{
 						int i = 0;
-						int num = 0;
+						int ifFound = 0;
 						while (i < this.CalcData.ConStr.Length)
 						{
 							if (this.CalcData.ConStr[i].If == 0)
 							{
-								num = 1;
+								ifFound = 1;
 							}
 							else
 							{
 								if (this.CalcData.ConStr[i].If == 1)
 								{
-									if (num == 0)
+									if (ifFound == 0)
 									{
 										My.MyClass.ExceptionMessageBox(0, "\"if\"文が有りません", "frmCalc.btnIfSet_Click", "", MessageBoxIcon.Hand);
 										return;
@@ -1353,7 +1353,7 @@ namespace PeldaRia
 								}
 								else if (this.CalcData.ConStr[i].If == 2)
 								{
-									if (num == 0)
+									if (ifFound == 0)
 									{
 										My.MyClass.ExceptionMessageBox(0, "\"if\"文が有りません", "frmCalc.btnIfSet_Click", "", MessageBoxIcon.Hand);
 										return;
@@ -1367,28 +1367,28 @@ namespace PeldaRia
 							}
 							i++;
 						}
-						int num2 = 0;
-						int num3 = 0;
+						int ifCount = 0;
+						int elseCount = 0;
 						for (i = 0; i < this.CalcData.ConStr.Length; i++)
 						{
 							if (this.CalcData.ConStr[i].If == 0)
 							{
-								num2++;
+								ifCount++;
 							}
 							else if (this.CalcData.ConStr[i].If == 2)
 							{
-								num3++;
+								elseCount++;
 							}
 						}
-						if (num2 > 1)
+						if (ifCount > 1)
 						{
 							My.MyClass.ExceptionMessageBox(0, "\"if\"文は1度しか使えません", "frmCalc.btnIfSet_Click", "", MessageBoxIcon.Hand);
 						}
-						else if (num2 == 0)
+						else if (ifCount == 0)
 						{
 							My.MyClass.ExceptionMessageBox(0, "\"if\"文は1度は必要です", "frmCalc.btnIfSet_Click", "", MessageBoxIcon.Hand);
 						}
-						else if (num3 > 1)
+						else if (elseCount > 1)
 						{
 							My.MyClass.ExceptionMessageBox(0, "\"else\"文は1度しか使えません", "frmCalc.btnIfSet_Click", "", MessageBoxIcon.Hand);
 						}
@@ -1544,14 +1544,14 @@ namespace PeldaRia
 							// a double. Signs 0 (＝) and 5 (！) also accept text.
 							if (this.cmbSign.SelectedIndex == 1 || this.cmbSign.SelectedIndex == 2 || this.cmbSign.SelectedIndex == 3 || this.cmbSign.SelectedIndex == 4)
 							{
-								double num;
-								if (!double.TryParse(this.txtData.Text.Trim(), out num))
+								double number;
+								if (!double.TryParse(this.txtData.Text.Trim(), out number))
 								{
 									My.MyClass.ExceptionMessageBox(0, "比較ﾃﾞｰﾀは数値のみ有効です", "frmCalc.btnNext_Click", "", MessageBoxIcon.Hand);
 									return;
 								}
 							}
-							int num2 = this.ConIf.Length;
+							int clauseCount = this.ConIf.Length;
 							frmCalc.ConditionIf conditionIf;
 							// A page equal to ConIf.Length is a new blank clause. A page below it
 							// rewrites an existing clause.
@@ -1564,9 +1564,9 @@ namespace PeldaRia
 									My.MyClass.ExceptionMessageBox(0, "前条件にAND又はORが選択されていません", "frmCalc.btnNext_Click", "", MessageBoxIcon.Hand);
 									return;
 								}
-								frmCalc.ConditionIf[] array = new frmCalc.ConditionIf[this.ConIf.Length + 1];
-								Array.Copy(this.ConIf, array, this.ConIf.Length);
-								this.ConIf = array;
+								frmCalc.ConditionIf[] newConIf = new frmCalc.ConditionIf[this.ConIf.Length + 1];
+								Array.Copy(this.ConIf, newConIf, this.ConIf.Length);
+								this.ConIf = newConIf;
 								this.ConIf[this.ConIf.Length - 1] = new frmCalc.ConditionIf();
 								conditionIf = this.ConIf[this.ConIf.Length - 1];
 							}
@@ -1601,7 +1601,7 @@ namespace PeldaRia
 							}
 							// After saving the last clause or a new one, the editor moves to a
 							// fresh blank page. Otherwise it shows the next stored clause.
-							if (this.ConIfPage == num2 || this.ConIfPage == num2 - 1)
+							if (this.ConIfPage == clauseCount || this.ConIfPage == clauseCount - 1)
 							{
 								if (this.pub_SetData.kata != "")
 								{
@@ -1818,26 +1818,26 @@ namespace PeldaRia
 					this.cmbData.Items.Clear();
 					this.cmbData.DropDownStyle = ComboBoxStyle.DropDownList;
 					int i;
-					int num = 0;
+					int count = 0;
 					for (i = 0; i < My.MyClass.objSetDataKotei.Length; i++)
 					{
 						My.setData setData = My.MyClass.objSetDataKotei[i];
 						if (setData.CalcData.Kind != OpeKind.Usually && setData.CalcData.Kind != OpeKind.RecordAll)
 						{
 							this.cmbData.Items.Add(setData.str);
-							num++;
+							count++;
 						}
 					}
-					this.ConditionFomulaData = new int[num];
+					this.ConditionFomulaData = new int[count];
 					i = 0;
-					num = 0;
+					count = 0;
 					while (i < My.MyClass.objSetDataKotei.Length)
 					{
 						My.setData setData = My.MyClass.objSetDataKotei[i];
 						if (setData.CalcData.Kind != OpeKind.Usually && setData.CalcData.Kind != OpeKind.RecordAll)
 						{
-							this.ConditionFomulaData[num] = i;
-							num++;
+							this.ConditionFomulaData[count] = i;
+							count++;
 						}
 						i++;
 					}
@@ -1872,31 +1872,31 @@ namespace PeldaRia
 						// listCondition shows two lines per row, so the row count is Items.Count /
 						// 2. With no rows, ConStr is the single null placeholder, the new array
 						// also has length 1, and the first row replaces that placeholder.
-						int num = this.listCondition.Items.Count / 2;
-						frmCalc.ConditionStrings[] array = new frmCalc.ConditionStrings[num + 1];
+						int row = this.listCondition.Items.Count / 2;
+						frmCalc.ConditionStrings[] newConStr = new frmCalc.ConditionStrings[row + 1];
 						// ConStr holding more rows than the list shows means the two have
 						// diverged. The row is then not added.
-						if (num + 1 < this.CalcData.ConStr.Length)
+						if (row + 1 < this.CalcData.ConStr.Length)
 						{
 							My.MyClass.ExceptionMessageBox(0, "LabelXXXXX.xmlの<ConStr>句に不整合が有ります", "frmCalc.btnIfInsert_Click", "", MessageBoxIcon.Hand);
 						}
 						else
 						{
-							Array.Copy(this.CalcData.ConStr, array, this.CalcData.ConStr.Length);
-							this.CalcData.ConStr = array;
+							Array.Copy(this.CalcData.ConStr, newConStr, this.CalcData.ConStr.Length);
+							this.CalcData.ConStr = newConStr;
 							this.CalcData.ConStr[this.CalcData.ConStr.Length - 1] = new frmCalc.ConditionStrings();
 							if (in_pat == 0)
 							{
-								num = this.CalcData.ConStr.Length - 1;
+								row = this.CalcData.ConStr.Length - 1;
 							}
 							else
 							{
 								// To insert, every row from the selected one onward moves down one
 								// slot, and the freed slot is then overwritten in place.
-								num = this.listCondition.SelectedIndex / 2;
-								this.ConStrShiftCopy(this.CalcData.ConStr, num);
+								row = this.listCondition.SelectedIndex / 2;
+								this.ConStrShiftCopy(this.CalcData.ConStr, row);
 							}
-							frmCalc.ConditionStrings conditionStrings = this.CalcData.ConStr[num];
+							frmCalc.ConditionStrings conditionStrings = this.CalcData.ConStr[row];
 							conditionStrings.If = this.cmbIf.SelectedIndex;
 							if (conditionStrings.If == 2)
 							{
@@ -2004,28 +2004,28 @@ namespace PeldaRia
 				{
 					if (this.listCondition.SelectedIndex != -1)
 					{
-						int num = this.listCondition.Items.Count / 2;
+						int rowCount = this.listCondition.Items.Count / 2;
 						// Deleting the only row restores the single null placeholder rather than
 						// leaving an empty array.
-						if (num - 1 == 0)
+						if (rowCount - 1 == 0)
 						{
 							this.CalcData.ConStr = new frmCalc.ConditionStrings[1];
 							this.listCondition.Items.Clear();
 						}
 						else
 						{
-							frmCalc.ConditionStrings[] array = new frmCalc.ConditionStrings[num - 1];
+							frmCalc.ConditionStrings[] newConStr = new frmCalc.ConditionStrings[rowCount - 1];
 							int i = 0;
-							int num2 = 0;
+							int newIndex = 0;
 							while (i < this.CalcData.ConStr.Length)
 							{
 								frmCalc.ConditionStrings conditionStrings = this.CalcData.ConStr[i];
 								if (in_no != i)
 								{
-									array[num2] = new frmCalc.ConditionStrings();
-									frmCalc.ConditionStrings conditionStrings2 = array[num2];
+									newConStr[newIndex] = new frmCalc.ConditionStrings();
+									frmCalc.ConditionStrings conditionStrings2 = newConStr[newIndex];
 									conditionStrings2.If = conditionStrings.If;
-									frmCalc.ConIfDeepCopy(conditionStrings.ConIf, out array[num2].ConIf);
+									frmCalc.ConIfDeepCopy(conditionStrings.ConIf, out newConStr[newIndex].ConIf);
 									conditionStrings2.Kind = conditionStrings.Kind;
 									conditionStrings2.SetData = conditionStrings.SetData;
 									conditionStrings2.SetDataIndex = conditionStrings.SetDataIndex;
@@ -2033,11 +2033,11 @@ namespace PeldaRia
 									{
 										conditionStrings2.ConditionString[j] = conditionStrings.ConditionString[j];
 									}
-									num2++;
+									newIndex++;
 								}
 								i++;
 							}
-							this.CalcData.ConStr = array;
+							this.CalcData.ConStr = newConStr;
 							// The selection is clamped to the first line of the last row, then the
 							// editor is reloaded from that row.
 							if (this.listCondition.SelectedIndex / 2 >= this.CalcData.ConStr.Length)
@@ -2069,14 +2069,14 @@ namespace PeldaRia
 		/// </summary>
 		private int GetObjSetDataIndex(string in_str, int in_kind)
 		{
-			int num = -1;
+			int index = -1;
 			if (in_kind == 0)
 			{
 				for (int i = 0; i < My.MyClass.objSetDataKojin.Length; i++)
 				{
 					if (in_str == My.MyClass.objSetDataKojin[i].str)
 					{
-						num = i;
+						index = i;
 						break;
 					}
 				}
@@ -2087,12 +2087,12 @@ namespace PeldaRia
 				{
 					if (in_str == My.MyClass.objSetDataKotei[i].str)
 					{
-						num = i;
+						index = i;
 						break;
 					}
 				}
 			}
-			return num;
+			return index;
 		}
 
 		/// <summary>
@@ -2274,25 +2274,25 @@ namespace PeldaRia
 		/// </summary>
 		private string[] GetListIf(frmCalc.ConditionStrings in_ConStr)
 		{
-			string[] array = new string[2];
+			string[] lines = new string[2];
 			try
 			{
 				if (in_ConStr.If == 0)
 				{
-					array[0] = "if ";
+					lines[0] = "if ";
 				}
 				else if (in_ConStr.If == 1)
 				{
-					array[0] = "else if ";
+					lines[0] = "else if ";
 				}
 				else if (in_ConStr.If == 2)
 				{
-					array[0] = "else ";
+					lines[0] = "else ";
 				}
 				else
 				{
-					array = new string[0];
-					return array;
+					lines = new string[0];
+					return lines;
 				}
 				if (in_ConStr.If != 2)
 				{
@@ -2300,72 +2300,72 @@ namespace PeldaRia
 					{
 						if (in_ConStr.ConIf[i] == null)
 						{
-							array = new string[0];
-							return array;
+							lines = new string[0];
+							return lines;
 						}
 						if (in_ConStr.ConIf[i].objIndex != -1)
 						{
 							if (in_ConStr.ConIf[i].Kind == 0)
 							{
-								array[0] += "[" + My.MyClass.objSetDataKojin[in_ConStr.ConIf[i].objIndex].str + "] ";
+								lines[0] += "[" + My.MyClass.objSetDataKojin[in_ConStr.ConIf[i].objIndex].str + "] ";
 							}
 							else
 							{
-								array[0] += "<" + My.MyClass.objSetDataKotei[in_ConStr.ConIf[i].objIndex].str + "> ";
+								lines[0] += "<" + My.MyClass.objSetDataKotei[in_ConStr.ConIf[i].objIndex].str + "> ";
 							}
 						}
 						else
 						{
-							array = new string[0];
-							return array;
+							lines = new string[0];
+							return lines;
 						}
 						// Sign values are positions in cmbSign's item list, so the order of those
 						// items must not change.
 						if (in_ConStr.ConIf[i].Sign == 0)
 						{
-							array[0] += "＝ ";
+							lines[0] += "＝ ";
 						}
 						else if (in_ConStr.ConIf[i].Sign == 1)
 						{
-							array[0] += "≧ ";
+							lines[0] += "≧ ";
 						}
 						else if (in_ConStr.ConIf[i].Sign == 2)
 						{
-							array[0] += "＞ ";
+							lines[0] += "＞ ";
 						}
 						else if (in_ConStr.ConIf[i].Sign == 3)
 						{
-							array[0] += "≦ ";
+							lines[0] += "≦ ";
 						}
 						else if (in_ConStr.ConIf[i].Sign == 4)
 						{
-							array[0] += "＜ ";
+							lines[0] += "＜ ";
 						}
 						else if (in_ConStr.ConIf[i].Sign == 5)
 						{
-							array[0] += "！ ";
+							lines[0] += "！ ";
 						}
 						else
 						{
-							array = new string[0];
-							return array;
+							lines = new string[0];
+							return lines;
 						}
-						array[0] += in_ConStr.ConIf[i].CmpData.ToString();
+						lines[0] += in_ConStr.ConIf[i].CmpData.ToString();
 						if (in_ConStr.ConIf[i].AndOr != -1)
 						{
-							array[0] += " ";
+							lines[0] += " ";
 							if (in_ConStr.ConIf[i].AndOr == 0)
 							{
-								array[0] += "AND ";
+								lines[0] += "AND ";
 							}
 							else if (in_ConStr.ConIf[i].AndOr == 1)
 							{
-								array[0] += "OR ";
+								lines[0] += "OR ";
 							}
 							else
 							{
-								array = new string[0];
-								return array;
+								lines = new string[0];
+								return lines;
 							}
 						}
 					}
@@ -2375,22 +2375,22 @@ namespace PeldaRia
 				// those lists.
 				if (in_ConStr.Kind == 0)
 				{
-					array[1] = "\t<" + this.pub_SetData.str + ">＝\"" + in_ConStr.SetData + "\"";
+					lines[1] = "\t<" + this.pub_SetData.str + ">＝\"" + in_ConStr.SetData + "\"";
 				}
 				else if (in_ConStr.Kind == 1)
 				{
-					array[1] = "\t<" + this.pub_SetData.str + ">＝[" + My.MyClass.objSetDataKojin[in_ConStr.SetDataIndex].str + "]";
+					lines[1] = "\t<" + this.pub_SetData.str + ">＝[" + My.MyClass.objSetDataKojin[in_ConStr.SetDataIndex].str + "]";
 				}
 				else if (in_ConStr.Kind == 2)
 				{
-					array[1] = "\t<" + this.pub_SetData.str + ">＝<" + My.MyClass.objSetDataKotei[in_ConStr.SetDataIndex].str + ">";
+					lines[1] = "\t<" + this.pub_SetData.str + ">＝<" + My.MyClass.objSetDataKotei[in_ConStr.SetDataIndex].str + ">";
 				}
 			}
 			catch (Exception ex)
 			{
 				My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCalc.GetListIf", "", MessageBoxIcon.Hand);
 			}
-			return array;
+			return lines;
 		}
 
 		/// <summary>
@@ -2401,22 +2401,22 @@ namespace PeldaRia
 		{
 			try
 			{
-				frmCalc.ConditionIf[] array;
-				frmCalc.ConIfDeepCopy(in_src, out array);
-				in_src = new frmCalc.ConditionIf[array.Length - 1];
+				frmCalc.ConditionIf[] copy;
+				frmCalc.ConIfDeepCopy(in_src, out copy);
+				in_src = new frmCalc.ConditionIf[copy.Length - 1];
 				int i = 0;
-				int num = 0;
-				while (i < array.Length)
+				int newIndex = 0;
+				while (i < copy.Length)
 				{
 					if (i != in_no)
 					{
-						in_src[num] = new frmCalc.ConditionIf();
-						in_src[num].Kind = array[i].Kind;
-						in_src[num].objIndex = array[i].objIndex;
-						in_src[num].Sign = array[i].Sign;
-						in_src[num].CmpData = array[i].CmpData;
-						in_src[num].AndOr = array[i].AndOr;
-						num++;
+						in_src[newIndex] = new frmCalc.ConditionIf();
+						in_src[newIndex].Kind = copy[i].Kind;
+						in_src[newIndex].objIndex = copy[i].objIndex;
+						in_src[newIndex].Sign = copy[i].Sign;
+						in_src[newIndex].CmpData = copy[i].CmpData;
+						in_src[newIndex].AndOr = copy[i].AndOr;
+						newIndex++;
 					}
 					i++;
 				}
