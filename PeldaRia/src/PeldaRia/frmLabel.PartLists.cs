@@ -487,18 +487,18 @@ namespace PeldaRia
         {
             try
             {
-                int num = (int)Convert.ToDouble(this.txtWidth.Text);
-                int num2 = (int)Convert.ToDouble(this.txtHeight.Text);
+                int width = (int)Convert.ToDouble(this.txtWidth.Text);
+                int height = (int)Convert.ToDouble(this.txtHeight.Text);
                 Bitmap bitmap;
                 if (MyClass.MyProject.imageFile.Substring(0, 1) == "@")
                 {
                     // A plain background is encoded in imageFile as "@" followed by the width and
                     // height as four digits each. For example, 90 by 55 becomes "@00900055", so
                     // each dimension must stay below 10000.
-                    MyClass.MyProject.imageFile = "@" + num.ToString("0000") + num2.ToString("0000");
+                    MyClass.MyProject.imageFile = "@" + width.ToString("0000") + height.ToString("0000");
                     ImageInfo.MakeWhiteBitmapObject(MyClass.MyProject.imageFile, (Color)TypeDescriptor.GetConverter(typeof(Color)).ConvertFromString(MyClass.MyProject.BackColor));
                 }
-                else if ((bitmap = ImageInfo.GetAppConfigSub(MyClass.MyProject.imageFile, (double)num, (double)num2)) == null)
+                else if ((bitmap = ImageInfo.GetAppConfigSub(MyClass.MyProject.imageFile, (double)width, (double)height)) == null)
                 {
                     MyClass.ExceptionMessageBox(0, "台紙がｾｯﾄできませんでした", "frmLabel.btnSizeChg_Click", "", MessageBoxIcon.Hand);
                     return;
@@ -507,8 +507,8 @@ namespace PeldaRia
                 {
                     // The size is stored only after the image loads, so a failed load leaves the
                     // previous size and image in place.
-                    MyClass.MyProject.Width = num;
-                    MyClass.MyProject.Height = num2;
+                    MyClass.MyProject.Width = width;
+                    MyClass.MyProject.Height = height;
                     // The old preview image is disposed before it is replaced, so its GDI handle
                     // is released.
                     MyClass.FrmDesignObj.pic.Image.Dispose();
@@ -552,7 +552,7 @@ namespace PeldaRia
         /// </summary>
         private void tbMarjin_Scroll(object sender)
         {
-            int num = 0;
+            int changed = 0;
             TrackBar trackBar = (TrackBar)sender;
             this.txtMarjin.Text = ((double)trackBar.Value / 10.0).ToString();
             for (int i = 0; i < MyClass.objSetDataKojin.Length; i++)
@@ -567,7 +567,7 @@ namespace PeldaRia
                     else
                     {
                         setData.fontMargin = (double)trackBar.Value / 10.0;
-                        num = 1;
+                        changed = 1;
                         ToolUpdateButtonEnabled();
                         this.DrawBitmapImage();
                     }
@@ -585,13 +585,13 @@ namespace PeldaRia
                     else
                     {
                         setData2.fontMargin = (double)trackBar.Value / 10.0;
-                        num = 1;
+                        changed = 1;
                         ToolUpdateButtonEnabled();
                         this.DrawBitmapImage();
                     }
                 }
             }
-            if (num == 1)
+            if (changed == 1)
             {
                 HistoryManagement.MakeObjHistory();
             }
@@ -603,7 +603,7 @@ namespace PeldaRia
         /// </summary>
         private void tbFontAdjust_Scroll(object sender)
         {
-            int num = 0;
+            int changed = 0;
             TrackBar trackBar = (TrackBar)sender;
             for (int i = 0; i < MyClass.objSetDataKojin.Length; i++)
             {
@@ -611,7 +611,7 @@ namespace PeldaRia
                 if (setData.Checked)
                 {
                     setData.FontAdjust = trackBar.Value;
-                    num = 1;
+                    changed = 1;
                     ToolUpdateButtonEnabled();
                     this.DrawBitmapImage();
                 }
@@ -622,13 +622,13 @@ namespace PeldaRia
                 if (setData2.Checked)
                 {
                     setData2.FontAdjust = trackBar.Value;
-                    num = 1;
+                    changed = 1;
                     ToolUpdateButtonEnabled();
                     this.DrawBitmapImage();
                 }
             }
             this.lblFontAdjust.Text = trackBar.Value.ToString();
-            if (num == 1)
+            if (changed == 1)
             {
                 HistoryManagement.MakeObjHistory();
             }
@@ -647,8 +647,8 @@ namespace PeldaRia
             }
             // Keeps the paper aspect ratio while typing. For example, a paper size of 210 by 297
             // and a width of 100 give a height of 141.43.
-            double num = MyClass.AppConfig.PaperSizeY / MyClass.AppConfig.PaperSizeX * result;
-            this.txtHeight.Text = num.ToString("#0.00");
+            double height = MyClass.AppConfig.PaperSizeY / MyClass.AppConfig.PaperSizeX * result;
+            this.txtHeight.Text = height.ToString("#0.00");
         }
 
         private void txtHeight_KeyUp()
@@ -662,8 +662,8 @@ namespace PeldaRia
             {
                 return;
             }
-            double num = MyClass.AppConfig.PaperSizeX / MyClass.AppConfig.PaperSizeY * result;
-            this.txtWidth.Text = num.ToString("#0.00");
+            double width = MyClass.AppConfig.PaperSizeX / MyClass.AppConfig.PaperSizeY * result;
+            this.txtWidth.Text = width.ToString("#0.00");
         }
 
         /// <summary>
@@ -689,15 +689,15 @@ namespace PeldaRia
             {
                 return;
             }
-            int num2;
-            // num is the index of the last record. With AllRecCount 0 it is -1, but the empty-data
+            int page;
+            // lastIndex is the index of the last record. With AllRecCount 0 it is -1, but the empty-data
             // check above returns first.
-            int num = MyClass.AllRecCount - 1;
+            int lastIndex = MyClass.AllRecCount - 1;
             if (MyClass.MyProject.KataFlag == 0)
             {
                 if (MyClass.MyProject.PageRecordCnt == 1)
                 {
-                    if (num == MyClass.dbNum)
+                    if (lastIndex == MyClass.dbNum)
                     {
                         MyClass.dbNum = 0;
                         MyClass.nowPage = 0;
@@ -713,8 +713,8 @@ namespace PeldaRia
                     // When several records fit on a sheet, the page is found by integer division.
                     // For example, PageRecordCnt 10 and dbNum 23 give page 2. If the last record
                     // is on that same page, the position wraps to page 0.
-                    num2 = MyClass.dbNum / MyClass.MyProject.PageRecordCnt;
-                    if (num / MyClass.MyProject.PageRecordCnt == num2)
+                    page = MyClass.dbNum / MyClass.MyProject.PageRecordCnt;
+                    if (lastIndex / MyClass.MyProject.PageRecordCnt == page)
                     {
                         MyClass.dbNum = 0;
                         MyClass.nowPage = 0;
@@ -733,13 +733,13 @@ namespace PeldaRia
             }
             else if (MyClass.MyProject.KataFlag == 1)
             {
-                // num3 counts the empty label positions before the first record on the first
+                // blankCount counts the empty label positions before the first record on the first
                 // sheet: column X plus row Y times RecordCntX. For example, start (2,1) with
                 // RecordCntX 3 gives 5 blank slots, so every page index is computed as (dbNum +
-                // num3) / PageRecordCnt.
-                int num3 = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
-                num2 = (MyClass.dbNum + num3) / MyClass.MyProject.PageRecordCnt;
-                if ((num + num3) / MyClass.MyProject.PageRecordCnt == num2)
+                // blankCount) / PageRecordCnt.
+                int blankCount = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
+                page = (MyClass.dbNum + blankCount) / MyClass.MyProject.PageRecordCnt;
+                if ((lastIndex + blankCount) / MyClass.MyProject.PageRecordCnt == page)
                 {
                     MyClass.dbNum = 0;
                     MyClass.nowPage = 0;
@@ -748,9 +748,9 @@ namespace PeldaRia
                 {
                     if (MyClass.dbNum == 0)
                     {
-                        // The first sheet holds only PageRecordCnt - num3 records, so from record
+                        // The first sheet holds only PageRecordCnt - blankCount records, so from record
                         // 0 the next page starts there. For example, 10 - 5 gives 5.
-                        MyClass.dbNum += MyClass.MyProject.PageRecordCnt - num3;
+                        MyClass.dbNum += MyClass.MyProject.PageRecordCnt - blankCount;
                         MyClass.nowPage = 1;
                     }
                     else if (MyClass.dbNum == -1)
@@ -761,10 +761,10 @@ namespace PeldaRia
                     else
                     {
                         MyClass.dbNum += MyClass.MyProject.PageRecordCnt;
-                        MyClass.nowPage = (MyClass.dbNum + num3) / MyClass.MyProject.PageRecordCnt;
+                        MyClass.nowPage = (MyClass.dbNum + blankCount) / MyClass.MyProject.PageRecordCnt;
                     }
                     // A step that would pass the last record wraps back to the first page.
-                    if (MyClass.dbNum > num)
+                    if (MyClass.dbNum > lastIndex)
                     {
                         MyClass.dbNum = 0;
                         MyClass.nowPage = 0;
@@ -846,14 +846,14 @@ namespace PeldaRia
                         // at 20, and 30 records start it at 20 as well, because the remainder is
                         // 0.
                         int allRecCount = MyClass.AllRecCount;
-                        int num = allRecCount % MyClass.MyProject.PageRecordCnt;
-                        if (num == 0)
+                        int remainder = allRecCount % MyClass.MyProject.PageRecordCnt;
+                        if (remainder == 0)
                         {
                             MyClass.dbNum = allRecCount - MyClass.MyProject.PageRecordCnt;
                         }
                         else
                         {
-                            MyClass.dbNum = allRecCount - num;
+                            MyClass.dbNum = allRecCount - remainder;
                         }
                         MyClass.nowPage = MyClass.dbNum / MyClass.MyProject.PageRecordCnt;
                     }
@@ -861,19 +861,19 @@ namespace PeldaRia
             }
             else if (MyClass.MyProject.KataFlag == 1)
             {
-                // num2 is the count of blank leading slots on the first sheet, as in btnNext_.
-                // num4 is where the previous page would start.
-                int num2 = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
-                int num3 = MyClass.AllRecCount - 1;
-                int num4 = MyClass.dbNum - MyClass.MyProject.PageRecordCnt;
-                if (num4 + num2 < 0)
+                // blankCount is the count of blank leading slots on the first sheet, as in btnNext_.
+                // prevStart is where the previous page would start.
+                int blankCount = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
+                int lastIndex = MyClass.AllRecCount - 1;
+                int prevStart = MyClass.dbNum - MyClass.MyProject.PageRecordCnt;
+                if (prevStart + blankCount < 0)
                 {
                     // Wrapping from the first page goes to the start of the last page, allowing
                     // for the leading blanks. For example, last index 22, 5 blanks and 10 per page
                     // give 22 - (27 % 10) = 15.
-                    MyClass.dbNum = num3 - (num3 + num2) % MyClass.MyProject.PageRecordCnt;
+                    MyClass.dbNum = lastIndex - (lastIndex + blankCount) % MyClass.MyProject.PageRecordCnt;
                 }
-                else if (num4 + num2 == 0)
+                else if (prevStart + blankCount == 0)
                 {
                     MyClass.dbNum = 0;
                     MyClass.nowPage = 0;
@@ -888,7 +888,7 @@ namespace PeldaRia
                 }
                 // nowPage is always recomputed from dbNum here, so the value set in the branch for
                 // exactly 0 is overwritten with the same result.
-                MyClass.nowPage = (MyClass.dbNum + num2) / MyClass.MyProject.PageRecordCnt;
+                MyClass.nowPage = (MyClass.dbNum + blankCount) / MyClass.MyProject.PageRecordCnt;
             }
             this.DataSearch(1);
             this.pri_RecChgKinsi = 1;
@@ -920,12 +920,12 @@ namespace PeldaRia
                 {
                     if (MyClass.objSetDataKojin.Length != 0)
                     {
-                        int num = Convert.ToInt32(in_sText.Trim());
-                        if (num > MyClass.AllRecCount)
+                        int recordNo = Convert.ToInt32(in_sText.Trim());
+                        if (recordNo > MyClass.AllRecCount)
                         {
                             MyClass.ExceptionMessageBox(0, "ﾃﾞｰﾀ最大数を超えています", "frmLabel.txtMoveNo_", "", MessageBoxIcon.Hand);
                         }
-                        else if (num <= 0)
+                        else if (recordNo <= 0)
                         {
                             MyClass.ExceptionMessageBox(0, "ﾃﾞｰﾀ1番目から始まります", "frmLabel.txtMoveNo_", "", MessageBoxIcon.Hand);
                         }
@@ -934,14 +934,14 @@ namespace PeldaRia
                             // A record whose yuko flag is off is not shown. The search goes back
                             // to the nearest valid record at or before the typed number. If none
                             // is found, the typed number is kept.
-                            if (!MyClass.dbKojinInput.yuko[num - 1])
+                            if (!MyClass.dbKojinInput.yuko[recordNo - 1])
                             {
-                                for (int i = num; i > 0; i--)
+                                for (int i = recordNo; i > 0; i--)
                                 {
                                     if (MyClass.dbKojinInput.yuko[i - 1])
                                     {
                                         this.txtMoveNo.Text = i.ToString();
-                                        num = i;
+                                        recordNo = i;
                                         break;
                                     }
                                 }
@@ -952,32 +952,32 @@ namespace PeldaRia
                             {
                                 if (MyClass.MyProject.KataFlag == 0)
                                 {
-                                    this.SetDataPage(num);
+                                    this.SetDataPage(recordNo);
                                 }
                                 else if (MyClass.MyProject.KataFlag == 1)
                                 {
-                                    this.txtMoveNo.Text = num.ToString();
-                                    MyClass.FrmObj.tstbNo.Text = num.ToString();
+                                    this.txtMoveNo.Text = recordNo.ToString();
+                                    MyClass.FrmObj.tstbNo.Text = recordNo.ToString();
                                     // When IsSortPageChange returns 1, the toolbar shows the
                                     // record's Id and dbNum is left unchanged. Note that
-                                    // dbKojinDetail is indexed by num here, not num - 1.
+                                    // dbKojinDetail is indexed by recordNo here, not recordNo - 1.
                                     if (MyClass.IsSortPageChange() == 1)
                                     {
-                                        MyClass.FrmObj.tstbNo.Text = MyClass.dbKojinInput.dbKojinDetail[num].Id.ToString();
+                                        MyClass.FrmObj.tstbNo.Text = MyClass.dbKojinInput.dbKojinDetail[recordNo].Id.ToString();
                                     }
                                     else
                                     {
-                                        MyClass.dbNum = num - 1;
+                                        MyClass.dbNum = recordNo - 1;
                                     }
                                     if (MyClass.McCheck != null)
                                     {
                                         MyClass.McCheck.SetMeisiChkBox();
                                     }
-                                    int num2 = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
+                                    int blankCount = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
                                     // The page size here is RecordCntX * RecordCntY instead of
                                     // PageRecordCnt.
-                                    int num3 = MyClass.MyProject.RecordCntX * MyClass.MyProject.RecordCntY;
-                                    MyClass.nowPage = (MyClass.dbNum + num2) / num3;
+                                    int pageSize = MyClass.MyProject.RecordCntX * MyClass.MyProject.RecordCntY;
+                                    MyClass.nowPage = (MyClass.dbNum + blankCount) / pageSize;
                                     LabelOption.SetPage();
                                     this.DrawBitmapImage();
                                 }
@@ -1017,9 +1017,9 @@ namespace PeldaRia
             }
             else if (MyClass.MyProject.KataFlag == 1)
             {
-                int num = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
+                int blankCount = MyClass.MeisiStartPoint.X + MyClass.MeisiStartPoint.Y * MyClass.MyProject.RecordCntX;
                 MyClass.dbNum = in_iNo - 1;
-                MyClass.nowPage = (MyClass.dbNum + num) / MyClass.MyProject.PageRecordCnt;
+                MyClass.nowPage = (MyClass.dbNum + blankCount) / MyClass.MyProject.PageRecordCnt;
                 if (MyClass.McCheck != null)
                 {
                     MyClass.McCheck.SetMeisiChkBox();
