@@ -2291,6 +2291,16 @@ namespace PeldaRia
             }
         }
 
+        // Entries past the list's rows are emptied, so rows deleted since the last save are not
+        // saved again.
+        private static void ClearFrom(string[] in_sList, int in_iStart)
+        {
+            for (int i = in_iStart; i < in_sList.Length; i++)
+            {
+                in_sList[i] = "";
+            }
+        }
+
         /// <summary>
         /// データベースに設定する。
         /// </summary>
@@ -2328,51 +2338,33 @@ namespace PeldaRia
             {
                 My.MyClass.DBData.ListLinkLeft[i] = this.listLink1.Items[i].ToString();
             }
-            for (i = this.listLink1.Items.Count; i < My.MyClass.DBData.ListLinkLeft.Length; i++)
-            {
-                My.MyClass.DBData.ListLinkLeft[i] = "";
-            }
+            ClearFrom(My.MyClass.DBData.ListLinkLeft, this.listLink1.Items.Count);
             for (i = 0; i < this.listLink11.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkAliasLeft[i] = this.listLink11.Items[i].ToString();
             }
-            for (i = this.listLink11.Items.Count; i < My.MyClass.DBData.ListLinkAliasLeft.Length; i++)
-            {
-                My.MyClass.DBData.ListLinkAliasLeft[i] = "";
-            }
+            ClearFrom(My.MyClass.DBData.ListLinkAliasLeft, this.listLink11.Items.Count);
             for (i = 0; i < this.listLink111.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkTableLeft[i] = this.listLink111.Items[i].ToString();
             }
-            for (i = this.listLink111.Items.Count; i < My.MyClass.DBData.ListLinkTableLeft.Length; i++)
-            {
-                My.MyClass.DBData.ListLinkTableLeft[i] = "";
-            }
+            ClearFrom(My.MyClass.DBData.ListLinkTableLeft, this.listLink111.Items.Count);
 
             for (i = 0; i < this.listLink2.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkRight[i] = this.listLink2.Items[i].ToString();
             }
-            for (i = this.listLink2.Items.Count; i < My.MyClass.DBData.ListLinkRight.Length; i++)
-            {
-                My.MyClass.DBData.ListLinkRight[i] = "";
-            }
+            ClearFrom(My.MyClass.DBData.ListLinkRight, this.listLink2.Items.Count);
             for (i = 0; i < this.listLink22.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkAliasRight[i] = this.listLink22.Items[i].ToString();
             }
-            for (i = this.listLink22.Items.Count; i < My.MyClass.DBData.ListLinkAliasRight.Length; i++)
-            {
-                My.MyClass.DBData.ListLinkAliasRight[i] = "";
-            }
+            ClearFrom(My.MyClass.DBData.ListLinkAliasRight, this.listLink22.Items.Count);
             for (i = 0; i < this.listLink222.Items.Count; i++)
             {
                 My.MyClass.DBData.ListLinkTableRight[i] = this.listLink222.Items[i].ToString();
             }
-            for (i = this.listLink222.Items.Count; i < My.MyClass.DBData.ListLinkTableRight.Length; i++)
-            {
-                My.MyClass.DBData.ListLinkTableRight[i] = "";
-            }
+            ClearFrom(My.MyClass.DBData.ListLinkTableRight, this.listLink222.Items.Count);
 
             // 画像情報
             if (this.listImage.Items.Count > 0)
