@@ -42,7 +42,23 @@ namespace PeldaRia.Tests
             return sjis.GetString(r, 0, ns.Read(r, 0, r.Length));
         }
 
-        // Runs the client while the UI thread pumps messages (frmMain.Timer starts the job).
+        // A first packet for a job that makes the project's images; b.sData is set to the value given.
+        private static string Packet(string prj, string rec, string b)
+        {
+            string[] f = { prj, "1", "3", "0", "1", "1", "1", "1", "60000", "0", "@", "1", "1", "b", "setData", "sData", b };
+            string body = string.Concat(f.Select(x => sjis.GetByteCount(x).ToString("0000") + x));
+            return "000932" + rec + (31 + sjis.GetByteCount(body)).ToString("00000") + new string(' ', 26) + body;
+        }
+
+        // Lets the UI thread pump messages (frmMain.Timer starts the job) until the clients are done.
+        private static void Pump(MyTcpSvr svr, Task t)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!t.IsCompleted && sw.ElapsedMilliseconds < 90000) { Application.DoEvents(); Thread.Sleep(10); }
+            svr.Dispose(1);
+            MyClass.spParameter = new PeldaRiaParameter();
+        }
+
         private static string[] Talk(MyTcpSvr svr, string packet)
         {
             Task<string[]> t = Task.Run(() =>
@@ -60,10 +76,7 @@ namespace PeldaRia.Tests
                     return got;
                 }
             });
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!t.IsCompleted && sw.ElapsedMilliseconds < 90000) { Application.DoEvents(); Thread.Sleep(10); }
-            svr.Dispose(1);
-            MyClass.spParameter = new PeldaRiaParameter();
+            Pump(svr, t);
             return t.Result;
         }
 
@@ -72,12 +85,30 @@ namespace PeldaRia.Tests
         {
             string prj = Job.ChartProject("tcp", SeriesChartType.Column);
             // SetVariable b.sData = 10 makes both columns alike.
-            string[] f = { prj, "1", "3", "0", "1", "1", "1", "1", "60000", "0", "@", "1", "1", "b", "setData", "sData", "10" };
-            string body = string.Concat(f.Select(x => sjis.GetByteCount(x).ToString("0000") + x));
-            string[] got = Talk(Start(), "000932" + "1" + (31 + sjis.GetByteCount(body)).ToString("00000") + new string(' ', 26) + body);
+            string[] got = Talk(Start(), Packet(prj, "1", "10"));
             Assert.Equal(new[] { "CONNOK", "PARAMOK" }, got.Take(2));
             Assert.Equal("OKEND", got.Last());
             Assert.InRange(Job.BlueToRed(prj), 0.8, 1.25);
+        }
+
+        // A client that connects while another's job waits does not change that job (neither polls).
+        [Fact]
+        public void EachClientsJobRunsWithItsOwnParameters()
+        {
+            string a = Job.ChartProject("tcpa", SeriesChartType.Column), b = Job.ChartProject("tcpb", SeriesChartType.Column);
+            MyTcpSvr svr = Start();
+            NetworkStream[] ns = new NetworkStream[2];
+            for (int i = 0; i < 2; i++)
+            {
+                ns[i] = new TcpClient("127.0.0.1", svr.pub_Port).GetStream();
+                ns[i].ReadTimeout = 60000;
+                Assert.Equal(new[] { "CONNOK", "PARAMOK" }, new[] { Send(ns[i], null), Send(ns[i], Packet(i == 0 ? a : b, "0", i == 0 ? "10" : "40")) });
+            }
+            Task<int> t = Task.Run(() => ns.Sum(s => s.Read(new byte[16], 0, 16)));  // 0 from each when its job is done
+            Pump(svr, t);
+            Assert.Equal(0, t.Result);
+            Assert.InRange(Job.BlueToRed(a), 0.8, 1.25);
+            Assert.InRange(Job.BlueToRed(b), 3.0, 5.0);
         }
 
         [Fact]

@@ -162,6 +162,8 @@ namespace PeldaRia
 			int iPolling = 0;
 			string sWork;
 			string sMess = "";
+			// This client's parameters; they become spParameter only when its job's turn comes.
+			My.PeldaRiaParameter sp = new My.PeldaRiaParameter();
 			Encoding eOut = System.Text.Encoding.GetEncoding(932);
 			try
 			{
@@ -209,10 +211,10 @@ namespace PeldaRia
 						return;
 					}
 				}
-				if (AnalyParam(sWork))
+				if (AnalyParam(sWork, sp))
 				{
-					tsrd.Project = My.MyClass.spParameter.Project;
-					MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, sWork);
+					tsrd.Project = sp.Project;
+					MakeLog(tcpClient.Client, sp.Project, sWork);
 					Write(ns, "PARAMOK");
 					while (true)
 					{
@@ -224,6 +226,7 @@ namespace PeldaRia
 						{
 							if (iPolling != 2)
 							{
+								My.MyClass.spParameter = sp;
 								this.pub_Event.Set();
 							}
 							tsrd.flag = 1;
@@ -240,15 +243,15 @@ namespace PeldaRia
 							{
 								if (iEx == -1)
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project,"処理待ち中のポーリング中例外");
+									MakeLog(tcpClient.Client, sp.Project,"処理待ち中のポーリング中例外");
 								}
 								else if (iEx == -2)
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project,"処理待ち中のポーリング中受信タイムアウト");
+									MakeLog(tcpClient.Client, sp.Project,"処理待ち中のポーリング中受信タイムアウト");
 								}
 								else if (iEx == -3)
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project,"処理待ち中のポーリング中受信データ読取不可");
+									MakeLog(tcpClient.Client, sp.Project,"処理待ち中のポーリング中受信データ読取不可");
 								}
 								iError = -1;
 							}
@@ -267,7 +270,7 @@ namespace PeldaRia
 							}
 							else
 							{
-								MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "POLL以外を受信");
+								MakeLog(tcpClient.Client, sp.Project, "POLL以外を受信");
 								iError = -1;
 							}
 							System.Threading.Thread.Sleep(10);
@@ -312,15 +315,15 @@ namespace PeldaRia
 									{
 										if (Write(ns, "ERROR") != 0)
 										{
-											MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "ERROR後に相手先が通信切断した可能性があります");
+											MakeLog(tcpClient.Client, sp.Project, "ERROR後に相手先が通信切断した可能性があります");
 											iError = 1;
 										}
 									}
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "ERROR " + sMess);
+									MakeLog(tcpClient.Client, sp.Project, "ERROR " + sMess);
 								}
 								else if (this.pri_Event.EventName[i] == SubProcessEndEvents.PeldaRiaTimeout)
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "萬屋にイベント受信タイムアウト");
+									MakeLog(tcpClient.Client, sp.Project, "萬屋にイベント受信タイムアウト");
 									return;
 								}
 								else if (this.pri_Event.EventName[i] == SubProcessEndEvents.PeldaRiaEnd)
@@ -337,15 +340,15 @@ namespace PeldaRia
 										{
 											if (iEx == -1)
 											{
-												MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "処理中のポーリング中例外 " + sWork);
+												MakeLog(tcpClient.Client, sp.Project, "処理中のポーリング中例外 " + sWork);
 											}
 											else if (iEx == -2)
 											{
-												MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "処理中のポーリング中受信タイムアウト");
+												MakeLog(tcpClient.Client, sp.Project, "処理中のポーリング中受信タイムアウト");
 											}
 											else if (iEx == -3)
 											{
-												MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "処理中のポーリング中受信データ読取不可");
+												MakeLog(tcpClient.Client, sp.Project, "処理中のポーリング中受信データ読取不可");
 											}
 											return;
 										}
@@ -358,7 +361,7 @@ namespace PeldaRia
 											}
 											else
 											{
-												MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "POLL以外を受信1");
+												MakeLog(tcpClient.Client, sp.Project, "POLL以外を受信1");
 											}
 										}
 									}
@@ -373,15 +376,15 @@ namespace PeldaRia
 							{
 								if (iEx == -1)
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "処理中のポーリング中例外 " + sWork);
+									MakeLog(tcpClient.Client, sp.Project, "処理中のポーリング中例外 " + sWork);
 								}
 								else if (iEx == -2)
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "処理中のポーリング中受信タイムアウト");
+									MakeLog(tcpClient.Client, sp.Project, "処理中のポーリング中受信タイムアウト");
 								}
 								else if (iEx == -3)
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "処理中のポーリング中受信データ読取不可");
+									MakeLog(tcpClient.Client, sp.Project, "処理中のポーリング中受信データ読取不可");
 								}
 								return;
 							}
@@ -394,7 +397,7 @@ namespace PeldaRia
 								}
 								else
 								{
-									MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "POLL以外を受信2");
+									MakeLog(tcpClient.Client, sp.Project, "POLL以外を受信2");
 									return;
 								}
 							}
@@ -411,7 +414,7 @@ namespace PeldaRia
 				{
 					Write(ns, "PARAMNG");
 				}
-				MakeLog(tcpClient.Client, My.MyClass.spParameter.Project, "パラメータデータ異常");
+				MakeLog(tcpClient.Client, sp.Project, "パラメータデータ異常");
 			}
 			finally
 			{
@@ -507,7 +510,7 @@ namespace PeldaRia
 			}
 			return 0;
 		}
-		private bool AnalyParam(string in_Packet)
+		private bool AnalyParam(string in_Packet, My.PeldaRiaParameter in_Param)
 		{
 			int iCur = 31;
 			int size;
@@ -520,56 +523,56 @@ namespace PeldaRia
 				setVItemCount = Convert.ToInt32(e1.GetString(bvRec, 0, 5));
 				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
 				iCur += 4;
-				My.MyClass.spParameter.Project = e1.GetString(bvRec, iCur, size);
+				in_Param.Project = e1.GetString(bvRec, iCur, size);
 				iCur += size;
 				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
 				iCur += 4;
-				My.MyClass.spParameter.AutoMode = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
+				in_Param.AutoMode = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
 				iCur += size;
 				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
 				iCur += 4;
-				My.MyClass.spParameter.MoveMode = (MoveModes)Convert.ToInt32(e1.GetString(bvRec, iCur, size));
-				iCur += size;
-				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
-				iCur += 4;
-				if (Convert.ToInt32(e1.GetString(bvRec, iCur, size)) == 0)
-				{
-					My.MyClass.spParameter.PrintAllPage = true;
-				}
-				else
-				{
-					My.MyClass.spParameter.PrintAllPage = false;
-				}
-				iCur += size;
-				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
-				iCur += 4;
-				My.MyClass.spParameter.PrintMinPage = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
-				iCur += size;
-				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
-				iCur += 4;
-				My.MyClass.spParameter.PrintMaxPage = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
-				iCur += size;
-				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
-				iCur += 4;
-				My.MyClass.spParameter.Copies = Convert.ToInt16(e1.GetString(bvRec, iCur, size));
-				iCur += size;
-				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
-				iCur += 4;
-				My.MyClass.spParameter.EventKind = EventKinds.OutAllEvent;
-				iCur += size;
-				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
-				iCur += 4;
-				My.MyClass.spParameter.Timeout = Convert.ToInt64(e1.GetString(bvRec, iCur, size));
+				in_Param.MoveMode = (MoveModes)Convert.ToInt32(e1.GetString(bvRec, iCur, size));
 				iCur += size;
 				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
 				iCur += 4;
 				if (Convert.ToInt32(e1.GetString(bvRec, iCur, size)) == 0)
 				{
-					My.MyClass.spParameter.PBar = false;
+					in_Param.PrintAllPage = true;
 				}
 				else
 				{
-					My.MyClass.spParameter.PBar = false;
+					in_Param.PrintAllPage = false;
+				}
+				iCur += size;
+				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
+				iCur += 4;
+				in_Param.PrintMinPage = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
+				iCur += size;
+				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
+				iCur += 4;
+				in_Param.PrintMaxPage = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
+				iCur += size;
+				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
+				iCur += 4;
+				in_Param.Copies = Convert.ToInt16(e1.GetString(bvRec, iCur, size));
+				iCur += size;
+				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
+				iCur += 4;
+				in_Param.EventKind = EventKinds.OutAllEvent;
+				iCur += size;
+				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
+				iCur += 4;
+				in_Param.Timeout = Convert.ToInt64(e1.GetString(bvRec, iCur, size));
+				iCur += size;
+				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
+				iCur += 4;
+				if (Convert.ToInt32(e1.GetString(bvRec, iCur, size)) == 0)
+				{
+					in_Param.PBar = false;
+				}
+				else
+				{
+					in_Param.PBar = false;
 				}
 				iCur += size;
 				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
@@ -577,14 +580,14 @@ namespace PeldaRia
 				string sWork = e1.GetString(bvRec, iCur, size);
 				if (sWork != "@")
 				{
-					My.MyClass.spParameter.ExcelFile = sWork;
+					in_Param.ExcelFile = sWork;
 				}
 				iCur += size;
 				size = Convert.ToInt32(e1.GetString(bvRec, iCur, 4));
 				iCur += 4;
-				My.MyClass.spParameter.SetVariableCount = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
-				My.setVariable[] sVar = new My.setVariable[My.MyClass.spParameter.SetVariableCount];
-				for (i = 0; i < My.MyClass.spParameter.SetVariableCount; i++)
+				in_Param.SetVariableCount = Convert.ToInt32(e1.GetString(bvRec, iCur, size));
+				My.setVariable[] sVar = new My.setVariable[in_Param.SetVariableCount];
+				for (i = 0; i < in_Param.SetVariableCount; i++)
 				{
 					iCur += size;
 					if (setVItemCount > iCur)
@@ -620,17 +623,17 @@ namespace PeldaRia
 				}
 				if (i == 0)
 				{
-					My.MyClass.spParameter.SetVariableCount = 1;
-					My.MyClass.spParameter.SetVariable = new My.setVariable[1];
-					My.MyClass.spParameter.SetVariable[0] = new My.setVariable();
+					in_Param.SetVariableCount = 1;
+					in_Param.SetVariable = new My.setVariable[1];
+					in_Param.SetVariable[0] = new My.setVariable();
 				}
 				else
 				{
-					My.MyClass.spParameter.SetVariableCount = i;
-					My.MyClass.spParameter.SetVariable = new My.setVariable[i];
+					in_Param.SetVariableCount = i;
+					in_Param.SetVariable = new My.setVariable[i];
 					for (iCur = 0; iCur < i; iCur++)
 					{
-						My.MyClass.spParameter.SetVariable[iCur] = sVar[iCur];
+						in_Param.SetVariable[iCur] = sVar[iCur];
 					}
 				}
 			} catch {
