@@ -202,7 +202,13 @@ namespace PeldaRia.Tests
         [Fact]
         public void ParameterFileMakesOneImagePerRecord()
         {
-            string prj = Records("param");
+            // n counts the pages drawn: a layout that carries a result from page to page (IsFormula)
+            // (frmCalc's tokens: [n] + 1)
+            var n = new frmCalc.OperatorAnaly { Checked = true, OpeKind = OperatorKind.SetData, ObjKind = 1, Index = 0 };
+            var plus = new frmCalc.OperatorAnaly { Checked = true, Operator = "+", OpeKind = OperatorKind.AddSub, ObjKind = -1, Index = -1 };
+            var one = new frmCalc.OperatorAnaly { Checked = true, Operator = "1", OpeKind = OperatorKind.Num, ObjKind = -1, Index = -1, Data = 1 };
+            string prj = Records("param", new setData { str = "n", sData = "0", Kind = 5, pointX = 20, pointY = 20,
+                CalcData = new frmCalc.Calc { Kind = OpeKind.Usually, Compile = true, OpeAnal = new[] { n, plus, one } } });
             string d = Path.GetDirectoryName(prj) + "/";
             Serialize.MySerialize(new PeldaRiaParameter { Project = prj, AutoMode = 2, MoveMode = MoveModes.AutoMakeImageFile, ExcelFile = d + "a.csv" }, d + "prm.xml");
             Serialize.MyDeSerialize(out MyClass.spParameter, d + "prm.xml");
@@ -210,6 +216,38 @@ namespace PeldaRia.Tests
             MyClass.spParameter = new PeldaRiaParameter();
             Assert.False(File.Exists(MyClass.TempFolder + ClassConst.ERR));
             Assert.Equal(new[] { "1_out.png", "2_out.png", "3_out.png" }, Directory.GetFiles(d, "*_out.png").Select(Path.GetFileName).OrderBy(f => f));
+            // Page 2 alone is drawn after page 1 only, so it shows the same count as in the whole run.
+            File.Move(d + "2_out.png", d + "whole2.png");
+            myProject p;
+            Serialize.MyDeSerialize(out p, prj);
+            p.SavePrintImageToFile.PrintRange = 1;
+            Serialize.MySerialize(p, prj);
+            MyClass.spParameter = new PeldaRiaParameter { Project = prj, AutoMode = 2, MoveMode = MoveModes.AutoMakeImageFile, ExcelFile = d + "a.csv", PrintAllPage = false, PrintMinPage = 2, PrintMaxPage = 2 };
+            Job.Main().RunAutoJob();
+            MyClass.spParameter = new PeldaRiaParameter();
+            using (Bitmap a = new Bitmap(d + "whole2.png"), b = new Bitmap(d + "2_out.png"))
+                Assert.True(Enumerable.Range(0, a.Width * a.Height).All(k => a.GetPixel(k % a.Width, k / a.Width) == b.GetPixel(k % a.Width, k / a.Width)));
+        }
+
+        // 印刷イメージ保存's キャンセル during a run stops it after the page in hand and keeps the window open.
+        [Fact]
+        public void CancelDuringImageSaveStopsTheRun()
+        {
+            string prj = Records("cancel");
+            string d = Path.GetDirectoryName(prj) + "/";
+            Open(prj);
+            using (frmPrintImageSave f = new frmPrintImageSave())
+            {
+                f.Show();
+                MyClass.MyProject.SavePrintImageToFile.Min = 1;
+                MyClass.MyProject.SavePrintImageToFile.Max = 3;
+                f.BeginInvoke((Action)(() => Press(f, "btnCansel_Click")));
+                f.MakeImageFile();
+                Assert.False(f.IsDisposed);
+            }
+            Assert.True(File.Exists(d + "1_out.png"));
+            Assert.False(File.Exists(d + "2_out.png"));
+            Close();
         }
 
         [Fact]

@@ -87,6 +87,19 @@ namespace PeldaRia.Tests
     [Collection("MyClass")]
     public class OutputTests
     {
+        // A page that cannot be made (resolution 0) is reported, not taken for done.
+        [Fact]
+        public void FailedImageSaveIsReported()
+        {
+            string prj = Job.Project("res0", FileKind.Png, PageSize.A4);
+            myProject p;
+            Serialize.MyDeSerialize(out p, prj);
+            p.SavePrintImageToFile.Resolusion = 0;
+            Serialize.MySerialize(p, prj);
+            Job.Run(prj, MoveModes.AutoMakeImageFile);
+            Assert.Contains("MakeImageFile", File.ReadAllText(MyClass.TempFolder + ClassConst.ERR));
+        }
+
         [Theory]
         [InlineData(PageSize.A4, 595, 842)]
         [InlineData(PageSize.Undefined, 283, 419)]  // ﾕｰｻﾞ定義 100 x 148 mm

@@ -493,7 +493,7 @@ namespace PeldaRia
 		private static PdfSharp.Pdf.PdfDocument pri_PdfDoc;
 		private static string[] pri_JpgFile;
 		/// <summary>
-		/// Only the interactive page loop reads this flag, and it resets the flag to 0.
+		/// Only the interactive page loop reads this flag. It and the end of each run reset it to 0.
 		/// </summary>
 		public static int pub_iStop = 0;
 		// cmbPdfPaper の並び順の用紙（縦の幅×高さ mm）と PageSize 名。ﾊｶﾞｷ～4面ﾊｶﾞｷは PageSize に無いのでﾕｰｻﾞ定義(Undefined)の寸法にする
@@ -938,6 +938,8 @@ namespace PeldaRia
 			wGapAdjustY = My.MyClass.AdjustParam.gapAdjustY;
 			try
 			{
+				// While a run is in progress, キャンセル stops it instead of closing the window.
+				pri_iPat = 1;
 				if (My.MyPrinterSub.IsImageTaiken() == false)
 				{
 					return;
@@ -1021,7 +1023,7 @@ namespace PeldaRia
 						// starting from reset counters. This way the requested pages are drawn
 						// after the same preceding pages as in a run from page 1. Range 0 always
 						// starts at page 1 and needs no lead-in.
-						for (i = 0; i < My.MyClass.MyProject.SavePrintImageToFile.Min; i++)
+						for (i = 0; i < My.MyClass.MyProject.SavePrintImageToFile.Min - 1; i++)
 						{
 							My.MyPrinter.pub_iRecCnt = i;
 							if (My.MyPrinterSub.GraphicRedraw(gMemory, i) != 0)
@@ -1184,12 +1186,14 @@ namespace PeldaRia
 				// 印刷終了通知を行います
 				My.MyPrinterSub.SendPrintEvent(SubProcessEndEvents.PeldaRiaGetImageEnd, SubProcessEndEvents1.PeldaRiaGetImageEnd1);
 			}
-			catch
+			catch (Exception ex)
 			{
-				;
+				My.MyClass.ExceptionMessageBox(0, ex.Message, "frmPrintImageSave.MakeImageFile", ex.Message, MessageBoxIcon.Error);
 			}
 			finally
 			{
+				pri_iPat = 0;
+				pub_iStop = 0;
 				if (ePat == 1 && pri_JpgFile != null)
 				{
 					for (i = 0; i < pri_JpgFile.Length; i++)
