@@ -81,6 +81,11 @@ namespace PeldaRia.Tests
                 f.Show();
                 typeof(frmProSet).GetMethod("btnDel_Click", Own, null, Type.EmptyTypes, null).Invoke(f, null);
             }
+            // A project file that does not open leaves the current project as it was.
+            File.WriteAllText(Job.Dir + "bad.yrz", "x");
+            myProject current = MyClass.MyProject;
+            using (frmProSet f = new frmProSet { pub_sLblText = Job.Dir + "bad.yrz" }) f.Show();
+            Assert.Same(current, MyClass.MyProject);
             yes.Dispose();
             MyClass.projectFile = "";
             string[] left;

@@ -182,15 +182,16 @@ namespace PeldaRia
 
             if (System.IO.File.Exists(pri_proFile))
             {
-                // This replaces the shared project object. btnDel_Click later deletes the dataFile
-                // of whatever project was loaded here.
-                MyClass.MyProject = new myProject();
-                if (Serialize.MyDeSerialize(out MyClass.MyProject, pri_proFile) != 0)
+                // A project that opens replaces the shared project object. btnDel_Click later
+                // deletes the dataFile of whatever project was loaded here.
+                myProject wProject;
+                if (Serialize.MyDeSerialize(out wProject, pri_proFile) != 0)
                 {
                     MyClass.ExceptionMessageBox(0, "ﾌﾟﾛｼﾞｪｸﾄﾌｧｲﾙの展開に失敗しました", "frmProSet.frmProSet_Load", "",
                         System.Windows.Forms.MessageBoxIcon.Error );
                     return;
                 }
+                MyClass.MyProject = wProject;
             }
             else
             {
