@@ -56,6 +56,55 @@ namespace PeldaRia.Tests
             Assert.InRange(Page("rot", ImageFormat.Png, new setImage { Angle = 30 }, Red).Width, 30, 60);
         }
 
+        // エンボス: a pixel whose neighbour is far darker turns dark, one whose neighbour is far lighter turns light.
+        [Fact]
+        public void EmbossShowsEdgesDarkAndLight()
+        {
+            using (Bitmap b = new Bitmap(20, 10, PixelFormat.Format32bppArgb))
+            {
+                using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 10, 0, 10, 10); }
+                b.SetPixel(15, 5, Color.White);
+                ColorChange.Emboss(b, Rectangle.Empty);
+                Assert.InRange(b.GetPixel(8, 5).R, 0, 40);     // white, black at +3 +1
+                Assert.InRange(b.GetPixel(12, 5).R, 120, 136); // black, black at +3 +1
+                Assert.InRange(b.GetPixel(12, 4).R, 215, 255); // black, white at +3 +1
+            }
+        }
+
+        // A palette image keeps its transparent entries through a colour adjustment.
+        [Fact]
+        public void PaletteImageKeepsItsTransparencyThroughAColourChange()
+        {
+            Job.Main();
+            using (Bitmap b = new Bitmap(4, 4, PixelFormat.Format8bppIndexed))
+            {
+                ColorPalette pal = b.Palette;
+                pal.Entries[0] = Color.FromArgb(0, 200, 0, 0);
+                pal.Entries[1] = Color.FromArgb(255, 200, 0, 0);
+                b.Palette = pal;
+                System.Reflection.MethodInfo adjust = typeof(ColorChange).GetMethod("ChangeARGBHSI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(setImage), typeof(Bitmap), typeof(string) }, null);
+                setImage si = new setImage();
+                si.ARGB.G = 50;
+                adjust.Invoke(null, new object[] { si, b, "0" });
+                Assert.Equal(new[] { 0, 255 }, new int[] { b.Palette.Entries[0].A, b.Palette.Entries[1].A });
+                si.ARGB.G = 0;
+                si.HSI.I = 20;
+                adjust.Invoke(null, new object[] { si, b, "0" });
+                Assert.Equal(0, b.Palette.Entries[0].A);
+            }
+        }
+
+        // 明度 goes through YUV: converting back twice gives the same colour.
+        [Fact]
+        public void YuvGivesTheSameColourOnEveryConversionBack()
+        {
+            ColorRGBYUV yuv = new ColorRGBYUV();
+            uint y = (uint)yuv.FromRGB(Color.FromArgb(200, 40, 40));
+            Color first = yuv.ToRGB(y);
+            Assert.InRange(first.R, 190, 210);
+            Assert.Equal(first, yuv.ToRGB(y));
+        }
+
         private static bool Red(Color c) => c.R > 200 && c.G < 60;
     }
 }

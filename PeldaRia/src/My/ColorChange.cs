@@ -741,6 +741,7 @@ namespace My
                                 GetARGB100(0x000000ff, ((dAarry >> iPositon) & 0x000000ff), iSetARGB[kcnt]);
                             dAarry = (dAarry & iAND[kcnt]) | (dInArry[kcnt] << iPositon);
                         }
+                        srcColor = Color.FromArgb((int)dAarry);
 
                         // 変更を加えたARGB値を変数に代入
                         pub_RGBHSI.FromRGB(dInArry[1], dInArry[2], dInArry[3],
@@ -775,7 +776,7 @@ namespace My
                         }
 
                         // 変更を加えたHSI値をRGB値に変換、色を返す
-                        srcColor = pub_RGBHSI.ToRGB(dInHSIArry[0], dInHSIArry[1], dInHSIArry[2]);
+                        srcColor = Color.FromArgb(srcColor.A, pub_RGBHSI.ToRGB(dInHSIArry[0], dInHSIArry[1], dInHSIArry[2]));
 
                         // コントラスト値を計算する処理
                         ChangeContrast(in_SetImage, ref srcColor);
@@ -785,7 +786,7 @@ namespace My
                         {
                             dAarry = (uint)pub_RGBYUV.FromRGB(srcColor);
                             dAarry = GetARGB100(0x000000ff, dAarry, in_SetImage.CONT.I);
-                            srcColor = pub_RGBYUV.ToRGB(dAarry);
+                            srcColor = Color.FromArgb(srcColor.A, pub_RGBYUV.ToRGB(dAarry));
                         }
 
                         // 画像の座標の色を代入
@@ -804,7 +805,7 @@ namespace My
                         {
                             dAarry = (uint)pub_RGBYUV.FromRGB(srcColor);
                             dAarry = GetARGB100(0x000000ff, dAarry, in_SetImage.CONT.I);
-                            srcColor = pub_RGBYUV.ToRGB(dAarry);
+                            srcColor = Color.FromArgb(srcColor.A, pub_RGBYUV.ToRGB(dAarry));
                         }
 
                         // 画像の座標の色を代入
@@ -1301,8 +1302,7 @@ namespace My
 
             ChangeContrast(in_SetImage, ref r, ref g, ref b);
 
-            // Alpha is dropped here, so the result is always opaque.
-            in_col = Color.FromArgb((int)r, (int)g, (int)b);
+            in_col = Color.FromArgb(in_col.A, (int)r, (int)g, (int)b);
         }
 
         private static int ChangeContrastSub(setImage in_SetImage, uint in_d)
@@ -1604,7 +1604,7 @@ namespace My
                     //RED
                     uint B = ((l1 & 0xff0000) / 65536) % 256 - ((l2 & 0xff0000) / 65536) % 256 + 128;
                     //ここの三つを足して3で割る
-                    uint Total = (G + R + B) / 3;
+                    uint Total = (uint)Math.Min(255, Math.Max(0, ((int)G + (int)R + (int)B) / 3));
                     // The result is forced opaque with equal R, G and B.
                     Total = (0xFF000000 | Total << 16 | Total << 8 | Total);
                     var c3 = Color.FromArgb((int)Total);
@@ -1699,7 +1699,9 @@ namespace My
 
                         // 上記の３つを足して３で割る 
                         // 透明度は維持したいのでいじらない
-                        uint T = (uint)((Original[2] + Original[1] + Original[0]) / 3);
+                        // The sums are read signed and held to 0..255, so a much darker neighbour
+                        // gives dark and a much lighter one light.
+                        uint T = (uint)Math.Min(255, Math.Max(0, ((int)Original[2] + (int)Original[1] + (int)Original[0]) / 3));
 
                         T = (0xFF000000 | T << 16 | T << 8 | T);
 

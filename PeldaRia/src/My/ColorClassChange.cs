@@ -463,14 +463,13 @@ namespace My {
             double Y, Rnew, Bnew, Gnew;
             //---
             pri_y = y;
-            // U and V come from the fields, not from parameters. The 128 offset is removed in
-            // place, so every call lowers the stored values by another 128.
-            pri_u = pri_u - 128.0;
-            pri_v = pri_v - 128.0;
+            // U and V come from the fields, not from parameters, and keep their 128 offset.
+            double U = pri_u - 128.0;
+            double V = pri_v - 128.0;
             Y = pri_y;
-            Rnew = Y + 1.402 * pri_v;
-            Gnew = Y - 0.344 * pri_u - 0.714 * pri_v;
-            Bnew = Y + 1.772 * pri_u;
+            Rnew = Y + 1.402 * V;
+            Gnew = Y - 0.344 * U - 0.714 * V;
+            Bnew = Y + 1.772 * U;
             // Each channel is clamped to 0..255 before the cast, so the uint results stay in byte
             // range.
             if (Rnew < 0.0) {
