@@ -62,6 +62,25 @@ namespace PeldaRia.Tests
             return answer;
         }
 
+        // A little-endian TIFF's DOUBLE values take 8 bytes each, as big-endian ones do.
+        [Fact]
+        public void TiffDoublesAreReadWholeInEitherByteOrder()
+        {
+            string f = Path.Combine(Path.GetTempPath(), "le" + Guid.NewGuid().ToString("N") + ".tif");
+            using (BinaryWriter w = new BinaryWriter(File.Create(f)))
+            {
+                w.Write((short)0x4949); w.Write((short)42); w.Write(8); w.Write((short)1); w.Write(new byte[12]);
+                w.Write(1L); w.Write(2L);
+            }
+            Type type = typeof(MyClass).Assembly.GetType("My.MyTiffAnaly");  // internal
+            object t = Activator.CreateInstance(type, f);
+            Assert.Equal(0, type.GetMethod("Open").Invoke(t, null));
+            object[] d = { new double[2] };
+            Assert.Equal(0, type.GetMethod("DataRead", new[] { typeof(double[]).MakeByRefType() }).Invoke(t, d));
+            type.GetMethod("Close").Invoke(t, null);
+            Assert.Equal(new[] { 1.0, 2.0 }, (double[])d[0]);
+        }
+
         [Fact]
         public void PrintOrderCorrectionAndItsInverse()
         {

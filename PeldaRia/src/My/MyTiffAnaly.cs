@@ -423,7 +423,7 @@ namespace My
 
 
         /// <summary>
-        /// In little-endian order only 4 bytes are read per element; the big-endian branch reads 8.
+        /// Each element is given the integer value of its 8 bytes, in either byte order.
         /// </summary>
         public int DataRead(ref double[] in_dblData)
         {
@@ -439,7 +439,7 @@ namespace My
                 {
                     for (i = 0; i < in_dblData.Length; i++)
                     {
-                        in_dblData[i] = pri_br.ReadInt32();
+                        in_dblData[i] = pri_br.ReadUInt64();
                     }
                 }
                 else
