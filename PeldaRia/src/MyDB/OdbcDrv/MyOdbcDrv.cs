@@ -116,9 +116,10 @@ namespace MyDB.OdbcDrv
             }
             finally
             {
-                // The field is cleared even if closing threw, so the next Open always starts from
-                // a fresh connection object.
+                // The fields are cleared even if closing threw, so the next Open always starts from
+                // a fresh connection object and no transaction of the old one.
                 pri_OdbcConn = null;
+                pri_OdbcTra = null;
             }
         }
 

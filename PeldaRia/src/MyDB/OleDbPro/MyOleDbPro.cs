@@ -85,9 +85,10 @@ namespace MyDB.OleDbPro
                 pub_sOleErrMsg = ex.Message;
             }
             finally{
-                // The field is cleared even when closing throws, so a later Open starts fresh
-                // instead of closing again.
+                // The fields are cleared even when closing throws, so a later Open starts fresh
+                // instead of closing again, with no transaction of the old connection.
                 pri_OleDbProConn = null;
+                pri_OleDbTra = null;
             }
         }
 
