@@ -91,24 +91,31 @@ namespace PeldaRia.Tests
             Assert.InRange(Job.BlueToRed(prj), 0.8, 1.25);
         }
 
-        // A client that connects while another's job waits does not change that job (neither polls).
+        // Jobs queued behind another (their clients do not poll) each run with their own parameters;
+        // one cancelled (取消) and one whose polling client has gone do not run.
         [Fact]
-        public void EachClientsJobRunsWithItsOwnParameters()
+        public void QueuedJobsRunWithTheirOwnParametersUnlessCancelledOrGone()
         {
-            string a = Job.ChartProject("tcpa", SeriesChartType.Column), b = Job.ChartProject("tcpb", SeriesChartType.Column);
+            string[] prj = new[] { "tcpa", "tcpb", "tcpc", "tcpd" }.Select(n => Job.ChartProject(n, SeriesChartType.Column)).ToArray();
             MyTcpSvr svr = Start();
-            NetworkStream[] ns = new NetworkStream[2];
-            for (int i = 0; i < 2; i++)
+            NetworkStream[] ns = new NetworkStream[4];
+            for (int i = 0; i < 4; i++)
             {
                 ns[i] = new TcpClient("127.0.0.1", svr.pub_Port).GetStream();
                 ns[i].ReadTimeout = 60000;
-                Assert.Equal(new[] { "CONNOK", "PARAMOK" }, new[] { Send(ns[i], null), Send(ns[i], Packet(i == 0 ? a : b, "0", i == 0 ? "10" : "40")) });
+                Assert.Equal(new[] { "CONNOK", "PARAMOK" }, new[] { Send(ns[i], null), Send(ns[i], Packet(prj[i], i == 3 ? "1" : "0", i == 0 ? "10" : "40")) });
             }
-            Task<int> t = Task.Run(() => ns.Sum(s => s.Read(new byte[16], 0, 16)));  // 0 from each when its job is done
+            ns[3].Close();
+            svr.pub_JodId = 2;  // as frmTcpip's 取消 does for the third
+            // 0 from each when its job is done; the gone client's thread ends when its wait for a POLL times out (30 s)
+            Task<int> t = Task.Run(() => ns.Take(3).Sum(s => s.Read(new byte[16], 0, 16)) + (svr.pub_TcpSvrData[3].threadSendRecv.Join(60000) ? 0 : 1));
             Pump(svr, t);
             Assert.Equal(0, t.Result);
-            Assert.InRange(Job.BlueToRed(a), 0.8, 1.25);
-            Assert.InRange(Job.BlueToRed(b), 3.0, 5.0);
+            Assert.False(svr.pub_Event.WaitOne(0));  // no job left handed over
+            Assert.InRange(Job.BlueToRed(prj[0]), 0.8, 1.25);
+            Assert.InRange(Job.BlueToRed(prj[1]), 3.0, 5.0);
+            Assert.False(File.Exists(Path.GetDirectoryName(prj[2]) + "/1_out.png"));
+            Assert.False(File.Exists(Path.GetDirectoryName(prj[3]) + "/1_out.png"));
         }
 
         [Fact]

@@ -253,7 +253,7 @@ namespace PeldaRia
 								{
 									MakeLog(tcpClient.Client, sp.Project,"処理待ち中のポーリング中受信データ読取不可");
 								}
-								iError = -1;
+								return;
 							}
 							sWork = eOut.GetString(bPacket);
 							if (sWork == "POLL")
@@ -271,7 +271,7 @@ namespace PeldaRia
 							else
 							{
 								MakeLog(tcpClient.Client, sp.Project, "POLL以外を受信");
-								iError = -1;
+								return;
 							}
 							System.Threading.Thread.Sleep(10);
 						}
@@ -284,7 +284,8 @@ namespace PeldaRia
 							if (this.pub_JodId == tsrd.No)
 							{
 								this.pub_JodId = -2;
-								iPolling = 1;
+								// A client that does not poll is sent no STOP, so its job is dropped at once.
+								iPolling = (iRec == 1) ? 1 : 2;
 								tsrd.flag = 2;
 							}
 						}
@@ -386,7 +387,8 @@ namespace PeldaRia
 								{
 									MakeLog(tcpClient.Client, sp.Project, "処理中のポーリング中受信データ読取不可");
 								}
-								return;
+								// The job's end is still answered, with no more reads.
+								iRec = 0;
 							}
 							else
 							{
@@ -398,7 +400,7 @@ namespace PeldaRia
 								else
 								{
 									MakeLog(tcpClient.Client, sp.Project, "POLL以外を受信2");
-									return;
+									iRec = 0;
 								}
 							}
 

@@ -60,7 +60,7 @@ namespace PeldaRia
                 ev.WaitOne(SubProcessEndEvents1.PeldaRiaEnd1);
             }
             this.ClearData();
-            My.MyClass.spParameter.AutoMode = 0;
+            sp.AutoMode = 0;  // spParameter may already be the next TCP client's
             if (sUser != "") {
                 pub_frmLabel.Close();
                 My.MyClass.projectFile = sUser;
