@@ -218,10 +218,6 @@ namespace PeldaRia.Tests
             Assert.Equal(new[] { "1_out.png", "2_out.png", "3_out.png" }, Directory.GetFiles(d, "*_out.png").Select(Path.GetFileName).OrderBy(f => f));
             // Page 2 alone is drawn after page 1 only, so it shows the same count as in the whole run.
             File.Move(d + "2_out.png", d + "whole2.png");
-            myProject p;
-            Serialize.MyDeSerialize(out p, prj);
-            p.SavePrintImageToFile.PrintRange = 1;
-            Serialize.MySerialize(p, prj);
             MyClass.spParameter = new PeldaRiaParameter { Project = prj, AutoMode = 2, MoveMode = MoveModes.AutoMakeImageFile, ExcelFile = d + "a.csv", PrintAllPage = false, PrintMinPage = 2, PrintMaxPage = 2 };
             Job.Main().RunAutoJob();
             MyClass.spParameter = new PeldaRiaParameter();

@@ -544,6 +544,7 @@ namespace PeldaRia
 				}
 				else
 				{
+					My.MyClass.MyProject.SavePrintImageToFile.PrintRange = 1;
 					My.MyClass.MyProject.SavePrintImageToFile.Min = My.MyClass.spParameter.PrintMinPage;
 					My.MyClass.MyProject.SavePrintImageToFile.Max = My.MyClass.spParameter.PrintMaxPage;
 				}
