@@ -81,10 +81,13 @@ namespace PeldaRia.Tests
                 f.Show();
                 typeof(frmProSet).GetMethod("btnDel_Click", Own, null, Type.EmptyTypes, null).Invoke(f, null);
             }
-            // A project file that does not open leaves the current project as it was.
+            // A project file that does not open, or the current project's own (ﾂｰﾙ > ﾌﾟﾛｼﾞｪｸﾄ詳細), leaves the current project as it is.
             File.WriteAllText(Job.Dir + "bad.yrz", "x");
+            Serialize.MyDeSerialize(out MyClass.MyProject, a);
             myProject current = MyClass.MyProject;
-            using (frmProSet f = new frmProSet { pub_sLblText = Job.Dir + "bad.yrz" }) f.Show();
+            current.Memo = "unsaved";
+            foreach (string shown in new[] { Job.Dir + "bad.yrz", "@p.yrz" })
+                using (frmProSet f = new frmProSet { pub_sLblText = shown }) f.Show();
             Assert.Same(current, MyClass.MyProject);
             yes.Dispose();
             MyClass.projectFile = "";

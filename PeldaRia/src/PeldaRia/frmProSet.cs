@@ -182,7 +182,8 @@ namespace PeldaRia
 
             if (System.IO.File.Exists(pri_proFile))
             {
-                // A project that opens replaces the shared project object. btnDel_Click later
+                // Another project that opens replaces the shared project object; the current one
+                // ("@") is shown as it stands, unsaved changes included. btnDel_Click later
                 // deletes the dataFile of whatever project was loaded here.
                 myProject wProject;
                 if (Serialize.MyDeSerialize(out wProject, pri_proFile) != 0)
@@ -191,7 +192,10 @@ namespace PeldaRia
                         System.Windows.Forms.MessageBoxIcon.Error );
                     return;
                 }
-                MyClass.MyProject = wProject;
+                if (pub_sLblText.Substring(0, 1) != "@")
+                {
+                    MyClass.MyProject = wProject;
+                }
             }
             else
             {
