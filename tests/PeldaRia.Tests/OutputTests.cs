@@ -87,14 +87,17 @@ namespace PeldaRia.Tests
     [Collection("MyClass")]
     public class OutputTests
     {
-        // A page that cannot be made (resolution 0) is reported, not taken for done.
-        [Fact]
-        public void FailedImageSaveIsReported()
+        // A page that cannot be made (resolution 0), or a TIFF whose folder is not there, is reported, not taken for done.
+        [Theory]
+        [InlineData(FileKind.Png, 0, "")]
+        [InlineData(FileKind.Tiff, 50, "gone/")]
+        public void FailedImageSaveIsReported(FileKind kind, int resolution, string folder)
         {
-            string prj = Job.Project("res0", FileKind.Png, PageSize.A4);
+            string prj = Job.Project("fail" + kind, kind, PageSize.A4);
             myProject p;
             Serialize.MyDeSerialize(out p, prj);
-            p.SavePrintImageToFile.Resolusion = 0;
+            p.SavePrintImageToFile.Resolusion = resolution;
+            p.SavePrintImageToFile.FullPath += folder;
             Serialize.MySerialize(p, prj);
             Job.Run(prj, MoveModes.AutoMakeImageFile);
             Assert.Contains("MakeImageFile", File.ReadAllText(MyClass.TempFolder + ClassConst.ERR));

@@ -1153,7 +1153,6 @@ namespace PeldaRia
 					}
 				}
 				gMemory.Dispose();
-				MyBitmap.Dispose();
 				if (ePat == 1)
 				{
 					string wPdfPath = My.MyClass.MyProject.SavePrintImageToFile.FullPath + My.MyClass.MyProject.SavePrintImageToFile.FileName;
@@ -1179,11 +1178,18 @@ namespace PeldaRia
 					}
 					pri_PdfDoc.Dispose();
 				}
+				// The TIFF is completed with its first page's bitmap, so that bitmap is released after.
 				if (imageFormat == System.Drawing.Imaging.ImageFormat.Tiff)
 				{
-					wTiff.MakeFile();
+					if (wTiff.MakeFile() != 0)
+					{
+						wTiff.Dispose();
+						My.MyClass.ExceptionMessageBox(0, wTiff.pub_ErrMsg, "frmPrintImageSave.MakeImageFile-4", "", MessageBoxIcon.Error);
+						return;
+					}
 					wTiff.Dispose();
 				}
+				MyBitmap.Dispose();
 				// 印刷終了通知を行います
 				My.MyPrinterSub.SendPrintEvent(SubProcessEndEvents.PeldaRiaGetImageEnd, SubProcessEndEvents1.PeldaRiaGetImageEnd1);
 			}
