@@ -198,6 +198,24 @@ namespace PeldaRia.Tests
             Assert.Equal(0, Dark(prj, 20, 113, 60, 10));  // below
         }
 
+        // DB > Excel読込: 本ﾌﾟﾛｼﾞｪｸﾄからﾃﾞｰﾀﾌｧｲﾙをはずす, then DB作成 as the form asks, takes the data file off the project.
+        [Fact]
+        public void RemovingTheDataFileTakesItOffTheProject()
+        {
+            Open(Records("unlink"));
+            bool get = false;
+            Modal(3, 1, f =>
+            {
+                Ctl<CheckBox>(f, "chkDelExcel").Checked = true;
+                get = Ctl<Button>(f, "btnGet").Enabled;
+                if (get) Press(f, "btnGet_Click");
+                f.Close();
+            });
+            Assert.True(get);
+            Assert.Equal("NOT", MyClass.MyProject.ExcelFile);
+            Close();
+        }
+
         // Main with a parameter file: it is read into spParameter and the job runs (the licence is passed as tests do).
         [Fact]
         public void ParameterFileMakesOneImagePerRecord()

@@ -1377,7 +1377,8 @@ namespace PeldaRia
 					{
 						if (this.pri_ExcelFile == "NOT")
 						{
-							this.btnGet.Enabled = false;
+							// A data file just taken off (state 1) still needs DB作成 to empty the tables.
+							this.btnGet.Enabled = this.pri_iExcelChg == 1;
 							this.pri_objSetDataKojin = new My.setData[0];
 							this.pri_objSetImageKojin = new My.setImage[0];
 							this.pri_objSetBarcodeKojin = new My.setBarcode[0];
