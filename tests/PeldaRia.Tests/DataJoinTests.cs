@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -70,6 +71,13 @@ namespace PeldaRia.Tests
                 layout.Rows.Add("1", "6", "氏名");
                 layout.Rows.Add("7", "12", "県");
                 Call(f, "btnSet_Click", null, EventArgs.Empty);
+                // 更新 with a blank row (追加) keeps the layout it last took.
+                layout.Rows.Insert(0, 1);
+                MyClass.spParameter.AutoMode = 2;  // the error goes to err.txt
+                Call(f, "btnSet_Click", null, EventArgs.Empty);
+                MyClass.spParameter.AutoMode = 0;
+                Assert.Equal(new[] { "氏名", "県" }, MyClass.FixLengthFile.Select(x => x.ColName));
+                layout.Rows.RemoveAt(0);
                 Call(f, "btnEnd1_Click", null, EventArgs.Empty);
                 Assert.True(Field<Button>(f, "btnGet").Enabled);
                 DataTable t = Field<DataTable>(f, "pri_dataTable");

@@ -2512,11 +2512,12 @@ namespace PeldaRia
 		}
 		private void btnSet_Click(object sender, EventArgs e)
 		{
+			My.setFixLengthFile[] before = My.MyClass.FixLengthFile;
 			try
 			{
 				// Rows.Count - 1 leaves out the grid's new-row placeholder. The global layout is
 				// replaced before the rows are parsed. A blank or non-numeric cell stops the loop,
-				// and the save below is not reached.
+				// the save below is not reached, and the layout from before is put back.
 				My.MyClass.FixLengthFile = new My.setFixLengthFile[this.dataGridView.Rows.Count - 1];
 				int i = 0;
 				while (i < My.MyClass.FixLengthFile.Length)
@@ -2531,6 +2532,7 @@ namespace PeldaRia
 			}
 			catch (Exception ex)
 			{
+				My.MyClass.FixLengthFile = before;
 				My.MyClass.ExceptionMessageBox(0, ex.Message, "frmCsv.btnSet_Click", "", MessageBoxIcon.Hand);
 			}
 		}
