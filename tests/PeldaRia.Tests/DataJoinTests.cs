@@ -73,9 +73,7 @@ namespace PeldaRia.Tests
                 Call(f, "btnSet_Click", null, EventArgs.Empty);
                 // 更新 with a blank row (追加) keeps the layout it last took.
                 layout.Rows.Insert(0, 1);
-                MyClass.spParameter.AutoMode = 2;  // the error goes to err.txt
                 Call(f, "btnSet_Click", null, EventArgs.Empty);
-                MyClass.spParameter.AutoMode = 0;
                 Assert.Equal(new[] { "氏名", "県" }, MyClass.FixLengthFile.Select(x => x.ColName));
                 layout.Rows.RemoveAt(0);
                 Call(f, "btnEnd1_Click", null, EventArgs.Empty);
@@ -84,6 +82,27 @@ namespace PeldaRia.Tests
                 Assert.Equal(2, t.Rows.Count);
                 Assert.Equal(new object[] { "佐藤", "大阪" }, new[] { t.Rows[1][1], t.Rows[1][2] });
             }
+        }
+
+        // A barcode column whose kind is changed in the header (%Bc03 to %Bc05) takes the new kind, and ﾃﾞｰﾀｺﾋﾟｰ copies it.
+        [Fact]
+        public void BarcodeKindChangedInTheHeaderIsTaken()
+        {
+            File.WriteAllText(dir + "a.csv", "氏名,%Bc05CODE\r\n山田,1234\r\n", Encoding.GetEncoding(932));
+            MyClass.MyProject = new myProject { dataFile = dir, mdbFile = "t.mdb", ExcelFile = dir + "a.csv" };
+            MyClass.objSetDataKojin = new[] { new setData { str = "氏名" } };
+            MyClass.objSetImageKojin = new setImage[0];
+            MyClass.objSetBarcodeKojin = new[] { new setBarcode { str = "CODE", Kind = 3 } };
+            Assert.Equal(0, AppDB.OleDbProOpen());
+            File.Delete(MyClass.TempFolder + ClassConst.ERR);
+            using (frmCsv f = new frmCsv { pub_iPat = 1 })
+            {
+                Call(f, "LoadData", 0);
+                Call(f, "btnGet_Click");
+                Call(f, "btnMove_Click");
+            }
+            Assert.Equal(5, MyClass.objSetBarcodeKojin[0].Kind);
+            Assert.False(File.Exists(MyClass.TempFolder + ClassConst.ERR));
         }
 
         // Reopening the database dialog reconnects with the saved driver and port; a failed open keeps the working connection.

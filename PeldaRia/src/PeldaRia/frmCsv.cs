@@ -760,7 +760,8 @@ namespace PeldaRia
 								int found = 0;
 								while (j < My.MyClass.objSetBarcodeKojin.Length)
 								{
-									if (this.pri_objSetBarcodeKojin[i].str == My.MyClass.objSetBarcodeKojin[j].str)
+									// The kind is part of the header ("%Bc03CODE"), so a changed kind is a new barcode.
+									if (this.pri_objSetBarcodeKojin[i].str == My.MyClass.objSetBarcodeKojin[j].str && this.pri_objSetBarcodeKojin[i].Kind == My.MyClass.objSetBarcodeKojin[j].Kind)
 									{
 										this.pri_objSetBarcodeKojin[i] = My.MyClass.objSetBarcodeKojin[j];
 										found = 1;
@@ -774,7 +775,7 @@ namespace PeldaRia
 								{
 									this.pri_objSetBarcodeKojin[i].labelPat = 2;
 								}
-								// Only barcodes not matched by name receive default settings.
+								// Only barcodes not matched by name and kind receive default settings.
 								if (found == 0)
 								{
 									frmBarcode.DefaultDataSet_(this.pri_objSetBarcodeKojin[i]);
